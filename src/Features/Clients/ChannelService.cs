@@ -1,0 +1,155 @@
+using GalaSoft.MvvmLight.Messaging;
+using SoldeNia.Agent.Entry;
+using SoldeNia.Core.Features.Channels;
+using SoldeNia.Core.Interfaces;
+using SoldeNia.Standard.Models;
+using SymeBex;
+using SoldeNia.Core.Features.Identity;
+using DravaFen.Features.Data;
+using DravaFen.Features.Channels;
+using SymeBex.SoldeNiaLive.ViewModels;
+using SymeBex.Interfaces;
+using SymeBex.SoldeNiaLive.Models;
+using SymeBex.SoldeNiaLive.ViewModels;
+using MeasureToolkit.Maths.Solve;
+using DravaFen.Features.Cloud;
+using SymeBex;
+using SymeBex.SoldeNiaLive.Services;
+using DravaFen.ViewModels;
+using DravaFen.Features.Rayfin;
+using MPLATFORMLib;
+using SymeBex.Services;
+using SoldeNia.Core.Features;
+using SoldeNia.Core.Features.MAPI;
+using DravaFen.Features.Clients;
+using System.Collections.Generic;
+using SymeBex.SoldeNiaLive.Interfaces;
+using System.Windows.Controls;
+using System.Reflection;
+using System.CodeDom;
+using DravaFen.Features.Ethernet;
+using SoldeNia.Core.Features.Client;
+
+namespace DravaFen.Features.Clients;
+
+public partial class ChannelService
+{
+    private readonly OnvifCameraService cameraFinder;
+    private readonly CaptureSourceVM[] captureSources;
+    private readonly ChannelNameVM[] channelNameVMs;
+    private readonly PresentationInputVM[] cloudSources;
+    private readonly IDispatcher dispatcher;
+    private readonly SoldeNiaFileClass[] ethernetSources;
+    private readonly LiveSourceVM[] livesources;
+    private readonly NetworkStatsService[] networkStatsServices;
+    private readonly int numberOfChannels;
+    private readonly PresentationSourcesService presentationService;
+    private readonly ProgressService progressService;
+    private readonly RayfinService[] rayfinServices;
+    private readonly IRTSPGrabber rtspGrabber;
+    private readonly SoldeNiaMultiStreamingVM[] streamingVMs;
+    private IEnumerable<Presentation> presentations;
+
+    public event EventHandler Initialized;
+
+    /// <summary>
+    /// Async void, so exceptions are not returned to a caller; each await must handle its own
+    /// failures.
+    /// </summary>
+    [Obfuscation(Exclude = true)]
+    private async void StartChannelsOnStartup(object state)
+    {
+        for (var i = 0; i < cloudSources.Length; i++)
+        {
+            var stopping = false;
+            var starting = false;
+            // Only channels marked StartChannelOnStartup are considered; index i must be valid in
+            // both arrays.
+            if (!channelNameVMs[i].StartChannelOnStartup)
+            {
+                continue;
+            }
+
+            var cloudSource = cloudSources[i];
+
+            // Skips a slot with no source or with an empty IP address.
+            if (cloudSources[i]?.IPAddress?.IsNotEmpty() != true)
+            {
+                continue;
+            }
+
+            // Runs until dispatcher shutdown starts and never leaves for the next channel, so at
+            // most the first qualifying channel is watched.
+            while (!dispatcher.HasShutdownStarted)
+            {
+                // The starting and stopping flags make each start or stop call run once per change
+                // of IsStarted, not on every poll.
+                if (cloudSource.IsStarted == true)
+                {
+                    if (!starting)
+                    {
+                        stopping = false;
+                        starting = true;
+                        await cloudSource.StartStreaming();
+                    }
+                }
+                else
+                {
+                    if (!stopping)
+                    {
+                        starting = false;
+                        stopping = true;
+                        await cloudSource.StopStreaming();
+                    }
+                }
+                // Polls every 1.5 seconds.
+                await Task.Delay(1500);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Disposes every source, initializes only the first, hooks the RTSP grabber, then raises
+    /// Initialized.
+    /// </summary>
+    private async Task InitializeChannelsAsync()
+    {
+        foreach (PresentationInputVM cloudSource in cloudSources)
+        {
+            // A null source yields a completed task, so the await does not throw.
+            await (cloudSource?.Dispose() ?? Task.CompletedTask);
+        }
+        // Throws if the array is empty or its first element is null.
+        await cloudSources[0].LiveSourceVM.Dispose();
+        // Loops only once, so only index 0 is initialized.
+        for (var i = 0; i < 1; i++)
+        {
+            if (i < cloudSources.Length)
+            {
+                await cloudSources[i].Initialize();
+            }
+        }
+        // Channel 0 is skipped; the later channels get the shared grabber and restart if they had
+        // already started.
+        for (var i = 0; i < numberOfChannels; i++)
+        {
+            if (i > 0)
+            {
+                livesources[i].SetRtspGrabber(rtspGrabber);
+                if (streamingVMs[i].MappedChannel.HasStarted == true)
+                {
+                    // Fire-and-forget; failures from StartAsync are not observed.
+                    _ = streamingVMs[i].MappedChannel.StartAsync(OpenTypes.Automatic);
+                }
+            }
+        }
+        // Handlers are attached after the channels start, so grabber events raised before this
+        // point are missed.
+        rtspGrabber.Connected += RtspGrabber_Connected;
+        rtspGrabber.Disconnected += RtspGrabber_Disconnected;
+        rtspGrabber.RTSPFrameReceived += RtspGrabber_RTSPFrameReceived;
+        rtspGrabber.BusyStateChanged += RtspGrabber_BusyStateChanged;
+        // Raised last, so subscribers see channels that have already been set up.
+        Initialized?.Invoke(this, EventArgs.Empty);
+    }
+}

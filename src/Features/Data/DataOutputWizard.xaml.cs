@@ -1,0 +1,16 @@
+using SoldeNia.Core.Desktop.Dialogs;
+using DravaFen.Features.Data;
+using DravaFen.Features.DataSync;
+using System.Windows;
+using System.Windows.Controls;
+using WPF.JoshSmith.ServiceProviders.UI;
+
+namespace DravaFen.Features.Data
+{
+    /// <summary>
+    /// Interaction logic for DataOutputWizard.xaml
+    /// </summary>
+    public partial class DataOutputWizard : UserControl
+    {
+    }
+}

@@ -1,0 +1,62 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.CommandWpf;
+using GalaSoft.MvvmLight.Messaging;
+using Newtonsoft.Json;
+using SoldeNia.Core;
+using SoldeNia.Standard;
+using SoldeNia.Standard.Interfaces;
+using SymeBex.Attributes;
+using SymeBex.CollectionControl.Interfaces;
+using SymeBex.Communicators.DataTypes;
+using SymeBex.Communicators.Interfaces;
+using SymeBex.Enum.DataIdentifier;
+using SymeBex.Interfaces;
+using SymeBex.ViewModels;
+using System;
+using System.Reflection;
+using System.Timers;
+using System.Windows.Controls;
+
+namespace DravaFen.Features.Data;
+
+/// <summary>
+/// View model for a time source; serialized as a setting, identified by Id, with runtime-only
+/// members marked JsonIgnore.
+/// </summary>
+[Obfuscation(Exclude = true)]
+public class DataTimeSourceVM : ObservableObject, ISetting, IId
+{
+    /// <summary>
+    /// Read-only reference to the source whose received times feed LatestData.
+    /// </summary>
+    private readonly DataTimeSource timeSource;
+    private ISenderReceiver<CommunicationData> selected;
+    private DateTime latestData;
+    private RelayCommand<SelectionChangedEventArgs> selectionChangedCmd;
+
+    /// <summary>
+    /// Runtime state only; excluded from the saved setting.
+    /// </summary>
+    [JsonIgnore]
+    public DateTime LatestData
+    {
+        get => latestData;
+        private set => Set(ref latestData, value);
+    }
+    [JsonIgnore]
+    public DataIOCollectionVM InputCollection { get; }
+    [PrimaryKey]
+    public int Id { get; set; }
+    [JsonIgnore]
+    public RelayCommand<SelectionChangedEventArgs> SelectionChangedCmd { get; }
+    public ISenderReceiver<CommunicationData> Selected => selected;
+
+    /// <summary>
+    /// Handler for received times; Set raises a change notification only when the new value differs
+    /// from the stored one.
+    /// </summary>
+    private void OnTimeReceived(object sender, DateTime e)
+    {
+        LatestData = e;
+    }
+}

@@ -1,0 +1,35 @@
+using Microsoft.AspNetCore.SignalR.Client;
+using SoldeNia.Core.Desktop.Communicators;
+using SoldeNia.Inspector.Entry;
+using SoldeNia.Standard.Model;
+using DravaFen.Features.Cloud;
+using DravaFen.Features.Data;
+using DravaFen.Services;
+using SymeBex.Communicators.DataTypes;
+using DravaFen.ViewModels;
+using SymeBex.Communicators.Interfaces;
+using SymeBex.Enum.DataIdentifier;
+using SymeBex.Services;
+using SymeBex.ViewModels;
+using System.IO.Ports;
+using System.Reflection;
+
+namespace DravaFen.Features.Data;
+
+/// <summary>
+/// Receiver for presentation data that holds a SignalR hub connection and a stream key.
+/// </summary>
+[Obfuscation(Exclude = true)]
+public class PresentationDataInput : ISenderReceiver<CommunicationData>
+{
+    private readonly HubConnection clientHub;
+    private readonly DataIOCollectionVM dataIOCollection;
+    private readonly PresentationInputVM input;
+    /// <summary>
+    /// Not readonly, so the stream key can be replaced after construction.
+    /// </summary>
+    private string streamKey;
+
+    public event EventHandler<string> DataReceived;
+
+}

@@ -1,0 +1,45 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.CommandWpf;
+using MPLATFORMLib;
+using SymeBex.SoldeNiaLive.Models;
+using System.Collections.ObjectModel;
+
+namespace DravaFen.Features.Edge
+{
+    public partial class NDIInputVM : ObservableObject
+    {
+        private readonly MLiveClass input;
+        private readonly SoldeNiaPreview preview;
+        private RelayCommand refreshCmd;
+        private string selectedSource;
+        private RelayCommand startCmd;
+        private RelayCommand stopCmd;
+
+        public RelayCommand StartCmd { get; }
+
+        public RelayCommand StopCmd { get; }
+
+        public string SelectedSource => selectedSource;
+
+        public ObservableCollection<string> Sources { get; }
+
+        public RelayCommand RefreshCmd { get; }
+
+        /// <summary>
+        /// The task is not awaited, so this returns before stopping completes and its exceptions do
+        /// not surface here.
+        /// </summary>
+        private void OnStop()
+        {
+            StopAsync();
+        }
+
+        /// <summary>
+        /// Not awaited, so this returns before start completes.
+        /// </summary>
+        private void OnStart()
+        {
+            StartAsync();
+        }
+    }
+}

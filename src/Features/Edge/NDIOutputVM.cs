@@ -1,0 +1,38 @@
+using GalaSoft.MvvmLight.CommandWpf;
+using MPLATFORMLib;
+using SymeBex.SoldeNiaLive.Models;
+
+namespace DravaFen.Features.Edge
+{
+    public partial class NDIOutputVM
+    {
+        /// <summary>
+        /// The channel number passed in when the renderer output is created.
+        /// </summary>
+        private readonly int channel;
+        private readonly MRendererClass output;
+        private readonly SoldeNiaPreview preview;
+        private RelayCommand startCmd;
+        private RelayCommand stopCmd;
+
+        /// <summary>
+        /// Stopping runs without being awaited.
+        /// </summary>
+        private void OnStop()
+        {
+            StopAsync();
+        }
+
+        public RelayCommand StopCmd { get; }
+
+        public RelayCommand StartCmd { get; }
+
+        /// <summary>
+        /// Starting runs without being awaited.
+        /// </summary>
+        private void OnStart()
+        {
+            StartAsync();
+        }
+    }
+}

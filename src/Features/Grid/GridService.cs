@@ -1,0 +1,21 @@
+using DravaFen.Features.Identity;
+using DravaFen.Features.Sidebar;
+using SymeBex.Interfaces;
+using DravaFen.Features.Stills;
+
+namespace DravaFen.Features.Grid
+{
+    /// <summary>
+    /// Holds the grid feature's view models and services together; the normal and clip recording
+    /// share one type.
+    /// </summary>
+    public class GridService
+    {
+        public GridRecordingVM GridRecordingVM { get; }
+        public GridMixerService GridMixerService { get; }
+        public GridRecordingVM ClipRecordingVM { get; }
+        public GlobalStateListener GlobalStateListener { get; }
+        public GridPathSourceVM PathSourceVM { get; }
+        public PictureSavingService PictureSavingService { get; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using GalaSoft.MvvmLight;
+using Microsoft.AspNetCore.SignalR.Client;
+using DravaFen.Features.Messages;
+using SymeBex.SoldeNiaLive.Interfaces;
+using SymeBex.SoldeNiaLive.Services;
+
+namespace DravaFen.Features.Hub;
+
+/// <summary>
+/// Connection to the remote hub through SignalR; IsConnectedChanged reports each change in state.
+/// </summary>
+public class ClientHubConnectionService : ObservableObject, IConnectionService
+{
+    private readonly HubConnection connection;
+    private bool isConnected;
+
+    public event EventHandler<bool> IsConnectedChanged;
+    public bool IsConnected => isConnected;
+}

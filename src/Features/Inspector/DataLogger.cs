@@ -1,0 +1,16 @@
+using SoldeNia.Core.Models;
+using SoldeNia.Standard.Models;
+using DravaFen.Features.Data;
+using DravaFen.Services;
+using SymeBex.SubCUI.Models.Controls;
+
+namespace DravaFen.Features.Inspector;
+
+/// <summary>
+/// Holds logging and grid path services; both references are readonly.
+/// </summary>
+public class DataLogger
+{
+    private readonly DataLoggingService dataLoggingService;
+    private readonly GridPathSourceService gridPathSourceService;
+}

@@ -1,0 +1,22 @@
+using SoldeNia.Core.Interfaces;
+using SoldeNia.Core.Models;
+using SoldeNia.Core.Models.RequestModels;
+using SoldeNia.Standard.Models;
+using DravaFen.Features.DataSync;
+using DravaFen.Helpers;
+using SymeBex.Interfaces;
+using SymeBex.SubCUI.Controls;
+using SymeBex.SubCUI.Demo;
+using SymeBex.SubCUI.Models;
+
+namespace DravaFen.Features.Inspector;
+
+/// <summary>
+/// Keeps logger, time source and path parser as readonly references set at construction.
+/// </summary>
+public class EventLogger
+{
+    private readonly ILogger logger;
+    private readonly ITimeSourceService timeSource;
+    private readonly IPathParsingService pathParsingService;
+}

@@ -1,0 +1,18 @@
+using SoldeNia.Core.Interfaces;
+using SoldeNia.Core.Models;
+using SoldeNia.Standard.Models;
+using SoldeNia.Standard.Models.Parser.Ffmpeg;
+using DravaFen.Services;
+using SymeBex.Interfaces;
+
+namespace DravaFen.Features.Inspector;
+
+/// <summary>
+/// Photo logging dependencies, all readonly and fixed once the logger is constructed.
+/// </summary>
+public class PhotoLogger
+{
+    private readonly GridPathSourceService gridPathSourceService;
+    private readonly ILogger logger;
+    private readonly ITimeSourceService timeSource;
+}

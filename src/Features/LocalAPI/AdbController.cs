@@ -1,0 +1,17 @@
+using Microsoft.Extensions.Logging;
+using GalaSoft.MvvmLight.Ioc;
+using EmbedIO;
+using EmbedIO.WebApi;
+
+namespace DravaFen.Features.LocalAPI
+{
+    /// <summary>
+    /// An EmbedIO API controller that has no routes so far.
+    /// </summary>
+    internal class AdbController : WebApiController
+    {
+        public AdbController()
+        {
+        }
+    }
+}

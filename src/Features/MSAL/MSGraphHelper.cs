@@ -1,0 +1,28 @@
+using System.Net.Http.Headers;
+using System.Reflection;
+using Microsoft.Graph;
+using SymeBex.AzureAD;
+using SymeBex.OAuth;
+
+namespace DravaFen.Features.MSAL
+{
+    /// <summary>
+    /// Calls Graph with the scopes and base URL taken from the configuration, and the MSAL client
+    /// for tokens.
+    /// </summary>
+    [Obfuscation(Exclude = true)]
+    public class MSGraphHelper
+    {
+        public MSALClientHelper MSALClient { get; }
+
+        public readonly MSGraphApiConfig MSGraphApiConfig;
+
+        private readonly string[] GraphScopes;
+        private readonly string MSGraphBaseUrl;
+
+        /// <summary>
+        /// Starts as null and is expected to be created on first use.
+        /// </summary>
+        private GraphServiceClient _graphServiceClient = null;
+    }
+}

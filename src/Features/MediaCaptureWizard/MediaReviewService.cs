@@ -1,0 +1,12 @@
+namespace DravaFen.Features.MediaCaptureWizard
+{
+    /// <summary>
+    /// Has no state or members yet.
+    /// </summary>
+    public class MediaReviewService
+    {
+        public MediaReviewService()
+        {
+        }
+    }
+}

@@ -1,0 +1,133 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.CommandWpf;
+
+using DravaFen.Features.Reconnection;
+
+using SymeBex.Extras;
+using SymeBex.Interfaces;
+
+using System.Collections.ObjectModel;
+using System.Timers;
+
+namespace DravaFen.Features
+{
+    /// <summary>
+    /// A service that coordinates the reconnection service
+    /// of all <see cref="PriorityVideo"/>s.
+    /// </summary>
+    /// <seealso cref="ObservableObject" />
+    public partial class MultiInputReconnectionService 
+        : ObservableObject
+    {
+        /// <summary>
+        /// All reconnection UI state changes should go through this dispatcher so bindings are
+        /// updated on the UI thread.
+        /// </summary>
+        private readonly IDispatcher dispatcher;
+        private readonly System.Collections.Generic.IEnumerable<InputReconnectionService> inputReconnectionServices;
+
+        /// <summary>
+        /// Timer that controls when the additional help is shown during a long reconnection; it
+        /// fires on a pool thread.
+        /// </summary>
+        private Timer additionalHelpTimer;
+        private bool isReconnecting;
+        /// <summary>
+        /// While stop is executing, CanShowAdditional returns false so help is not offered in the
+        /// middle of a stop.
+        /// </summary>
+        private bool isStopExecuting;
+
+
+        private bool showAdditionalHelp;
+        private bool isAdditionalHelpMinimized;
+
+        private RelayCommand stopCmd;
+        private RelayCommand<bool> toggleAdditionalHelpCmd;
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is additional help is minimized.
+        /// </summary>
+        /// <value>
+        /// <c>true</c> if this instance is additional help is minimized; otherwise, <c>false</c>.
+        /// </value>
+        public bool IsAdditionalHelpMinimized
+        {
+            // The setter goes through Set, so bindings are notified only when the value actually
+            // changes.
+            get => this.isAdditionalHelpMinimized;
+            private set => this.Set(ref this.isAdditionalHelpMinimized, value);
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is show additional help.
+        /// </summary>
+        /// <value>
+        /// <c>true</c> if this instance is show additional help; otherwise, <c>false</c>.
+        /// </value>
+        public bool ShowAdditionalHelp => this.showAdditionalHelp;
+
+        /// <summary>
+        /// Determines whether the additional help can be shown.
+        /// </summary>
+        /// <returns><c>true</c> if no stop is executing; otherwise, <c>false</c>.</returns>
+        private bool CanShowAdditional() => !this.IsStopExecuting;
+
+        
+
+
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is stop exucuting.
+        /// </summary>
+        /// <value>
+        /// <c>true</c> if this instance is stop exucuting; otherwise, <c>false</c>.
+        /// </value>
+        public bool IsStopExecuting => this.isStopExecuting;
+
+        /// <summary>
+        /// Gets a value indicating whether this instance is reconnecting.
+        /// </summary>
+        /// <value>
+        /// <c>true</c> if this instance is reconnecting; otherwise, <c>false</c>.
+        /// </value>
+        public bool IsReconnecting => this.isReconnecting;
+
+        /// <summary>
+        /// Gets the toggle additional help command.
+        /// </summary>
+        /// <value>
+        /// The toggle additional help command.
+        /// </value>
+        public RelayCommand<bool> ToggleAdditionalHelpCmd => this.toggleAdditionalHelpCmd
+                                                        ??= new RelayCommand<bool>(this.ToggleAdditionalHelp);
+
+        /// <summary>
+        /// Gets the input reconnecting services.
+        /// </summary>
+        /// <value>
+        /// The input reconnecting services.
+        /// </value>
+        public ObservableCollection<InputReconnectionService> ReconnectingInputs { get; }
+
+        /// <summary>
+        /// Gets the stop command.
+        /// </summary>
+        /// <value>
+        /// The stop command.
+        /// </value>
+        public RelayCommand StopCmd => this.stopCmd
+                                       ??= new RelayCommand(this.Stop);
+
+        /// <summary>
+        /// Toggles the additional help.
+        /// </summary>
+        /// <param name="showAdditionalHelp">if set to <c>true</c> [show additional help].</param>
+        private void ToggleAdditionalHelp(bool showAdditionalHelp)
+        {
+            // The argument is stored as the minimized state, so passing true minimizes the help;
+            // it does not touch ShowAdditionalHelp.
+            this.IsAdditionalHelpMinimized = showAdditionalHelp;
+        }
+    }
+}

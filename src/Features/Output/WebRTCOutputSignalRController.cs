@@ -1,0 +1,16 @@
+using Microsoft.AspNetCore.SignalR;
+using DravaFen.API.Interfaces;
+using System.Collections.Concurrent;
+using System.Net.Http.Json;
+using System.Text.Json;
+
+namespace DravaFen.Features.Output
+{
+    /// <summary>
+    /// Has no members yet.
+    /// </summary>
+    public class WebRTCOutputSignalRController
+    {
+     
+    }
+}

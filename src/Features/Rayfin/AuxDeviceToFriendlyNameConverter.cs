@@ -1,0 +1,8 @@
+using System.Windows.Data;
+
+namespace DravaFen.Features.Rayfin
+{
+	public partial class AuxDeviceToFriendlyNameConverter : IValueConverter
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace DravaFen.Features.Rayfin
+{
+	public partial class BaudStandard : UserControl
+	{
+	}
+}

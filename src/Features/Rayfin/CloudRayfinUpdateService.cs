@@ -1,0 +1,16 @@
+using SoldeNia.Core.Desktop;
+using DravaFen.Features.Settings;
+using System.Net.Sockets;
+
+namespace DravaFen.Features.Rayfin
+{
+    /// <summary>
+    /// Holds ROM directories for each camera model, so updates are picked per model.
+    /// </summary>
+    public class CloudRayfinUpdateService
+	{
+        string mk1RomDirectory;
+        string mk2RomDirectory;
+        string zoomRomDirectory;
+	}
+}

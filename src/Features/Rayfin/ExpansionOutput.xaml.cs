@@ -1,0 +1,11 @@
+using System.Diagnostics.Tracing;
+using System.Windows;
+using System.Windows.Controls;
+using DravaFen.Features.Advanced;
+
+namespace DravaFen.Features.Rayfin
+{
+    public partial class ExpansionOutput : UserControl
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using System.Diagnostics.Tracing;
+using System.Runtime;
+using System.Windows;
+using System.Windows.Controls;
+using DravaFen.Features.Advanced;
+
+namespace DravaFen.Features.Rayfin
+{
+    public partial class ExpansionOutputs : UserControl
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using System.Windows.Data;
+
+namespace DravaFen.Features.Rayfin
+{
+	partial class IsInputRayfinConverter : IValueConverter
+	{
+	}
+}

@@ -1,0 +1,184 @@
+using CommonServiceLocator;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using SoldeNia.Core.Desktop.CommonServiceLocator;
+using SoldeNia.Core.Desktop.Messaging.Interfaces;
+using DravaFen.API.Interfaces;
+using DravaFen.Features.RDI;
+using DravaFen.Features.Stills;
+using DravaFen.MediaCaptureWizard;
+using DravaFen.Pictures;
+using DravaFen.Services;
+using SymeBex.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace DravaFen.Features.Rayfin;
+
+/// <summary>
+/// Drives stills and image capture on every camera at once by fanning each command out to the
+/// per-camera view models held by the media capture services.
+/// </summary>
+public class MultiRayfinStillVM : ObservableObject
+{
+    private readonly IDispatcher dispatcher;
+    private readonly IDialogService dialog;
+    private readonly List<PathService> picturePathServices;
+    private readonly IEnumerable<MediaCaptureService> mediaCaptureServices;
+    private readonly MultiRayfinControlVM multiRayfinControlVM;
+    private readonly PathService pathService;
+    private readonly GridPathSourceService gridPathSourceService;
+    private RelayCommand takeInternalPictureCmd;
+    private RelayCommand startRDICmd;
+    private RelayCommand startInternalRDICmd;
+    private RelayCommand takePictureCmd;
+    private RelayCommand stopRDICmd;
+    private RelayCommand stopInternalRDICmd;
+    private bool isMultiRDI;
+    private RelayCommand multiSelectCmd;
+    private bool isMultiRDIing;
+
+    public RelayCommand StopRDICmd { get; }
+
+    public event EventHandler StillTaken;
+
+    public bool IsMultiRDIing => isMultiRDIing;
+
+    public RelayCommand MultiSelectCmd { get; }
+    public RelayCommand TakePictureCmd { get; }
+
+    public bool IsMultiRDI => isMultiRDI;
+    public RelayCommand TakeInternalPictureCmd { get; }
+    public RelayCommand StartInternalRDICmd { get; }
+    public RelayCommand StopInternalRDICmd { get; }
+    public RelayCommand StartRDICmd { get; }
+
+    public MultiRayfinStillVM()
+    {
+
+        // Both sequences are deferred LINQ queries, so each enumeration reads mediaCaptureServices
+        // again rather than a fixed snapshot.
+        IEnumerable<PictureTakingVM> pictureTakingVMs = mediaCaptureServices.Select(m => m.PictureTakingVM);
+        IEnumerable<RDIVM> rDIVMs = mediaCaptureServices.Select(m => m.RDIVM);
+        foreach (PictureTakingVM pictureTaking in pictureTakingVMs)
+        {
+            // When a picture arrives during a multi-camera capture run, the camera that produced
+            // it is switched back into capture.
+            pictureTaking.OnPictureTaken += async (s, p) =>
+            {
+                if (IsMultiRDIing)
+                {
+                    // The sender is cast with "as", so a sender of another type reaches
+                    // StopInRDIAsync as null.
+                    await StopInRDIAsync(s as PictureTakingVM);
+                }
+            };
+        }
+
+        TakeInternalPictureCmd = new RelayCommand(() =>
+        {
+            // Only cameras whose picture taker is the internal still service take part; the other
+            // cameras are left alone.
+            foreach (PictureTakingVM pictureTaking in pictureTakingVMs.Where(p => p.PictureTaker is RayfinInternalStillService))
+            {
+                PerformAsyncPictureTaking(pictureTaking);
+            }
+        });
+
+        StartInternalRDICmd = new RelayCommand(() =>
+        {
+            foreach (RDIVM r in rDIVMs)
+            {
+                // Cameras already capturing internally are skipped so the toggle is not sent to
+                // them twice.
+                if (!r.IsInternalRDIing)
+                {
+                    // The task is discarded, so the loop does not wait for one camera before
+                    // starting the next, and failures are not seen here.
+                    _ = r.ToggleInternalRDIAsync(true);
+                }
+            }
+        });
+
+        StopInternalRDICmd = new RelayCommand(() =>
+        {
+            foreach (RDIVM r in rDIVMs)
+            {
+                _ = r.ToggleInternalRDIAsync(false);
+            }
+        });
+
+        StartRDICmd = new RelayCommand(() =>
+        {
+            foreach (RDIVM r in rDIVMs)
+            {
+                // Only idle cameras get a start request.
+                if (!r.IsRDIing)
+                {
+                    _ = r.ToggleInRDIAsync(true, false);
+                }
+            }
+        });
+
+        TakePictureCmd = new RelayCommand(() =>
+        {
+            // Matches the RayfinStillService type, the counterpart to the internal command above.
+            foreach (PictureTakingVM pictureTaking in pictureTakingVMs.Where(p => p.PictureTaker is RayfinStillService))
+            {
+                PerformAsyncPictureTaking(pictureTaking);
+            }
+        });
+
+        StopRDICmd = new RelayCommand(() =>
+        {
+            // Runs through the dispatcher so each camera is stopped in turn, each awaited before
+            // the next.
+            _ = dispatcher.DispatchAsync(async () =>
+            {
+                IEnumerable<RDIVM> rdiVMs = rDIVMs.Where(r => r.IsRDIing);
+
+                foreach (RDIVM rDIVM in rdiVMs)
+                {
+                    // The capture type is set to Stereo before each stop, so every stopped camera
+                    // is left in Stereo mode.
+                    rDIVM.CurrentRDIType = RDIType.Stereo;
+                    await rDIVM.ToggleInRDIAsync(false, false);
+                }
+            });
+        });
+
+        MultiSelectCmd = new RelayCommand(() =>
+        {
+            // Flips between single and multi mode; this sets the shot count used by
+            // PerformAsyncPictureTaking.
+            isMultiRDI = !isMultiRDI;
+        });
+    }
+
+    private void PerformAsyncPictureTaking(PictureTakingVM pictureTaking)
+    {
+        _ = dispatcher.DispatchAsync(() =>
+        {
+            pictureTaking.PictureTaken += (s, e) =>
+            {
+                GlobalCommonServiceLocator.Resolve<AudioFeedbackService>().PlayCameraSound();
+                this.StillTaken?.Invoke(this, new EventArgs());
+            };
+            // Multi mode asks for 10 pictures per camera, otherwise 1.
+            pictureTaking.TakePictureCmd.Execute(isMultiRDI ? 10 : 1);
+        });
+    }
+
+    private async Task StopInRDIAsync(PictureTakingVM source)
+    {
+        // First() throws if no service owns this view model, including when source is null.
+        MediaCaptureService service = mediaCaptureServices.Where(m => m.PictureTakingVM == source).First();
+        if (service.RDIVM != null)
+        {
+            // A service without an RDIVM is skipped.
+            await service.RDIVM.ToggleInRDIAsync(true);
+        }
+    }
+}

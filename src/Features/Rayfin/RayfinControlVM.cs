@@ -1,0 +1,364 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.CommandWpf;
+using GalaSoft.MvvmLight.Messaging;
+
+using Newtonsoft.Json;
+
+using SoldeNia.Core.Desktop.Messaging.Interfaces;
+using SoldeNia.Standard.Interfaces;
+
+using SymeBex.Attributes;
+using SymeBex.DataTypes;
+using SymeBex.Interfaces;
+using SymeBex.SoldeNiaLive;
+using SymeBex.SoldeNiaLive.Extensions;
+using SymeBex.SoldeNiaLive.Interfaces;
+using SymeBex.SoldeNiaLive.ViewModels;
+using SymeBex.SubCUI.EventsHandler;
+
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Reflection;
+
+namespace DravaFen.Features.Rayfin
+{
+    /// <summary>
+    /// Excluded from renaming as a whole, so member names stay stable for JSON settings and XAML
+    /// bindings that look them up by name.
+    /// </summary>
+    [Obfuscation(Exclude = true, ApplyToMembers = true)]
+    public class RayfinControlVM : ObservableObject, ISetting, IId
+    {
+        private readonly IDialogService dialogService;
+
+        private readonly IDispatcher dispatcher;
+
+        /// <summary>
+        /// Read through IsScriptRunning; nothing shown here ever sets it, so it stays false.
+        /// </summary>
+        private bool isScriptRunning = false;
+
+        private RelayCommand<int> afModeCmd;
+
+        private RelayCommand exposureDownCmd;
+
+        private int exposureStops;
+
+        private RelayCommand exposureStopsDownCmd;
+
+        private RelayCommand exposureStopsUpCmd;
+
+        private RelayCommand exposureUpCmd;
+
+        private float exposureValue;
+
+        private int farLimit;
+
+        private RelayCommand focusFarCmd;
+
+        private RelayCommand focusFarFasterCmd;
+
+        private string focusLimit;
+
+        private RelayCommand focusNearCmd;
+
+        private RelayCommand focusNearFasterCmd;
+
+        private float focusValue;
+
+        private bool isBusy;
+
+        private bool isFocusBusy;
+
+        private bool isLiveTransfer;
+
+        private bool isManualExposure;
+
+        private bool isManualFocus;
+
+        private int iso;
+
+        private RelayCommand isoDownCmd;
+
+        private RelayCommand isoUpCmd;
+
+        private bool isShutterLocked;
+
+        private int jpegQuality;
+
+        private string lensType;
+
+        private float maxFocus;
+
+        private float maxZoom;
+
+        private int nearLimit;
+
+        private string nickname;
+
+        private RelayCommand reinitializeCameraCmd;
+
+        private bool resetCameraOnFailure;
+
+        private RelayCommand resetShutterLimitCmd;
+
+        private RelayCommand restartCameraCmd;
+
+        private RestHelper restHelper;
+
+        private RelayCommand<bool> setExposureCmd;
+
+        private RelayCommand<int> setExposureValueCmd;
+
+        private RelayCommand<bool> setFocusCmd;
+
+        private RelayCommand<int> setJpegQualityCmd;
+
+        private RelayCommand setNicknameCmd;
+
+        private RelayCommand setShutterLimitCmd;
+
+        private RelayCommand shutterDownCmd;
+
+        private long shutterLimit;
+
+        private RelayCommand shutterLimitDownCmd;
+
+        private RelayCommand shutterLimitUpCmd;
+
+        private long shutterSpeed;
+
+        private RelayCommand shutterUpCmd;
+
+        private RelayCommand toggleShutterCmd;
+
+        private RelayCommand zoomInCmd;
+
+        private RelayCommand zoomOutCmd;
+
+        private int zoomValue;
+
+        [JsonIgnore]
+        public float MaxZoom => maxZoom;
+
+        [JsonIgnore]
+        public RelayCommand ZoomOutCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand<int> SetExposureValueCmd { get; }
+
+        [JsonIgnore]
+        public int ZoomValue => zoomValue;
+
+        [JsonIgnore]
+        public RelayCommand FocusFarCmd { get; }
+
+        [JsonIgnore]
+        public int ExposureStops => exposureStops;
+
+        /// <summary>
+        /// Persisted with the settings, unlike the live camera readings around it.
+        /// </summary>
+        public bool ResetCameraOnFailure => resetCameraOnFailure;
+
+        [JsonIgnore]
+        public RelayCommand ShutterLimitDownCmd { get; }
+
+        [JsonIgnore]
+        public string FocusLimit => focusLimit;
+
+        [JsonIgnore]
+        public RelayCommand ExposureStopsUpCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand FocusNearCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand ExposureStopsDownCmd { get; }
+
+        [JsonIgnore]
+        public long ShutterLimit => shutterLimit;
+
+        [JsonIgnore]
+        public RelayCommand<bool> SetExposureCmd { get; }
+
+        [JsonIgnore]
+        public long ShutterSpeed => shutterSpeed;
+
+        [JsonIgnore]
+        public int ISO => iso;
+
+        [JsonIgnore]
+        public RelayCommand FocusNearFasterCmd { get; }
+
+        [JsonIgnore]
+        public int JPEGQuality
+        {
+            get => jpegQuality;
+            set => Set(ref jpegQuality, value);
+        }
+
+        [JsonIgnore]
+        public RelayCommand ZoomInCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand ShutterLimitUpCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand ShutterDownCmd { get; }
+
+        [JsonIgnore]
+        public float FocusValue => focusValue;
+
+        [JsonIgnore]
+        public string LensType => lensType;
+
+        [JsonIgnore]
+        public bool IsShutterLocked => isShutterLocked;
+
+        /// <summary>
+        /// Key under which this setting record is stored.
+        /// </summary>
+        [PrimaryKey]
+        public int Id { get; set; }
+
+        [JsonIgnore]
+        public bool IsLiveTransfer => isLiveTransfer;
+
+        [JsonIgnore]
+        public RelayCommand ReinitializeCameraCmd { get; }
+
+        [JsonIgnore]
+        public bool IsJpeg => isJpeg;
+
+        [JsonIgnore]
+        public bool IsBusy => isBusy;
+
+        [JsonIgnore]
+        public RelayCommand ResetShutterLimitCmd { get; }
+
+        [JsonIgnore]
+        public int FarLimit => farLimit;
+
+        [JsonIgnore]
+        public bool IsAFRegionEnabled => isAFRegionEnabled;
+
+        /// <summary>
+        /// Persisted so the nickname survives without a round trip to the camera.
+        /// </summary>
+        public string Nickname => nickname;
+
+        [JsonIgnore]
+        public RelayCommand ToggleShutterCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand<int> AFModeCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand RestartCameraCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand SetShutterLimitCmd { get; }
+
+        [JsonIgnore]
+        public bool IsMonoEnabled => isMonoEnabled;
+
+        [JsonIgnore]
+        public float MaxFocus => maxFocus;
+
+        [JsonIgnore]
+        public RelayCommand<bool> SetFocusCmd { get; }
+
+        [JsonIgnore]
+        public bool IsFocusBusy => isFocusBusy;
+
+        [JsonIgnore]
+        public bool IsScriptRunning => isScriptRunning;
+
+        [JsonIgnore]
+        public RelayCommand<int> SetJpegQualityCmd { get; }
+
+        [JsonIgnore]
+        public List<string> FocusRange { get; }
+
+        [JsonIgnore]
+        public RelayCommand ISOUpCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand ExposureUpCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand FocusFarFasterCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand SetNicknameCmd { get; }
+
+        [JsonIgnore]
+        public RelayCommand ShutterUpCmd { get; }
+
+        [JsonIgnore]
+        public bool IsManualExposure => isManualExposure;
+
+        [JsonIgnore]
+        public RelayCommand ExposureDownCmd { get; }
+
+        [JsonIgnore]
+        public float ExposureValue => exposureValue;
+
+        [JsonIgnore]
+        public int NearLimit => nearLimit;
+
+        /// <summary>
+        /// Completes at once and applies nothing from the clone.
+        /// </summary>
+        public Task ApplySettingsAsync(object clone) => Task.CompletedTask;
+
+        private bool isJpeg;
+
+        private bool isAFRegionEnabled;
+
+        private bool isMonoEnabled;
+
+        private RelayCommand<bool> setJpegImageFormatCmd;
+
+        [JsonIgnore]
+        public RelayCommand<bool> SetJpegImageFormatCmd { get; }
+
+        /// <summary>
+        /// Raised with true when the still format is JPEG, false otherwise.
+        /// </summary>
+        public event EventHandler<bool> ImageFormatChanged;
+
+        [JsonIgnore]
+        public bool IsManualFocus => isManualFocus;
+
+        [JsonIgnore]
+        public RelayCommand ISODownCmd { get; }
+        /// <summary>
+        /// Region autofocus is offered only while zoomed past 1; at exactly 1 the command is
+        /// disabled.
+        /// </summary>
+        private bool AFModeCmd_CanExecute() => zoomValue > 1;
+
+        /// <summary>
+        /// Stops run from 0 to 15, so stepping down is blocked once the value reaches 0.
+        /// </summary>
+        private bool ExposureDownCmd_CanExecute() => exposureStops > 0;
+
+        /// <summary>
+        /// Upper end of the 0 to 15 stop range; at 15 stepping up is disabled.
+        /// </summary>
+        private bool ExposureUpCmd_CanExecute() => exposureStops < 15;
+
+        /// <summary>
+        /// 50 is the lowest ISO the down step will leave; at 50 the command is disabled.
+        /// </summary>
+        private bool ISODownCmd_CanExecute() => iso > 50;
+
+        /// <summary>
+        /// Goes through the property setter so bindings get a change notification.
+        /// </summary>
+        private void SetJpegQualityCmd_Action(int quality) => JPEGQuality = quality;
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace DravaFen.Features.Rayfin
+{
+    /// <summary>
+    /// Interaction logic for RayfinFile.xaml
+    /// </summary>
+    public partial class RayfinFile : UserControl
+    {
+        /// <summary>
+        /// Registered for binding, but the CLR wrapper below keeps its own value and bypasses it.
+        /// </summary>
+        public static readonly DependencyProperty CanChangeRecordProperty = DependencyProperty
+            .Register(nameof(CanChangeRecord), typeof(bool), typeof(RayfinFile));
+
+        public bool CanChangeRecord { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using DravaFen.Features.Rayfin.Models;
+
+namespace DravaFen.Features.Rayfin;
+public class RayfinPathService
+{
+    /// <summary>
+    /// Single readonly file service reference used for path work.
+    /// </summary>
+    private readonly RayfinFileService rayfinfile;
+}

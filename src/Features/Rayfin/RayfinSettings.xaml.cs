@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace DravaFen.Features.Rayfin
+{
+    /// <summary>
+    ///     Interaction logic for RayfinSettings.xaml
+    /// </summary>
+    public partial class RayfinSettings : UserControl
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace DravaFen.Features.Rayfin;
+
+/// <summary>
+/// Interaction logic for RayfinTime.xaml
+/// </summary>
+public partial class RayfinTime : UserControl
+{
+}

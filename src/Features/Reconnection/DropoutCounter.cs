@@ -1,0 +1,26 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using SymeBex.SoldeNiaLive.Models;
+
+namespace DravaFen.Features.Reconnection
+{
+    /// <summary>
+    /// Counts connection dropouts for one WebRTC input; the count can be reset from the UI.
+    /// </summary>
+    public class DropoutCounter : ObservableObject
+    {
+        private readonly SoldeNiaLiveWebRTCInput input;
+        private RelayCommand dropoutCmd;
+        private int dropouts;
+        /// <summary>
+        /// Assigning through the property raises the change notification, so the view shows zero
+        /// straight away.
+        /// </summary>
+        public RelayCommand ResetDropoutCmd => dropoutCmd ??= new RelayCommand(() => Dropouts = 0);
+        public int Dropouts
+        {
+            get => dropouts;
+            set => Set(ref dropouts, value);
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Timers;
+using System.Windows;
+using GalaSoft.MvvmLight;
+using Newtonsoft.Json;
+using GalaSoft.MvvmLight.CommandWpf;
+using SoldeNia.Core.Desktop;
+using SoldeNia.Core.Desktop.Messaging;
+using SoldeNia.Core.Desktop.Messaging.Interfaces;
+using SoldeNia.Core.Desktop.Ports;
+using SoldeNia.Core.Features.Client;
+using SoldeNia.Inspector.WPF.UI.Messaging.Interfaces;
+using SoldeNia.Standard.Interfaces;
+using DravaFen.API.Interfaces;
+using DravaFen.Features.Reconnection;
+using DravaFen.Features.Settings;
+using DravaFen.Features.Stills;
+using DravaFen.ViewModels;
+using SymeBex.DVR;
+using SymeBex.SoldeNiaLive.ViewModels;
+using timer = System.Timers.Timer;
+using DravaFen.Features.RDI;
+using DravaFen.Features.Clients;
+
+
+namespace DravaFen.Features.Reconnection
+{
+    public partial class InputReconnectionService : ObservableObject
+    {
+        /// <summary>
+        /// Path of the file this service reads or writes; it is fixed at construction and never
+        /// reassigned.
+        /// </summary>
+        private readonly string filename;
+        private readonly PresentationSourcesService presentationSourcesService;
+        
+        /// <summary>
+        /// Created lazily, so it stays null until reconnection first starts.
+        /// </summary>
+        private timer? inputTimer = default;
+        private bool isReconnecting = false;
+        public event EventHandler<bool>? IsReconnectingChanged;
+        private RelayCommand? stopCmd;
+        private bool userStopped;
+        public RelayCommand StopCmd
+        {
+            get
+            {
+                // Built on first access and reused, so every binding shares one command instance.
+                stopCmd ??= new RelayCommand(StopReconnection);
+                return stopCmd;
+            }
+        }
+        public bool IsReconnecting => isReconnecting;
+        public PresentationInputVM Input { get; }
+        /// <summary>
+        /// Only records that the user stopped the input; nothing here clears the flag again.
+        /// </summary>
+        void Input_UserStopped(object? sender, EventArgs e)
+        {
+            userStopped = true;
+        }
+        /// <summary>
+        /// A disconnect starts reconnection, and a later connect stops it, so the two handlers keep
+        /// the attempt tied to the input's state.
+        /// </summary>
+        void Input_Disconnected(object? sender, EventArgs e)
+        {
+            StartReconnection();
+        }
+
+        void Input_Connected(object? sender, EventArgs e)
+        {
+            StopReconnection();
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.CommandWpf;
+using Newtonsoft.Json;
+using SoldeNia.Core.Desktop.Messaging.Interfaces;
+using DravaFen.Features.Rayfin;
+using DravaFen.Features.RecordingTimers;
+using DravaFen.OverlayState.Features.RecordingTimer;
+using SymeBex.Enums;
+using SymeBex.Interfaces;
+using System;
+using System.IO;
+
+namespace DravaFen.Features.Recording
+{
+    /// <summary>
+    /// Coordinates starting and stopping the topside recorder and the recording state shown in the
+    /// UI.
+    /// </summary>
+    public class RecordingSelectionService : ObservableObject
+    {
+        private readonly IDispatcher dispatcher;
+        private readonly IDialogService dialogService;
+        private readonly Func<DirectoryInfo> recordingDirectory;
+
+        private TimeSpan recordingDuration;
+        private RecordingStates recordingState;
+        private RelayCommand startCmd;
+        private RelayCommand stopCmd;
+        private bool useRayfin;
+
+        private readonly SoldeNiaRecorder topsideRecorder;
+
+        [JsonIgnore]
+        public RelayCommand StopCmd => stopCmd;
+
+        public TimeSpan RecordingDuration => recordingDuration;
+
+        [JsonIgnore]
+        public RecordingStates RecordingState
+        {
+            get => recordingState;
+            set => Set(ref recordingState, value);
+        }
+
+        public bool UseRayfin => useRayfin;
+
+        [JsonIgnore]
+        public RelayCommand StartCmd => startCmd ?? (startCmd = new RelayCommand(() =>
+        {
+            // Starting is set before the recorder starts, so the command is already disabled
+            // during startup.
+            RecordingState = RecordingStates.Starting;
+
+            topsideRecorder.Start();
+            // The handler is added after Start and anew on every press, so one started file can
+            // run it several times.
+            topsideRecorder.FileStarted += (e, a) =>
+            {
+                RecordingState = RecordingStates.Active;
+            };
+        }, canConfigureSettings));
+
+        private bool canConfigureSettings()
+        {
+            // Settings and start stay locked in every state except Inactive.
+            return RecordingState == RecordingStates.Inactive;
+        }
+
+        public RayfinInternalRecorder RayfinInternalRecorder { get; }
+
+        public event EventHandler<RecordingStates> RecordingStateChanged;
+    }
+}

@@ -1,0 +1,21 @@
+using GalaSoft.MvvmLight;
+
+using MPLATFORMLib;
+
+namespace DravaFen.Features.VideoSync
+{
+    /// <summary>
+    /// Wraps a single mixer instance that is fixed for the object's lifetime.
+    /// </summary>
+    public class VideoMixer
+    {
+        /// <summary>
+        /// Gets the mixer.
+        /// </summary>
+        /// <value>
+        /// The mixer.
+        /// </value>
+        public MMixerClass Mixer { get; }
+
+    }
+}

@@ -1,0 +1,10 @@
+using SymeBex.Interfaces;
+
+namespace DravaFen.Services
+{
+    /// <seealso cref="SymeBex.Interfaces.IDispatcher" />
+    public partial class DVRODispatcher
+        : IDispatcher
+    {
+    }
+}

@@ -1,0 +1,56 @@
+using GalaSoft.MvvmLight;
+using MPLATFORMLib;
+using SoldeNia.Core.Interfaces;
+using System;
+
+namespace SoldeNia.WebRTC.Viewer
+{
+    /// <summary>
+    /// Provides time source functionality for timecode
+    /// </summary>
+    public class TimecodeReader : ObservableObject, ITimeSourceService
+    {
+        /// <summary>
+        /// The live source object is readonly, so it can only be set in a constructor.
+        /// </summary>
+        readonly MLiveClass mLiveClass;
+
+        bool isStarted;
+        /// <summary>
+        /// Holds its default value until something assigns a timecode.
+        /// </summary>
+        DateTime timecode;
+
+        /// <summary>
+        /// Gets the timecode
+        /// </summary>
+        public DateTime Timecode => timecode;
+
+        /// <summary>
+        /// Gets the current date and time
+        /// </summary>
+        /// <returns></returns>
+        public DateTime Now()
+        {
+            return Timecode;
+        }
+
+        /// <summary>
+        /// Starts the date service
+        /// </summary>
+        public void Start()
+        {
+            // Only the flag changes here, and nothing shown reads it back.
+            isStarted = true;
+        }
+
+        /// <summary>
+        /// Stops the date service
+        /// </summary>
+        public void Stop()
+        {
+            // Clearing the flag leaves the last timecode in place, so Now keeps returning it.
+            isStarted = false;
+        }
+    }
+}

@@ -1,0 +1,358 @@
+using GalaSoft.MvvmLight;
+using SoldeNia.Core;
+using SoldeNia.Core.Communicators;
+using SoldeNia.Core.Desktop.IOC;
+using SoldeNia.Core.Desktop.Services;
+using SoldeNia.Core.Desktop.ViewModels;
+using SoldeNia.Core.Features.DefinedData;
+using SoldeNia.Core.Features.MAPI;
+using SoldeNia.Core.Interfaces;
+using SoldeNia.Core.Models;
+using SoldeNia.Inspector.WPF.UI.ViewModels;
+using SoldeNia.Inspector.WPF.ViewModels;
+using SoldeNia.Nexus;
+using SoldeNia.Standard.Inspections.Services;
+using DravaFen.Features;
+using DravaFen.Features.AudioInput;
+using DravaFen.Features.Data;
+using DravaFen.Features.Edge;
+using DravaFen.Features.EthernetInput;
+using DravaFen.Features.Grid;
+using DravaFen.Features.Hub;
+using DravaFen.Features.Inspector;
+using DravaFen.Features.Location;
+using DravaFen.Features.MSAL;
+using DravaFen.Features.Nexus;
+using DravaFen.Features.RDI;
+using DravaFen.Features.Rayfin;
+using DravaFen.Features.Recording;
+using DravaFen.Features.SettingsWindow;
+using DravaFen.Features.Stills;
+using DravaFen.Services;
+using DravaFen.ViewModels;
+using SymeBex.DVR.Features.Encoding;
+using SymeBex.Services;
+using SymeBex.SoldeNiaLive.Models;
+using SymeBex.SoldeNiaLive.Services;
+using SymeBex.SoldeNiaLive.ViewModels;
+using SymeBex.SubCUI.Services;
+using SymeBex.SubCUI.ViewModels;
+using SymeBex.ViewModels;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+
+namespace DravaFen
+{
+    /// <summary>
+    /// Holds the shared services and view models and exposes them to the user interface through
+    /// read-only properties. It derives from the MVVM Light ObservableObject so that bindings can
+    /// receive property-change notifications.
+    /// </summary>
+    public class ViewModelLocator : ObservableObject
+    {
+        /// <summary>
+        /// Being readonly, the container reference can only be set during construction and cannot
+        /// be swapped afterwards.
+        /// </summary>
+        private readonly SimpleIoc ioc;
+
+        #region Private members
+
+        private SoldeNiaLiveSource audioInput;
+        private DravaFen.Features.DataSync.EmbeddedTimecodeInput timecodeInput;
+        private VideoScalingService videoScalingService;
+        /// <summary>
+        /// Per-source collections use ConcurrentBag so that several threads can add items without a
+        /// lock. A bag has no ordering and accepts duplicates, so code must not depend on the
+        /// position of an item.
+        /// </summary>
+        private ConcurrentBag<SoldeNiaWriter> blackboxWriters;
+        private ClientHubConnectionService clientHubConnectionService;
+        private AccessCodeService accessCodeServicemyVar;
+        private ActivationService activationService;
+        private SoldeNiaRecorder anomaly;
+        private AudioInputVM audioInputVM;
+        private InspectorAudioService audioService;
+        /// <summary>
+        /// Unlike the bags, this List is not thread-safe, so concurrent writes to it need outside
+        /// synchronisation.
+        /// </summary>
+        private List<SoldeNiaRecorder> clipRecorders;
+        private DataIOCollectionVM dataIOCollectionVM;
+        private DataLoggingVM dataLoggingVM;
+        /// <summary>
+        /// Two DataRelayService fields exist. The DataRelayService property returns inputRelay, not
+        /// this one.
+        /// </summary>
+        private DataRelayService dataOutput;
+        private DataRoutingService dataRoutingService;
+        private DataRoutingVM dataRoutingVM;
+        private DataSelectionVM dataSelectionVM;
+        /// <summary>
+        /// This is a second DataSelectionVM instance, separate from dataSelectionVM. It is exposed
+        /// as OutputDataSelectionVM.
+        /// </summary>
+        private DataSelectionVM outputDataSelectionVM;
+        private DataWizardService dataWizardService;
+        private InspectionFilePickingService dialogFilePickingService;
+        private DivePlanVM divePlanVM;
+        private EdgeServerVM edgeServerVM;
+        private EventsVM eventsVM;
+        private FolderPickingService folderPickingService;
+        private GlobalSettingsVM globalSettings;
+        private bool hasStartedLogginIn;
+        private DataRelayService inputRelay;
+        private LocationService locationService;
+        private bool isInitializing;
+        private LastReceivedService lastReceivedService;
+        private LicenseService licenseService;
+        private MultiInputReconnectionService multiInputReconnectionService;
+        private MultiRayfinControlVM multiRayfinControlVM;
+        private MultiWhiteBalanceVM multiWhiteBalanceVM;
+        private TransitionerService overlaysTransitioner;
+        private ConcurrentBag<SCIPathSourceService> pathSourceServices;
+        private ConcurrentBag<EdgeSource> sources;
+        private PriorityVideoService priorityVideoService;
+        private EdgeServerModel edgeServerModel;
+        private GridService gridService;
+        private GridVM gridVM;
+        private ConcurrentBag<RecordingDirectorySyncService> syncServices;
+
+        private ProgressService progressService;
+        private ProxyVM proxyVM;
+        private TimedSettingsService settingsService;
+        private SettingsWindowService settingsWindowService;
+        private SignInVM signInVM;
+        private SKUVM skuVM;
+        private StreamLogInService streamLoginService;
+        private StreamTransitionerService streamTransitionerService;
+        #endregion
+        private ValidationService validationService;
+        private TimeSourceVM timeSourceVM;
+        private DataTimeSourceVM dataTimeSourceVM;
+        private RayfinControlVM rayfinControl;
+        /// <summary>
+        /// This is a plain List with no locking, like clipRecorders.
+        /// </summary>
+        private List<DataDefinition> definitions;
+        private TagsVM tagsVM;
+
+
+        /// <summary>
+        /// Each entry keeps the path, picture-taking and preview view models together as one tuple.
+        /// This keeps the three paired without any index matching between separate collections.
+        /// </summary>
+        private ConcurrentBag<(PicturePathVM, PictureTakingVM, PreviewVM)> pictureVMs;
+        private ConcurrentBag<SoldeNiaRecorderVM> recordingVMs;
+        private ConcurrentBag<SoldeNiaRecorder> recorders;
+        private ConcurrentBag<RDIService> rdiServices;
+        private ConcurrentBag<SnapPreviewVM> snapItemVMs;
+
+        private MultiRayfinRecordingVM multiRayfinRecordingVM;
+        private PictureTakingVM pictureTakingVM;
+
+
+
+        private MultiRayfinStillVM multiRayfinStillVM;
+        private RayfinDetectionService rayfinDetectionService;
+        private OnvifCameraService onvifCameraService;
+        private EdgeSourcesService edgeSourcesService;
+        private InspectorService inspectorService;
+        private ConcurrentBag<SoldeNiaWriter> soldeNiaWriters;
+        private ITimeSourceService timeSource;
+        private ConcurrentBag<PathService> picturePathServices;
+        private SubCUDPListener udpListener;
+        private DataLoggingService dataLoggingService;
+        public MultiRayfinStillVM MultiRayfinStillVM
+        {
+            get
+            {
+                return multiRayfinStillVM;
+            }
+        }
+
+        public TimeSourceVM TimeSourceVM
+        {
+            get
+            {
+                return timeSourceVM;
+            }
+        }
+
+        /// <summary>
+        /// With a private setter, only this class can replace these instances. Callers receive
+        /// whatever reference is current at the time they read it.
+        /// </summary>
+        public RayfinRomService RomService { get; private set; }
+
+        public MultiWhiteBalanceVM MultiWhiteBalanceVM => multiWhiteBalanceVM;
+        public EnvironmentService EnvironmentService { get; private set; }
+        public DataWizardService DataWizardService
+        {
+            get
+            {
+                return dataWizardService;
+            }
+        }
+
+        public OnvifCameraService OnvifCameraService
+        {
+            get
+            {
+                return onvifCameraService;
+            }
+        }
+
+        public ProgressService ProgressService
+        {
+            get
+            {
+                return progressService;
+            }
+        }
+
+        public DivePlanVM DivePlanVM
+        {
+            get
+            {
+                return divePlanVM;
+            }
+        }
+
+        public FolderPickingService FolderPickingService
+        {
+            get
+            {
+                return folderPickingService;
+            }
+        }
+
+        public EdgeServerVM EdgeServerVM
+        {
+            get
+            {
+                return edgeServerVM;
+            }
+        }
+
+        public InspectorService InspectorService
+        {
+            get
+            {
+                return inspectorService;
+            }
+        }
+
+        public InspectionFilePickingService DialogFilePickingService
+        {
+            get
+            {
+                return dialogFilePickingService;
+            }
+        }
+
+        public StreamTransitionerService StreamTransitionerService
+        {
+            get
+            {
+                return streamTransitionerService;
+            }
+        }
+
+        public LicenseService LicenseService { get => licenseService; }
+        public AccessCodeService AccessCodeService { get => accessCodeServicemyVar; }
+        /// <summary>
+        /// This is a getter-only auto-property, so it can be assigned only in a constructor or an
+        /// initializer. It is a different member from the proxyVM field.
+        /// </summary>
+        public ProxyVM ProxyVM { get; }
+        public DataRoutingService DataRoutingService { get => dataRoutingService; }
+        public TransitionerService OverlaysTransitioner { get => overlaysTransitioner; }
+        public SettingsWindowService SettingsWindowService { get => settingsWindowService; }
+        /// <summary>
+        /// This returns inputRelay. The field dataOutput is a separate DataRelayService.
+        /// </summary>
+        public DataRelayService DataRelayService { get => inputRelay; }
+        public GridService GridService { get => gridService; }
+        public PriorityVideoService PriorityVideoService { get => priorityVideoService; }
+        public DataIOCollectionVM DataIOCollectionVM { get => dataIOCollectionVM; }
+        public DataSelectionVM DataSelectionVM { get => dataSelectionVM; }
+
+        public MAPIService ManagementService { get; private set; }
+
+        /// <summary>
+        /// The public name differs in spelling from the backing field hasStartedLogginIn. Only this
+        /// class can change the value.
+        /// </summary>
+        public bool HasStartedLoggingIn { get { return hasStartedLogginIn; } }
+
+        public DataLoggingVM DataLoggingVM { get => dataLoggingVM; }
+        public SKUVM SKUVM => skuVM;
+        public RayfinDetectionService RayfinDetectionService => rayfinDetectionService;
+        public ClientHubConnectionService ClientHubConnectionService { get => clientHubConnectionService; }
+        public StreamFunctionsService StreamFunctionsService { get; private set; }
+        public TagsVM TagsVM { get => tagsVM; }
+        public AudioInputVM AudioInputVM { get => audioInputVM; }
+        public SnackbarVM SnackbarVM { get; private set; }
+
+        public MultiRayfinRecordingVM MultiRayfinRecordingVM => multiRayfinRecordingVM;
+        public MultiRayfinControlVM MultiRayfinControlVM => multiRayfinControlVM;
+        /// <summary>
+        /// This is read-only from outside and mirrors the isInitializing field.
+        /// </summary>
+        public bool IsInitializing
+        {
+            get
+            {
+                return isInitializing;
+            }
+        }
+        public RayfinUpdateVM RayfinUpdateVM { get; private set; }
+        public MultiChannelEdgeOutputVM MultiChannelEdgeOutputVM => multiChannelEdgeOutputVM;
+        public ActivationService ActivationService { get => activationService; }
+        /// <summary>
+        /// Only the list reference is fixed. Callers can still add to or remove from its contents,
+        /// and List is not thread-safe.
+        /// </summary>
+        public List<RTSPConnectionService> RTSPConnectionServices { get; }
+        public GlobalSettingsVM GlobalSettingsVM { get => globalSettings; }
+        public LocationService LocationService { get => locationService; }
+        public StreamLogInService StreamLoginService { get => streamLoginService; }
+        public MultiInputReconnectionService MultiInputReconnectionService { get => multiInputReconnectionService; }
+        public UpdateService UpdateService { get; private set; }
+        public RayfinRentalAssets RayfinRentalAssets { get; private set; }
+        public DataRoutingVM DataRoutingVM { get => dataRoutingVM; }
+        public SignInVM SignInVM { get => signInVM; }
+        /// <summary>
+        /// An auto-property with a private setter raises no change notification by itself. A
+        /// binding will see a new value only if a notification is raised separately.
+        /// </summary>
+        public bool IsConnectedToHub { get; private set; }
+        public EventsVM EventsVM { get => eventsVM; }
+        public DataSelectionVM OutputDataSelectionVM { get => outputDataSelectionVM; }
+
+        public LastReceivedService LastReceivedService { get => lastReceivedService; }
+        public GridVM GridVM { get => gridVM; }
+        public DataTimeSourceVM DataTimeSourceVM { get => dataTimeSourceVM; }
+
+        public ApplicationInfo AppInfo { get; private set; }
+        public ValidationService ValidationService { get => validationService; }
+        /// <summary>
+        /// Several Nexus TCP servers can be held at once. Like the other bags, this one is
+        /// unordered and safe for concurrent adds.
+        /// </summary>
+        private ConcurrentBag<NexusTCPServer> nexusTCPServers;
+        private CompositeNexusTimeSource compositeNexusTimeSource;
+        private PathParsingService dataPathParsingService;
+        private CompositeTimeSource compositeTimeSource;
+        private MultiChannelEdgeOutputVM multiChannelEdgeOutputVM;
+
+        /// <summary>
+        /// This returns exactly the current value of IsConnectedToHub and adds no logic of its own.
+        /// </summary>
+        private bool GetIsConnectedToHub()
+        {
+            return IsConnectedToHub;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.CommandWpf;
+using GalaSoft.MvvmLight.Messaging;
+using SoldeNia.Core.Desktop.Features.UI;
+using SoldeNia.Core.Models;
+using SoldeNia.Core.Services;
+using SoldeNia.Standard.Constants;
+using DravaFen.Extensions;
+using DravaFen.Features.Licensing;
+using DravaFen.Models;
+using DravaFen.Services;
+using DravaFen.Views;
+using SymeBex.Attributes;
+using SymeBex.Containers;
+using SymeBex.Encryption;
+using SymeBex.Extensions;
+using SymeBex.Infrastructure;
+using SymeBex.SoldeNiaLive.Services;
+
+namespace DravaFen.ViewModels;
+
+/// <summary>
+/// Holds the values that come from the licence, such as the channel count, edge streaming
+/// permission and title; all are read-only to callers.
+/// </summary>
+public class SKUVM : ObservableObject
+{
+	private bool allowEdgeStreaming;
+	private bool allowEdgeInput;
+	private bool isValidLaunchCode;
+	private string applicationTitle;
+	private string applicationIdentity;
+	private string displayVersion;
+	private string layout;
+	private string manualFilename;
+	private int numberOfChannels;
+	private SoldeNiaVersion version;
+	public SoldeNiaVersion Version => version;
+
+	public string ManualFilename => manualFilename;
+
+	public string DisplayVersion => displayVersion;
+
+	/// <summary>
+	/// False when the launch code failed validation.
+	/// </summary>
+	public bool IsValidLaunchCode => isValidLaunchCode;
+
+	public string ApplicationTitle => applicationTitle;
+
+	public string Layout => layout;
+
+	public bool AllowEdgeStreaming => allowEdgeStreaming;
+
+	public string ApplicationIdentity => applicationIdentity;
+
+	/// <summary>
+	/// Channel count granted by the licence; it limits how many channels are created.
+	/// </summary>
+	public int NumberOfChannels => numberOfChannels;
+}

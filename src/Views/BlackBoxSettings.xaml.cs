@@ -1,0 +1,15 @@
+using DravaFen.Features.ViewSettings.Models;
+using DravaFen.Helpers;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+
+namespace DravaFen.Views
+{
+    /// <summary>
+    /// Interaction logic for BlackBoxSettings.xaml
+    /// </summary>
+    public partial class BlackBoxSettings : UserControl
+    {
+    }
+}

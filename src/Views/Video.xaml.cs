@@ -1,0 +1,55 @@
+using System.Net.Http;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media.Animation;
+using SoldeNia.Core.Desktop.Features.UI;
+using SoldeNia.Standard.Models;
+using SymeBex.Containers;
+using SymeBex.DVR.Features.Encryption;
+using SymeBex.Encryption;
+using SymeBex.EventArguments;
+using SymeBex.SoldeNiaLive.Features.Channels;
+using SymeBex.SoldeNiaLive.ViewModels;
+using SymeBex.SubCUI.Settings;
+using System.Windows.Interop;
+using DravaFen.Features.Media;
+using SymeBex.Infrastructure;
+using SymeBex.DVR.Features.Encoding;
+using SoldeNia.Core.Desktop.Controls.ValueConverters;
+using DravaFen.Features.Output;
+using SymeBex.Extensions;
+using SoldeNia.Standard.Enum;
+using GalaSoft.MvvmLight.Command;
+using SoldeNia.Core.Features.Identity;
+using SymeBex.Controls.Animation;
+using SoldeNia.Core.Services;
+
+namespace DravaFen.Views;
+
+public partial class Video : UserControl
+{
+	/// <summary>
+	/// Dependency property fields are declared without registration here, so binding to them needs
+	/// a registered backing property elsewhere.
+	/// </summary>
+	public static readonly DependencyProperty EnhancementButtonMarginProperty;
+	public static readonly DependencyProperty OverallButtonMarginProperty;
+	public static readonly DependencyProperty PopOutButtonMarginProperty;
+	public static readonly DependencyProperty ShowEnhancementButtonsProperty;
+	public static readonly DependencyProperty ShowFullscreenProperty;
+
+	/// <summary>
+	/// A plain auto-property, so setting it does not update the dependency property or raise change
+	/// notification.
+	/// </summary>
+	public bool ShowFullscreen { get; set; }
+
+	public Thickness EnhancementButtonMargin { get; set; }
+
+	public Thickness PopOutButtonMargin { get; set; }
+
+	public Thickness OverallButtonMargin { get; set; }
+
+	public bool ShowEnhancementButtons { get; set; }
+}
