@@ -2,13 +2,10 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Timers;
 using CommonServiceLocator;
+using GalaSoft.MvvmLight.Ioc;
 using JetBrains.Annotations;
-using SoldeNia.Core.Desktop.IOC;
 using DravaFen.Application;
-using DravaFen.MLProtect;
 using SymeBex;
-using SymeBex.Settings;
-using SymeBex.Settings.Interfaces;
 using Timer = System.Timers.Timer;
 
 namespace DravaFen
@@ -28,6 +25,17 @@ namespace DravaFen
         {
             // The IoC container has to be set up before any resolved service or window is used.
             InitIOC();
+        }
+
+        /// <summary>
+        /// Sets up the container that services are resolved from, hands it to the common service
+        /// locator, and shows the main window.
+        /// </summary>
+        private void InitIOC()
+        {
+            ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+            MainWindow = new DVROMainWindow();
+            MainWindow.Show();
         }
     }
 }

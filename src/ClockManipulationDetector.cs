@@ -1,6 +1,5 @@
 using DravaFen.Application;
 using SymeBex;
-using SymeBex.Tools;
 
 namespace DravaFen
 {

@@ -4,7 +4,6 @@ using GalaSoft.MvvmLight.Ioc;
 using JetBrains.Annotations;
 using DravaFen.Application;
 using DravaFen.Features.Grid;
-using DravaFen.Helpers;
 using SymeBex;
 using SymeBex.Enums;
 using System.Net.Http;
@@ -32,6 +31,18 @@ namespace DravaFen
         /// The deployment environment is stored when the window is set up and read later on.
         /// </summary>
         DeploymentEnvironments currentEnvironment;
+
+        /// <summary>
+        /// Builds the window and binds its chrome's handlers to the standard window commands.
+        /// </summary>
+        public DVROMainWindow()
+        {
+            InitializeComponent();
+            CommandBindings.Add(new CommandBinding(SystemCommands.MinimizeWindowCommand, OnMinimizeWindow));
+            CommandBindings.Add(new CommandBinding(SystemCommands.MaximizeWindowCommand, OnMaximizeWindow));
+            CommandBindings.Add(new CommandBinding(SystemCommands.RestoreWindowCommand, OnRestoreWindow));
+            CommandBindings.Add(new CommandBinding(SystemCommands.CloseWindowCommand, OnCloseWindow));
+        }
 
         /// <summary>
         /// The custom chrome handlers pass through to SystemCommands, so the taskbar and snapping

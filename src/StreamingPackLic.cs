@@ -1,4 +1,3 @@
-using MPLATFORMLib;
 using MLPROXYLib;
 
 public class StreamingPackLic

@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight;
-using DravaFen.Features.Parameters;
 using System.Data.SqlTypes;
 using System.Runtime.ConstrainedExecution;
 using System.Windows;
