@@ -151,6 +151,26 @@ namespace DravaFen.MediaCaptureWizard
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="MediaCaptureService"/> class that takes
+        /// stills and repeated stills (RDI) through the given view models.
+        /// </summary>
+        /// <param name="dispatcher">The dispatcher.</param>
+        /// <param name="windowGrabber">The window grabber.</param>
+        /// <param name="globalSettings">The global settings.</param>
+        /// <param name="pictureTakingVM">The picture taking view model.</param>
+        /// <param name="rdiVM">The RDI view model.</param>
+        public MediaCaptureService(IDispatcher dispatcher,
+                                   ForegroundWindowService windowGrabber,
+                                   Func<GlobalSettingsVM> globalSettings,
+                                   PictureTakingVM pictureTakingVM,
+                                   RDIVM rdiVM)
+            : this(dispatcher, windowGrabber, globalSettings)
+        {
+            this.PictureTakingVM = pictureTakingVM;
+            this.RDIVM = rdiVM;
+        }
+
+        /// <summary>
         /// Gets the reset media wizard command.
         /// </summary>
         /// <value>
@@ -266,7 +286,7 @@ namespace DravaFen.MediaCaptureWizard
         /// The identifier.
         /// </value>
         [PrimaryKey]
-        public int Id => this.id;
+        public int Id { get => this.id; set => this.id = value; }
 
         /// <summary>
         /// Gets the picture thumbnail.
@@ -442,5 +462,20 @@ namespace DravaFen.MediaCaptureWizard
         ///   <c>true</c> if [show media capture wizard]; otherwise, <c>false</c>.
         /// </value>
         public bool ShowMediaCaptureWizard => this.showMediaCaptureWizard;
+
+        /// <summary>
+        /// Starts the media capture wizard again: the latest media are forgotten and the wizard is
+        /// shown.
+        /// </summary>
+        private void Reset()
+        {
+            this.latestPictureFile = null;
+            this.latestRecordingFile = null;
+            this.mediaFilename = null;
+            this.Set(nameof(this.ShowMediaCaptureWizard), ref this.showMediaCaptureWizard, true);
+            this.RaisePropertyChanged(nameof(this.LatestPictureFile));
+            this.RaisePropertyChanged(nameof(this.LatestRecordingFile));
+            this.RaisePropertyChanged(nameof(this.MediaFilename));
+        }
     }
 }

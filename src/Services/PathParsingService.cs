@@ -27,5 +27,30 @@ namespace DravaFen.Services
         /// </summary>
         readonly ITimeSourceService timeSource;
         readonly string type;
+
+        public PathParsingService(int id, string type, Func<string> getChannelName, ITimeSourceService timeSource)
+        {
+            this.id = id;
+            this.type = type;
+            this.getChannelName = getChannelName;
+            this.timeSource = timeSource;
+        }
+
+        /// <summary>
+        /// Replaces each ${token} of the template: ${channel}, ${id} and ${type} by the channel's
+        /// name, id and type, and any other token by the time source's time in that format, so
+        /// ${HH}${mm} gives 1425 at 14:25.
+        /// </summary>
+        public string Parse(string template)
+        {
+            var now = timeSource.Now();
+            return System.Text.RegularExpressions.Regex.Replace(template, @"\$\{([^}]*)\}", m => m.Groups[1].Value switch
+            {
+                "channel" => getChannelName(),
+                "id" => id.ToString(),
+                "type" => type,
+                var format => now.ToString(format),
+            });
+        }
     }
 }

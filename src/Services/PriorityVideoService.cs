@@ -8,7 +8,6 @@ using GalaSoft.MvvmLight.Messaging;
 
 using MPLATFORMLib;
 
-using SoldeNia.Core.Desktop.Extensions;
 using SoldeNia.Core.Desktop.Messaging;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using SoldeNia.Core.Desktop.Services;
@@ -18,7 +17,6 @@ using DravaFen.Features.AudioInput;
 using DravaFen.Features.Data;
 using DravaFen.Features.Edge;
 using DravaFen.Features.EthernetInput;
-using DravaFen.Features.Hk;
 using DravaFen.Features.RDI;
 using DravaFen.Features.Rayfin;
 using DravaFen.Features.Reconnection;
@@ -151,5 +149,25 @@ namespace DravaFen.Services
         /// The index of the selected.
         /// </value>
         public int SelectedIndex { get; }
+
+        /// <summary>
+        /// Turns the preview of the videos on or off.
+        /// </summary>
+        private void ToggleIsPreviewing()
+        {
+            this.Set(nameof(this.IsPreviewing), ref this.isPreviewing, !this.isPreviewing);
+        }
+
+        /// <summary>
+        /// Makes the video the priority video and reports it through PriorityVideoChanged.
+        /// </summary>
+        /// <param name="video">The video.</param>
+        private void SetPriorityVideo(PriorityVideo video)
+        {
+            if (this.Set(nameof(this.PriorityVideo), ref this.priorityVideo, video))
+            {
+                this.PriorityVideoChanged?.Invoke(this, video);
+            }
+        }
     }
 }

@@ -6,58 +6,28 @@ using GalaSoft.MvvmLight.CommandWpf;
 using Microsoft.Extensions.Hosting;
 using MPLATFORMLib;
 using Newtonsoft.Json;
-using SoldeNia.Core.Caching;
-using SoldeNia.Core.Desktop.Features.File;
-using SoldeNia.Core.Desktop.Features.UI;
 using SoldeNia.Core.Desktop.Messaging;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using SoldeNia.Core.Features.Client;
 using SoldeNia.Core.Features.Identity;
-using SoldeNia.Inspector.WPF.UI.Input;
-using SoldeNia.Nexus;
 using SoldeNia.Standard.Attributes;
 using SoldeNia.Standard.Interfaces;
 using SoldeNia.Standard.Models;
 using DravaFen.Features.Clients;
-using DravaFen.Features.Clients.Inspector;
-using DravaFen.Features.Clients.Rayfin;
-using DravaFen.Features.Clients.Vnp;
 using DravaFen.Features.DataSync;
 using DravaFen.Features.Grid;
 using DravaFen.Features.Input;
-using DravaFen.Features.Licensing;
-using DravaFen.Features.Media;
 using DravaFen.Features.Recording;
-using DravaFen.Features.Reporting;
-using DravaFen.Features.RtspServer;
-using DravaFen.Features.SeesoSDK;
 using DravaFen.Services;
-using DravaFen.Services.Priority;
-using DravaFen.Services.Recording;
-using DravaFen.Services.Stills;
-using DravaFen.Services.Streaming;
 using DravaFen.Views;
 using SymeBex.Attributes;
-using SymeBex.Containers;
-using SymeBex.DVR.Features.ClosedCaptioning;
 using SymeBex.DVR.Features.Encoding;
-using SymeBex.DVR.Features.ShadowManagement;
 using SymeBex.DVR.ViewModels;
-using SymeBex.Encryption;
-using SymeBex.EventArguments;
 using SymeBex.Extensions;
-using SymeBex.Infrastructure;
 using SymeBex.Interfaces;
-using SymeBex.Networking;
 using SymeBex.Overlay;
-using SymeBex.Secret;
-using SymeBex.Sendout.ViewModels;
-using SymeBex.SoldeNiaLive.Features.Channels;
 using SymeBex.SoldeNiaLive.Services;
 using SymeBex.SoldeNiaLive.ViewModels;
-using SymeBex.SubCUI.Settings;
-using SymeBex.Synchronization;
-using SymeBex.Validation;
 using Color = System.Windows.Media.Color;
 using Microsoft.Extensions.Logging;
 using System.Threading.Channels;
@@ -120,6 +90,11 @@ public partial class GlobalSettingsVM : ObservableObject, ISetting, IId
 	/// setting a separate mode.
 	/// </summary>
 	private void ToPriorityMode() => SetIsGridLayout(false);
+
+	/// <summary>
+	/// Switches between the grid layout and the priority (single video) layout.
+	/// </summary>
+	private void SetIsGridLayout(bool value) => Set(nameof(IsGridLayout), ref isGridLayout, value);
 
 	public bool ShowBlackboxButton => showBlackboxButton;
 

@@ -1,20 +1,12 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
-using SoldeNia.Core.Desktop.Features.UI;
 using SoldeNia.Core.Models;
-using SoldeNia.Core.Services;
-using SoldeNia.Standard.Constants;
-using DravaFen.Extensions;
-using DravaFen.Features.Licensing;
 using DravaFen.Models;
 using DravaFen.Services;
 using DravaFen.Views;
 using SymeBex.Attributes;
-using SymeBex.Containers;
-using SymeBex.Encryption;
 using SymeBex.Extensions;
-using SymeBex.Infrastructure;
 using SymeBex.SoldeNiaLive.Services;
 
 namespace DravaFen.ViewModels;

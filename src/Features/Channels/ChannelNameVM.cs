@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight;
-using LineChart.DataModel;
 using Newtonsoft.Json;
 using SoldeNia.Core;
 using SoldeNia.Standard;

@@ -1,6 +1,4 @@
 using Microsoft.AspNetCore.SignalR.Client;
-using DravaFen.API.Messaging;
-using DravaFen.Helpers;
 using DravaFen.Services;
 using System.Net.NetworkInformation;
 using System.Runtime.Intrinsics.X86;

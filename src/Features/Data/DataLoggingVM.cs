@@ -1,4 +1,3 @@
-using Embedded.OnvifDeviceManager;
 using EmbedIO;
 using EmbedIO.WebApi;
 using GalaSoft.MvvmLight.CommandWpf;
@@ -6,7 +5,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SoldeNia.Core.Desktop;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
-using SoldeNia.Core.Desktop.SQLite;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Attributes;
 using SoldeNia.Standard.Interfaces;
@@ -17,6 +15,7 @@ using System.IO;
 using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Windows;
+using GalaSoft.MvvmLight;
 
 namespace DravaFen.Features.Data
 {

@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight;
 using Microsoft.AspNetCore.SignalR.Client;
-using SoldeNia.Inspector.Entry;
 using DravaFen.ViewModels;
 using SymeBex.Services;
 using SymeBex.ViewModels;

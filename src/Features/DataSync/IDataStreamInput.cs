@@ -1,10 +1,8 @@
 using System;
 using System.Threading.Tasks;
-using SoldeNia.Core.Models.RequestModels;
 using System.Drawing;
 using DravaFen.ViewModels;
 using SoldeNia.Core.Models;
-using SymeBex.SubCUI.Models;
 using SoldeNia.Standard.Enum;
 namespace DravaFen.Features.DataSync
 {

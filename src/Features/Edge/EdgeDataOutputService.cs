@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.SignalR.Client;
-using SoldeNia.Core.Data;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Attributes;
 using DravaFen.Features.Channels;

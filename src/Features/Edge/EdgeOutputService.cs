@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.SignalR.Client;
 using Newtonsoft.Json;
-using SoldeNia.Core.Data;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Attributes;
 using DravaFen.Features.Channels;
@@ -41,7 +40,7 @@ namespace DravaFen.Features.Edge
 
         public event EventHandler<bool?>? IsStreamingChanged;
 
-        public EdgeOutputService(EdgeServerModel model, IEnumerable<IPreviewInput> inputs, VideoScalingService scaler, Func<HubConnection> hub, string encoder)
+        public EdgeOutputService(EdgeServerModel model, IEnumerable<IPreviewInput> inputs, VideoScalingService scaler, Func<HubConnection> hub, string encoder, EdgeDataOutputService dataOutput)
         {
             this.scaler = scaler;
             this.inputs = inputs;

@@ -1,11 +1,9 @@
-using Embedded.OnvifDeviceManager;
 using EmbedIO;
 using EmbedIO.WebApi;
 using Newtonsoft.Json.Linq;
 using DravaFen.Features.Channels;
 using DravaFen.Features.DataSync;
 using DravaFen.Features.Stills;
-using DravaFen.Features.Time;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using System;
 using System.Net;

@@ -1,26 +1,18 @@
-using Embedded.OnvifDeviceManager;
 using EmbedIO;
 using EmbedIO.WebApi;
 using GalaSoft.MvvmLight.CommandWpf;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SoldeNia.Core.Desktop;
-using SoldeNia.Core.Desktop.Data;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
-using SoldeNia.Core.Desktop.SQLite;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Attributes;
 using SoldeNia.Standard.Interfaces;
 using DravaFen.Features.Channels;
 using DravaFen.Features.DataSync;
 using DravaFen.Features.Stills;
-using DravaFen.Features.Time;
-using SoldeNia.Core.Desktop.Widgets;
-using SoldeNia.Core.Data;
 using SoldeNia.Core.Interfaces;
-using SoldeNia.SSDP.Service;
 using SymeBex.Attributes;
-using SymeBex.Drive;
 using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.Models;
 using SymeBex.SoldeNiaLive.Services;
@@ -34,6 +26,7 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using System.Windows.Media;
 using Point = System.Windows.Point;
+using GalaSoft.MvvmLight;
 
 namespace DravaFen.Features.Edge
 {
@@ -103,7 +96,7 @@ namespace DravaFen.Features.Edge
         /// </summary>
         private void PropertChanged(object a, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            PropertChanged(e);
+            RaisePropertyChanged(e.PropertyName);
         }
     }
 }

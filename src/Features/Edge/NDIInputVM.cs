@@ -41,5 +41,19 @@ namespace DravaFen.Features.Edge
         {
             StartAsync();
         }
+
+        /// <summary>
+        /// Opens the selected NDI source as the live input.
+        /// </summary>
+        private Task StartAsync() => Task.Run(() =>
+        {
+            input.DeviceSet("video", selectedSource, string.Empty);
+            input.ObjectStart(null);
+        });
+
+        /// <summary>
+        /// Closes the live input.
+        /// </summary>
+        private Task StopAsync() => Task.Run(input.ObjectClose);
     }
 }

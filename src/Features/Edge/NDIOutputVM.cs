@@ -34,5 +34,19 @@ namespace DravaFen.Features.Edge
         {
             StartAsync();
         }
+
+        /// <summary>
+        /// Sends the preview out as NDI on this output's channel.
+        /// </summary>
+        private Task StartAsync() => Task.Run(() =>
+        {
+            output.DeviceSet("renderer", "NDI", channel.ToString());
+            output.ObjectStart(preview);
+        });
+
+        /// <summary>
+        /// Stops the NDI output.
+        /// </summary>
+        private Task StopAsync() => Task.Run(output.ObjectClose);
     }
 }

@@ -1,20 +1,16 @@
-using Embedded.OnvifDeviceManager;
 using EmbedIO;
 using EmbedIO.WebApi;
 using GalaSoft.MvvmLight.CommandWpf;
 using MPLATFORMLib;
 using Newtonsoft.Json;
 using SoldeNia.Core.Desktop;
-using SoldeNia.Core.Desktop.Data;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
-using SoldeNia.Core.Desktop.SQLite;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Attributes;
 using SoldeNia.Standard.Interfaces;
 using DravaFen.Features.Channels;
 using DravaFen.Features.DataSync;
 using DravaFen.ViewModels;
-using SymeBex.Drive;
 using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.Models;
 using System.Net;
@@ -23,6 +19,7 @@ using System.Text.Json.Nodes;
 using System.Windows;
 using System.Windows.Forms;
 using IPEndPoint = System.Net.IPEndPoint;
+using GalaSoft.MvvmLight;
 
 namespace DravaFen.Features.Edge
 {

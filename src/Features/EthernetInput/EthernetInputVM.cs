@@ -20,6 +20,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shell;
 using Size = System.Drawing.Size;
+using Timer = System.Timers.Timer;
 
 namespace DravaFen.Features.EthernetInput
 {
@@ -66,6 +67,11 @@ namespace DravaFen.Features.EthernetInput
         /// <summary>
         /// This text is also shown as InputType.
         /// </summary>
+        public EthernetInputVM(int id)
+        {
+            Id = id;
+        }
+
         public override string ToString()
         {
             return "IP Camera";

@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight.CommandWpf;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using System.Net.Mail;
 using System.Net.Sockets;
-using DravaFen.Features.Messages;
 using SymeBex.SoldeNiaLive.Services;
 
 namespace DravaFen.Features.EthernetInput;

@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight;
-using DravaFen.Features.Messages;
 using SymeBex.Interfaces;
 using System;
 using System.Collections.ObjectModel;
@@ -17,7 +16,7 @@ public partial class GridVM : ObservableObject
     /// <summary>
     /// Any change to the snap layout turns automatic alignment off.
     /// </summary>
-    private void SnapPreviewVMs_CollectionChanged(object? a, EventArgs __)
+    private void SnapPreviewVMs_CollectionChanged(object? a = null, EventArgs __ = null)
     {
         IsAutoAlign = false;
     }

@@ -2,9 +2,6 @@ using System.Windows;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
-using SoldeNia.Standard.Messaging;
-using DravaFen.Features.Grid.Interfaces;
-using DravaFen.Helpers;
 
 namespace DravaFen.Features.Grid
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using timer = System.Timers.Timer;
 using DravaFen.Features.Stills;
@@ -97,5 +98,132 @@ namespace DravaFen.Features.RDI
         /// Replaced for each run so that stopping cancels only the current capture loop.
         /// </summary>
         private CancellationTokenSource? tokenSource;
+
+        /// <summary>
+        /// Takes repeated stills through the taker and saves them through the saver.
+        /// </summary>
+        public RDIService(IAsyncPictureTaker compositeTaker, PictureSavingService pictureSaver)
+        {
+            this.compositeTaker = compositeTaker;
+            this.pictureSaver = pictureSaver;
+            rdiTimes = new Queue<DateTime>();
+            rdiDriftCompensation = DefaultDriftCompensation;
+            RDIRate = RDIRateMin;
+            rdiDriftCompensationTimer = new timer(1000);
+            rdiDriftCompensationTimer.Elapsed += (s, e) => CompensateDrift();
+        }
+
+        /// <summary>
+        /// Starts taking stills at the rate, kept within RDIRateMin and RDIRateMax. A fresh start
+        /// forgets the rate measured so far; a restart keeps it.
+        /// </summary>
+        public void Start(double rate, bool isRestart)
+        {
+            RDIRate = Math.Clamp(rate, RDIRateMin, RDIRateMax);
+            if (!isRestart)
+            {
+                rdiTimes.Clear();
+                pictureCount = 0;
+                rdiDriftCompensation = DefaultDriftCompensation;
+            }
+            tokenSource?.Cancel();
+            tokenSource = new CancellationTokenSource();
+            _ = CaptureAsync(tokenSource.Token);
+            rdiDriftCompensationTimer.Start();
+            SetIsRDIing(true);
+        }
+
+        /// <summary>
+        /// Stops taking stills.
+        /// </summary>
+        public void Stop()
+        {
+            tokenSource?.Cancel();
+            rdiDriftCompensationTimer.Stop();
+            SetIsRDIing(false);
+        }
+
+        /// <summary>
+        /// Takes and saves a still every 1/RDIRate seconds, less the time the still took and the
+        /// drift compensation, until cancelled or a still fails.
+        /// </summary>
+        private async Task CaptureAsync(CancellationToken token)
+        {
+            var interval = TimeSpan.FromSeconds(1 / RDIRate);
+            while (!token.IsCancellationRequested)
+            {
+                var started = DateTime.Now;
+                try
+                {
+                    var picture = await compositeTaker.TakePictureAsync();
+                    if (picture != null)
+                    {
+                        await pictureSaver.SavePictureAsync(picture);
+                    }
+                }
+                catch (Exception e) when (e is IOException or UnauthorizedAccessException or InvalidOperationException)
+                {
+                    CaptureFailed?.Invoke(this, e.Message);
+                    Stop();
+                    return;
+                }
+                pictureCount++;
+                RDIPictureSaved?.Invoke(this, EventArgs.Empty);
+                MeasureRate(DateTime.Now);
+                var wait = interval - (DateTime.Now - started) - rdiDriftCompensation;
+                if (wait > TimeSpan.Zero)
+                {
+                    try
+                    {
+                        await Task.Delay(wait, token);
+                    }
+                    catch (TaskCanceledException)
+                    {
+                        return;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Counts the stills of the last QueueMaxSeconds; their number over that window is the
+        /// measured rate.
+        /// </summary>
+        private void MeasureRate(DateTime now)
+        {
+            lock (rdiTimes)
+            {
+                rdiTimes.Enqueue(now);
+                while (rdiTimes.Peek() < now.AddSeconds(-QueueMaxSeconds))
+                {
+                    rdiTimes.Dequeue();
+                }
+                actualRDIRate = rdiTimes.Count / (double)QueueMaxSeconds;
+            }
+            ActualRDIRateChanged?.Invoke(this, actualRDIRate);
+        }
+
+        /// <summary>
+        /// Once a full window has been measured, shortens the wait between stills while the
+        /// measured rate lags the target, and lengthens it while the rate runs ahead.
+        /// </summary>
+        private void CompensateDrift()
+        {
+            if (pictureCount < RDIRate * QueueMaxSeconds)
+            {
+                return;
+            }
+            var step = TimeSpan.FromMilliseconds(10);
+            rdiDriftCompensation += actualRDIRate < RDIRate ? step : -step;
+        }
+
+        private void SetIsRDIing(bool value)
+        {
+            if (isRDIing != value)
+            {
+                isRDIing = value;
+                IsRDIingChanged?.Invoke(this, value);
+            }
+        }
     }
 }

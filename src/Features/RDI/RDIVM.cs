@@ -109,6 +109,75 @@ namespace DravaFen.Features.RDI
         /// </summary>
         private void Service_ActualRDIRateChanged(object? sender, double e) => ActualRDIRate = e;
 
+        public RDIVM(RDIService service, RestHelper restHelper)
+        {
+            this.service = service;
+            this.restHelper = restHelper;
+            service.ActualRDIRateChanged += Service_ActualRDIRateChanged;
+            service.IsRDIingChanged += (s, e) =>
+            {
+                Set(nameof(IsRDIing), ref isRDIing, e);
+                IsRDIingChanged?.Invoke(this, e);
+            };
+        }
+
+        private RDIType currentRDIType;
+
+        /// <summary>
+        /// How the stills are captured.
+        /// </summary>
+        [JsonIgnore]
+        public RDIType CurrentRDIType
+        {
+            get => currentRDIType;
+            set => Set(ref currentRDIType, value);
+        }
+
+        /// <summary>
+        /// Starts or stops taking repeated stills here at RDIRate. A restart keeps the rate
+        /// measured so far; a fresh start measures anew.
+        /// </summary>
+        public Task ToggleInRDIAsync(bool isOn, bool isRestart = true)
+        {
+            if (isOn)
+            {
+                service.Start(rdiRate, isRestart);
+            }
+            else
+            {
+                StopRDI();
+            }
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Starts or stops the camera taking repeated stills at RDIRate onto its own storage.
+        /// </summary>
+        public async Task ToggleInternalRDIAsync(bool isOn)
+        {
+            if (!isOn)
+            {
+                await StopInternalRDI();
+                return;
+            }
+            if (await restHelper.PostAsync("api/rdi/start", new Dictionary<string, string> { ["rate"] = rdiRate.ToString(System.Globalization.CultureInfo.InvariantCulture) }))
+            {
+                IsInternalRDIing = true;
+                RaisePropertyChanged(nameof(IsInternalRDIing));
+            }
+        }
+
+        private void StopRDI() => service.Stop();
+
+        private async Task StopInternalRDI()
+        {
+            if (await restHelper.PostAsync("api/rdi/stop"))
+            {
+                IsInternalRDIing = false;
+                RaisePropertyChanged(nameof(IsInternalRDIing));
+            }
+        }
+
         private void HandleStopInternalRDI()
         {
             StopInternalRDI();

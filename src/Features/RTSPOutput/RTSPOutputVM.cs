@@ -116,6 +116,24 @@ namespace DravaFen.Features.RTSPOutput
 
         public string StreamAddress => streamAddress;
 
+        /// <summary>
+        /// Time after a start at which the writer is checked, in milliseconds.
+        /// </summary>
+        private const int QueueCheckDelay = 5000;
+
+        /// <summary>
+        /// Checks, a while after a start, that the writer is still streaming; when it stopped
+        /// while the user still wants the stream, the stream is started again.
+        /// </summary>
+        private async void queueCheck()
+        {
+            await Task.Delay(QueueCheckDelay);
+            if (userStarted && !writer.IsWriting)
+            {
+                StartCmd.Execute(null);
+            }
+        }
+
         [JsonIgnore]
         public RelayCommand CopyCmd => copyCmd ?? (copyCmd = new RelayCommand(() => System.Windows.Clipboard.SetText(streamAddress)));
     }

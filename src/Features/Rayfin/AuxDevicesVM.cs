@@ -31,5 +31,15 @@ namespace DravaFen.Features.Rayfin
 
         private RelayCommand? selectDeviceCmd;
         private AuxDevice? selectedDevice;
+
+        /// <summary>
+        /// The strobe on this input.
+        /// </summary>
+        public StrobeSettingsVM StrobeSettingsVM { get; } = new StrobeSettingsVM();
+
+        /// <summary>
+        /// The zoom lens on this input.
+        /// </summary>
+        public ZoomLensVM ZoomLensFF { get; } = new ZoomLensVM();
     }
 }

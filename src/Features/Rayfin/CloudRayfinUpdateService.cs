@@ -1,5 +1,4 @@
 using SoldeNia.Core.Desktop;
-using DravaFen.Features.Settings;
 using System.Net.Sockets;
 
 namespace DravaFen.Features.Rayfin

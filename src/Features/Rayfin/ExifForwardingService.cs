@@ -1,8 +1,8 @@
 using System.Timers;
 using System.Windows;
 using ExifLibrary;
-using DravaFen.Features.Rayfin.Models;
 using DravaFen.Services;
+using Timer = System.Timers.Timer;
 
 namespace DravaFen.Features.Rayfin;
 

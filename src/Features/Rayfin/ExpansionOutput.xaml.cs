@@ -1,7 +1,6 @@
 using System.Diagnostics.Tracing;
 using System.Windows;
 using System.Windows.Controls;
-using DravaFen.Features.Advanced;
 
 namespace DravaFen.Features.Rayfin
 {

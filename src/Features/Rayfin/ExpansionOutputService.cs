@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using DravaFen.API.Interfaces;
-using DravaFen.Features.Advanced;
 
 namespace DravaFen.Features.Rayfin
 {

@@ -2,7 +2,6 @@ using System.Diagnostics.Tracing;
 using System.Runtime;
 using System.Windows;
 using System.Windows.Controls;
-using DravaFen.Features.Advanced;
 
 namespace DravaFen.Features.Rayfin
 {

@@ -1,8 +1,24 @@
+using System.Globalization;
 using System.Windows.Data;
 
 namespace DravaFen.Features.Rayfin
 {
 	public partial class GridColumnConverter : IValueConverter
     {
+		/// <summary>
+		/// Gives the column of the item at index value in a grid whose column count is the parameter.
+		/// </summary>
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			return System.Convert.ToInt32(value) % System.Convert.ToInt32(parameter);
+		}
+
+		/// <summary>
+		/// One-way converter; binding back from the view is not supported.
+		/// </summary>
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			throw new NotSupportedException();
+		}
 	}
 }

@@ -27,7 +27,17 @@ namespace DravaFen.Features.Rayfin
         public RelayCommand LampBrightnessDownCmd { get; }
         public RelayCommand LampBrightnessUpCmd { get; }
         [JsonIgnore]
-        public bool LampIsOn => lampIsOn;
+        public bool LampIsOn
+        {
+            get => lampIsOn;
+            set => Set(ref lampIsOn, value);
+        }
+
+        /// <summary>
+        /// The lamp's on or off state.
+        /// </summary>
+        [JsonIgnore]
+        public SwitchVM LampVM { get; } = new SwitchVM();
         public RelayCommand StrobeBrightnessDownCmd { get; }
         [JsonIgnore]
         public RelayCommand<bool> SetStrobeCmd { get; }

@@ -32,6 +32,12 @@ namespace DravaFen.Features.Rayfin
         public RelayCommand<bool> ToggleLaserCmd { get;}
         [JsonIgnore]
         public bool LaserIsOn => laserIsOn;
+
+        /// <summary>
+        /// The laser's on or off state.
+        /// </summary>
+        [JsonIgnore]
+        public SwitchVM LaserVM { get; } = new SwitchVM();
         [JsonIgnore]
         public bool IsInverted => isInverted;
     }

@@ -20,6 +20,11 @@ namespace DravaFen.Features.Rayfin
 
         #endregion Private Fields
 
+        public MultiRayfinRecordingVM(System.Collections.Generic.IEnumerable<RecordingSelectionService> recordings)
+        {
+            this.recordings = recordings;
+        }
+
         #region Public Properties
 
         /// <summary>

@@ -7,7 +7,6 @@ using DravaFen.API.Interfaces;
 using DravaFen.Features.RDI;
 using DravaFen.Features.Stills;
 using DravaFen.MediaCaptureWizard;
-using DravaFen.Pictures;
 using DravaFen.Services;
 using SymeBex.Interfaces;
 using System;
@@ -55,8 +54,10 @@ public class MultiRayfinStillVM : ObservableObject
     public RelayCommand StopInternalRDICmd { get; }
     public RelayCommand StartRDICmd { get; }
 
-    public MultiRayfinStillVM()
+    public MultiRayfinStillVM(IEnumerable<MediaCaptureService> mediaCaptureServices, IDispatcher dispatcher)
     {
+        this.mediaCaptureServices = mediaCaptureServices;
+        this.dispatcher = dispatcher;
 
         // Both sequences are deferred LINQ queries, so each enumeration reads mediaCaptureServices
         // again rather than a fixed snapshot.

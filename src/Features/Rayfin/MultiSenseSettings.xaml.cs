@@ -1,4 +1,3 @@
-using DravaFen.Pictures;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using DravaFen.Features.RDI;
-using SymeBex.Hardware;
 using SymeBex.Interfaces;
 using System.Text.Json.Serialization;
 using System.Windows;

@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
-using DravaFen.Messages;
 using System.Collections.Generic;
 
 namespace DravaFen.Features.Rayfin;

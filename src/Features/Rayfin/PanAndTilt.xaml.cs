@@ -1,6 +1,5 @@
 using DravaFen.API.Interfaces;
 using DravaFen.Features.RDI;
-using DravaFen.Features.RDI.RayfinOld;
 using DravaFen.MediaCaptureWizard;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,12 +1,12 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using SoldeNia.Helper;
 using SoldeNia.Standard.Interfaces;
 using DravaFen.API.Interfaces;
 using SymeBex.Attributes;
 using System.Collections.Generic;
 using System.Timers;
 using System.Windows;
+using Point = System.Windows.Point;
 
 namespace DravaFen.Features.Rayfin;
 
@@ -61,6 +61,18 @@ public partial class PanAndTiltVM(RestHelper restHelper) : ObservableObject, ISe
     private void PollTimer_Elapsed(object sender, ElapsedEventArgs e)
     {
         GetState();
+    }
+
+    /// <summary>
+    /// Reads the pan, tilt and force that the unit reports.
+    /// </summary>
+    private async void GetState()
+    {
+        var state = await restHelper.GetStateAsync("api/pantilt");
+        state?.Read<int>("pan", v => Set(nameof(Pan), ref pan, v));
+        state?.Read<int>("tilt", v => Set(nameof(Tilt), ref tilt, v));
+        state?.Read<double>("forceX", v => Set(nameof(Force), ref force, new Point(v, force.Y)));
+        state?.Read<double>("forceY", v => Set(nameof(Force), ref force, new Point(force.X, v)));
     }
 
     [Newtonsoft.Json.JsonIgnore]

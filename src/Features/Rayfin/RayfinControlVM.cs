@@ -8,13 +8,10 @@ using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using SoldeNia.Standard.Interfaces;
 
 using SymeBex.Attributes;
-using SymeBex.DataTypes;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive;
-using SymeBex.SoldeNiaLive.Extensions;
 using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.ViewModels;
-using SymeBex.SubCUI.EventsHandler;
 
 using System;
 using System.Collections.Generic;
@@ -139,6 +136,17 @@ namespace DravaFen.Features.Rayfin
 
         private int zoomValue;
 
+        private bool isActive;
+
+        private string devID;
+
+        private int shutterSpeedRaw;
+
+        /// <summary>
+        /// The lens on this camera, passed with ISOAndExposureChanged.
+        /// </summary>
+        private readonly LensMountVM lensMount = new LensMountVM();
+
         [JsonIgnore]
         public float MaxZoom => maxZoom;
 
@@ -149,13 +157,21 @@ namespace DravaFen.Features.Rayfin
         public RelayCommand<int> SetExposureValueCmd { get; }
 
         [JsonIgnore]
-        public int ZoomValue => zoomValue;
+        public int ZoomValue
+        {
+            get => zoomValue;
+            set => Set(ref zoomValue, value);
+        }
 
         [JsonIgnore]
         public RelayCommand FocusFarCmd { get; }
 
         [JsonIgnore]
-        public int ExposureStops => exposureStops;
+        public int ExposureStops
+        {
+            get => exposureStops;
+            set => Set(ref exposureStops, value);
+        }
 
         /// <summary>
         /// Persisted with the settings, unlike the live camera readings around it.
@@ -184,10 +200,30 @@ namespace DravaFen.Features.Rayfin
         public RelayCommand<bool> SetExposureCmd { get; }
 
         [JsonIgnore]
-        public long ShutterSpeed => shutterSpeed;
+        public long ShutterSpeed
+        {
+            get => shutterSpeed;
+            set
+            {
+                if (Set(ref shutterSpeed, value))
+                {
+                    ShutterSpeedSet?.Invoke(DevID, value, IsManualExposure);
+                }
+            }
+        }
 
         [JsonIgnore]
-        public int ISO => iso;
+        public int ISO
+        {
+            get => iso;
+            set
+            {
+                if (Set(ref iso, value))
+                {
+                    ISOAndExposureChanged?.Invoke(this, lensMount);
+                }
+            }
+        }
 
         [JsonIgnore]
         public RelayCommand FocusNearFasterCmd { get; }
@@ -209,7 +245,11 @@ namespace DravaFen.Features.Rayfin
         public RelayCommand ShutterDownCmd { get; }
 
         [JsonIgnore]
-        public float FocusValue => focusValue;
+        public float FocusValue
+        {
+            get => focusValue;
+            set => Set(ref focusValue, value);
+        }
 
         [JsonIgnore]
         public string LensType => lensType;
@@ -277,7 +317,7 @@ namespace DravaFen.Features.Rayfin
         public bool IsScriptRunning => isScriptRunning;
 
         [JsonIgnore]
-        public RelayCommand<int> SetJpegQualityCmd { get; }
+        public RelayCommand<int> SetJpegQualityCmd => setJpegQualityCmd ??= new RelayCommand<int>(SetJpegQualityCmd_Action);
 
         [JsonIgnore]
         public List<string> FocusRange { get; }
@@ -298,13 +338,27 @@ namespace DravaFen.Features.Rayfin
         public RelayCommand ShutterUpCmd { get; }
 
         [JsonIgnore]
-        public bool IsManualExposure => isManualExposure;
+        public bool IsManualExposure
+        {
+            get => isManualExposure;
+            set => Set(ref isManualExposure, value);
+        }
 
         [JsonIgnore]
         public RelayCommand ExposureDownCmd { get; }
 
         [JsonIgnore]
-        public float ExposureValue => exposureValue;
+        public float ExposureValue
+        {
+            get => exposureValue;
+            set
+            {
+                if (Set(ref exposureValue, value))
+                {
+                    ISOAndExposureChanged?.Invoke(this, lensMount);
+                }
+            }
+        }
 
         [JsonIgnore]
         public int NearLimit => nearLimit;
@@ -331,10 +385,66 @@ namespace DravaFen.Features.Rayfin
         public event EventHandler<bool> ImageFormatChanged;
 
         [JsonIgnore]
-        public bool IsManualFocus => isManualFocus;
+        public bool IsManualFocus
+        {
+            get => isManualFocus;
+            set => Set(ref isManualFocus, value);
+        }
 
         [JsonIgnore]
         public RelayCommand ISODownCmd { get; }
+
+        /// <summary>
+        /// Whether this camera takes part in the commands given to all cameras.
+        /// </summary>
+        [JsonIgnore]
+        public bool IsActive
+        {
+            get => isActive;
+            set
+            {
+                if (Set(ref isActive, value))
+                {
+                    IsActiveChanged?.Invoke(this, value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The camera's device id, as its state reports it.
+        /// </summary>
+        [JsonIgnore]
+        public string DevID
+        {
+            get => devID;
+            set => Set(ref devID, value);
+        }
+
+        /// <summary>
+        /// The shutter as the camera's own step index, one step a press.
+        /// </summary>
+        [JsonIgnore]
+        public int ShutterSpeedRaw
+        {
+            get => shutterSpeedRaw;
+            set => Set(ref shutterSpeedRaw, value);
+        }
+
+        /// <summary>
+        /// Raised with the new state when IsActive changes.
+        /// </summary>
+        public event EventHandler<bool> IsActiveChanged;
+
+        /// <summary>
+        /// Raised with the lens when the ISO or the exposure value changes.
+        /// </summary>
+        public event EventHandler<LensMountVM> ISOAndExposureChanged;
+
+        /// <summary>
+        /// Raised with the device id, the new shutter speed and whether exposure is manual when
+        /// the shutter speed changes.
+        /// </summary>
+        public event Action<string, long, bool> ShutterSpeedSet;
         /// <summary>
         /// Region autofocus is offered only while zoomed past 1; at exactly 1 the command is
         /// disabled.

@@ -1,4 +1,3 @@
-using SoldeNia.Core.Logging.Output;
 using DravaFen.API.Interfaces;
 using System.Windows;
 using System.Windows.Controls;

@@ -37,5 +37,13 @@ namespace DravaFen.Features.Rayfin
         public Task SendAsync(CommunicationData data) => Task.CompletedTask;
 
         public event EventHandler<string> DataReceived;
+
+        /// <summary>
+        /// Stops listening.
+        /// </summary>
+        public void Dispose()
+        {
+            updListener?.Dispose();
+        }
     }
 }

@@ -29,6 +29,16 @@ namespace DravaFen.Features.Rayfin
 
         private RelayCommand updateCmd;
 
+        public RayfinFileVM(RayfinFileService rayfinFileService)
+        {
+            this.rayfinFileService = rayfinFileService;
+            rayfinFileService.StillDirectoryTemplateChanged += RayfinFileService_StillDirectoryTemplateChanged;
+            rayfinFileService.StillFilenameTemplateChanged += RayfinFileService_StillFilenameTemplateChanged;
+            rayfinFileService.RecordingDirectoryTemplateChanged += RayfinFileService_RecordingDirectoryTemplateChanged;
+            rayfinFileService.RecordingFilenameTemplateChanged += RayfinFileService_RecordingFilenameTemplateChanged;
+            rayfinFileService.IsRefreshRequiredChanged += RayfinFileService_IsRefreshRequiredChanged;
+        }
+
         /// <summary>
         /// Copies the service flag so the view can prompt for a refresh.
         /// </summary>

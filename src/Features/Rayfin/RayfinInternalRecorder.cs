@@ -1,6 +1,6 @@
 using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
 
-using SymeBex.Encoders.DataTypes;
 using SymeBex.Enums;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive.Interfaces;
@@ -52,6 +52,63 @@ namespace DravaFen.Features.Rayfin
         private int isRecordingCounter;
 
         private string resolution;
+
+        private RelayCommand startRecordingCmd;
+
+        private RelayCommand stopRecordingCmd;
+
+        public RayfinInternalRecorder(RestHelper restHelper)
+        {
+            this.restHelper = restHelper;
+            recordingTimer = new Timer(1000);
+            recordingTimer.Elapsed += (s, e) =>
+            {
+                recordingDuration += TimeSpan.FromSeconds(1);
+                RaisePropertyChanged(nameof(RecordingDuration));
+                RecordingDurationChanged?.Invoke(this, recordingDuration);
+            };
+        }
+
+        /// <summary>
+        /// Starts the camera's own recorder; the recording counts as active once the camera
+        /// accepts.
+        /// </summary>
+        public RelayCommand StartRecordingCmd => startRecordingCmd ??= new RelayCommand(async () =>
+        {
+            SetRecordingState(RecordingStates.Starting);
+            if (await restHelper.PostAsync("api/recording/start"))
+            {
+                isRecordingStarted = true;
+                recordingDuration = TimeSpan.Zero;
+                recordingTimer.Start();
+                SetRecordingState(RecordingStates.Active);
+            }
+            else
+            {
+                SetRecordingState(RecordingStates.Stopped);
+            }
+        });
+
+        /// <summary>
+        /// Stops the camera's own recorder.
+        /// </summary>
+        public RelayCommand StopRecordingCmd => stopRecordingCmd ??= new RelayCommand(async () =>
+        {
+            if (await restHelper.PostAsync("api/recording/stop"))
+            {
+                isRecordingStarted = false;
+                recordingTimer.Stop();
+                SetRecordingState(RecordingStates.Stopped);
+            }
+        });
+
+        private void SetRecordingState(RecordingStates state)
+        {
+            if (Set(nameof(RecordingState), ref recordingState, state))
+            {
+                RecordingStateChanged?.Invoke(this, state);
+            }
+        }
 
         public event EventHandler<TimeSpan> RecordingDurationChanged;
 

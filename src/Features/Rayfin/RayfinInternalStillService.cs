@@ -1,10 +1,7 @@
-using Exif;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DravaFen.API.Interfaces;
-using DravaFen.Features.Rayfin.Models;
 using DravaFen.Services;
-using SymeBex.Tools;
 
 namespace DravaFen.Features.Rayfin
 {
@@ -16,5 +13,19 @@ namespace DravaFen.Features.Rayfin
         private readonly RestHelper restHelper;
         private readonly ExifService exifService;
         private readonly SystemInfoVM cameraDevice;
+
+        public RayfinInternalStillService(RestHelper restHelper)
+        {
+            this.restHelper = restHelper;
+        }
+
+        /// <summary>
+        /// Has the camera take a still and keep it on its own storage, so no image comes back.
+        /// </summary>
+        public async Task<byte[]> TakePictureAsync()
+        {
+            await restHelper.PostAsync("api/still/internal");
+            return null;
+        }
     }
 }

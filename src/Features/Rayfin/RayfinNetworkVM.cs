@@ -44,6 +44,12 @@ namespace DravaFen.Features.Rayfin
 
         private string subnetMask;
 
+        public RayfinNetworkVM(RestHelper restHelper)
+        {
+            this.restHelper = restHelper;
+            IPChanged += (s, e) => RayfinNetworkVM_IPChanged();
+        }
+
         public string Gateway => gateway;
 
         public string IPAddress => ipAddress;
@@ -72,7 +78,41 @@ namespace DravaFen.Features.Rayfin
 
         public RelayCommand EnableStaticIPCmd { get; }
 
-        public string StaticIPAddress => staticIpAddress;
+        /// <summary>
+        /// The static address to give the camera; a new address raises IPChanged.
+        /// </summary>
+        public string StaticIPAddress
+        {
+            get => staticIpAddress;
+            set
+            {
+                if (Set(ref staticIpAddress, value))
+                {
+                    IPChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends the static address, subnet mask, gateway and name servers to the camera; once
+        /// it accepts them the camera is on a static address.
+        /// </summary>
+        private async void EnableStaticIP()
+        {
+            var settings = new Dictionary<string, string>
+            {
+                ["ipAddress"] = staticIpAddress,
+                ["subnetMask"] = subnetMask,
+                ["gateway"] = gateway,
+                ["dns1"] = dns1,
+                ["dns2"] = dns2,
+            };
+            if (await restHelper.PostAsync("api/network/static", settings))
+            {
+                isStatic = true;
+                RaisePropertyChanged(nameof(IsStaticIP));
+            }
+        }
 
         public RelayCommand EnableDHCPCmd { get; }
 

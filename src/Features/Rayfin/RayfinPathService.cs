@@ -1,4 +1,3 @@
-using DravaFen.Features.Rayfin.Models;
 
 namespace DravaFen.Features.Rayfin;
 public class RayfinPathService

@@ -32,6 +32,10 @@ namespace DravaFen.Features.Rayfin
         private RelayCommand ultraCmd;
         #endregion
 
+        public RayfinRTSPInputVM(int id) : base(id)
+        {
+        }
+
         #region public
 
         #region properties

@@ -6,6 +6,7 @@ using SymeBex.Extras;
 using SymeBex.ViewModels;
 using System.Text.Json.Serialization;
 using System.Timers;
+using Timer = System.Timers.Timer;
 
 namespace DravaFen.Features.Rayfin
 {
@@ -16,6 +17,11 @@ namespace DravaFen.Features.Rayfin
         /// failedPings is counted against it.
         /// </summary>
         private const int MaxPings = 3;
+
+        /// <summary>
+        /// Time between polls of the camera's state, in milliseconds.
+        /// </summary>
+        private const int PollInterval = 1000;
         private readonly DataIOCollectionVM dataIOCollectionVM;
         private readonly IDialogService dialogService;
         /// <summary>
@@ -66,12 +72,69 @@ namespace DravaFen.Features.Rayfin
         [JsonIgnore]
         public WhiteBalanceVM WhiteBalance { get; }
 
+        public RayfinService(RayfinIPService rayfinIPService)
+        {
+            this.rayfinIPService = rayfinIPService;
+            restHelper = new RestHelper(rayfinIPService);
+            RayfinControl = new RayfinControlVM();
+            AuxDevicesVM0 = new AuxDevicesVM();
+            AuxDevicesVM1 = new AuxDevicesVM();
+            LEDSettings = new LEDSettingsVM();
+            LaserSettings = new LaserSettingsVM();
+
+            pollTimer = new Timer(PollInterval);
+            pollTimer.Elapsed += OnPollTimerElapsed;
+            pollTimer.Start();
+        }
+
         /// <summary>
         /// Thin handler that passes the timer event on to PollTimerElapsed.
         /// </summary>
         private void OnPollTimerElapsed(object sender, ElapsedEventArgs e)
         {
             PollTimerElapsed();
+        }
+
+        /// <summary>
+        /// Reads the camera's state into the controls. The first read after the camera was
+        /// reached (the full state) also takes its id and the lens values, which do not change
+        /// while it stays connected. After MaxPings failed polls in a row the full state is read
+        /// again.
+        /// </summary>
+        private async void PollTimerElapsed()
+        {
+            var state = await restHelper.GetStateAsync();
+            if (state == null)
+            {
+                if (++failedPings >= MaxPings)
+                {
+                    hasFullState = false;
+                }
+                return;
+            }
+
+            failedPings = 0;
+            var control = RayfinControl;
+            if (!hasFullState)
+            {
+                var lens = AuxDevicesVM0.ZoomLensFF;
+                state.Read<string>("devId", v => control.DevID = v);
+                state.Read<int>("zoomMaxSpeed", v => lens.MaxSpeed = v);
+                state.Read<double>("zoomSpeedMul", lens.SetSpeedMul);
+                state.Read<double>("backfocus", v => lens.Backfocus = v);
+                state.Read<double>("sensorOffset", v => lens.SensorOffset = v);
+            }
+
+            state.Read<int>("iso", v => control.ISO = v);
+            state.Read<long>("shutterSpeed", v => control.ShutterSpeed = v);
+            state.Read<int>("shutterSpeedRaw", v => control.ShutterSpeedRaw = v);
+            state.Read<float>("exposureValue", v => control.ExposureValue = v);
+            state.Read<int>("exposureStops", v => control.ExposureStops = v);
+            state.Read<float>("focusValue", v => control.FocusValue = v);
+            state.Read<int>("zoomValue", v => control.ZoomValue = v);
+            state.Read<bool>("isManualExposure", v => control.IsManualExposure = v);
+            state.Read<bool>("isManualFocus", v => control.IsManualFocus = v);
+            hasFullState = true;
         }
 
         #region udp

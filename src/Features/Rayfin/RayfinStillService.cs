@@ -1,11 +1,8 @@
-using Exif;
 using SoldeNia.Standard.Models;
 using DravaFen.API.Interfaces;
-using DravaFen.Features.Rayfin.Models;
 using DravaFen.Services;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using SymeBex.Tools;
 
 namespace DravaFen.Features.Rayfin;
 
@@ -17,4 +14,14 @@ public class RayfinStillService : IAsyncPictureTaker
     private readonly RestHelper restHelper;
     private readonly ExifService exifService;
     private readonly SystemInfoVM cameraDevice;
+
+    public RayfinStillService(RestHelper restHelper)
+    {
+        this.restHelper = restHelper;
+    }
+
+    /// <summary>
+    /// Has the camera take a still and transfer it; null when the camera does not answer.
+    /// </summary>
+    public Task<byte[]> TakePictureAsync() => restHelper.GetBytesAsync("api/still");
 }

@@ -7,6 +7,7 @@ using DravaFen.Features.Recording;
 using DravaFen.Features.Stills;
 using SymeBex.Overlay.ViewModels;
 using SymeBex.SoldeNiaLive.Services;
+using Timer = System.Timers.Timer;
 
 namespace DravaFen.Features.Rayfin
 {
@@ -38,6 +39,17 @@ namespace DravaFen.Features.Rayfin
         public int Id { get; set; }
 
         public bool IsInternal => isInternal;
+
+        /// <summary>
+        /// Whether recordings and stills are stored on the camera itself; the same state as
+        /// IsInternal.
+        /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public bool UseLocalRayfin
+        {
+            get => isInternal;
+            set => Set(nameof(IsInternal), ref isInternal, value);
+        }
         [Newtonsoft.Json.JsonIgnore]
         public RelayCommand<bool> SetStorageCmd { get; }
     }

@@ -44,6 +44,59 @@ namespace DravaFen.Features.Rayfin
         /// </summary>
         public event EventHandler<DateTime> SystemDateTimeChanged;
 
+        /// <summary>
+        /// Time between reads of the camera's clock settings, and of its drift, in milliseconds.
+        /// </summary>
+        private const int ReadInterval = 1000;
+
+        public RayfinTimeService(RestHelper restHelper)
+        {
+            this.restHelper = restHelper;
+            timer = new Timer(ReadInterval);
+            timer.Elapsed += async (s, e) => await ReadClockAsync();
+            timer.Start();
+            driftTimer = new Timer(ReadInterval);
+            driftTimer.Elapsed += async (s, e) => await ReadDriftAsync();
+            driftTimer.Start();
+        }
+
+        /// <summary>
+        /// Reads the camera's clock, time zone, NTP server and clock mode, and raises the event
+        /// of each one that changed.
+        /// </summary>
+        private async Task ReadClockAsync()
+        {
+            var state = await restHelper.GetStateAsync("api/time");
+            state?.Read<DateTime>("systemDateTime", v =>
+            {
+                cameraTimeOffset = v - DateTime.Now;
+                Update(ref systemDateTime, v, SystemDateTimeChanged);
+            });
+            state?.Read<string>("timeZone", v => Update(ref timeZone, v, TimeZoneChanged));
+            state?.Read<string>("ntpServer", v => Update(ref ntpServerAddress, v, NtpServerChanged));
+            state?.Read<string>("clockMode", v => Update(ref clockMode, new StringToRayfinClockMode().Convert(v), ClockModeChanged));
+        }
+
+        /// <summary>
+        /// Reads the camera's NTP clock drift and its rejection threshold, and raises the event of
+        /// each one that changed.
+        /// </summary>
+        private async Task ReadDriftAsync()
+        {
+            var state = await restHelper.GetStateAsync("api/time");
+            state?.Read<double>("ntpClockDrift", v => Update(ref ntpClockDrift, v, NtpClockDriftChanged));
+            state?.Read<double>("ntpClockDriftThreshold", v => Update(ref ntpClockDriftThreshold, v, NtpClockDriftThresholdChanged));
+        }
+
+        private void Update<T>(ref T field, T value, EventHandler<T> changed)
+        {
+            if (!EqualityComparer<T>.Default.Equals(field, value))
+            {
+                field = value;
+                changed?.Invoke(this, value);
+            }
+        }
+
         public DateTime SystemDateTime => systemDateTime;
 
         /// <summary>

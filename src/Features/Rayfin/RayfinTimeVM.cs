@@ -58,6 +58,17 @@ namespace DravaFen.Features.Rayfin
 
         #endregion
 
+        public RayfinTimeVM(RayfinTimeService rayfinTimeService)
+        {
+            this.rayfinTimeService = rayfinTimeService;
+            rayfinTimeService.SystemDateTimeChanged += OnSystemDateTimeChanged;
+            rayfinTimeService.TimeZoneChanged += OnTimeZoneChanged;
+            rayfinTimeService.NtpServerChanged += OnNtpServerChanged;
+            rayfinTimeService.ClockModeChanged += OnClockModeChanged;
+            rayfinTimeService.NtpClockDriftChanged += OnNtpClockDriftChanged;
+            rayfinTimeService.NtpClockDriftThresholdChanged += OnNtpClockDriftThresholdChanged;
+        }
+
         /// <summary>
         /// Service events may arrive on a non-UI thread and are assigned directly here without
         /// marshalling.

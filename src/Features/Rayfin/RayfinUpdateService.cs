@@ -1,6 +1,5 @@
 using SoldeNia.Core.Models;
 using SymeBex.Enums;
-using SymeBex.Encryption;
 using SymeBex.Http;
 using SymeBex.SoldeNiaLive.Models;
 using System.Net.NetworkInformation;

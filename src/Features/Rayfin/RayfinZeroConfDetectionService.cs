@@ -27,6 +27,34 @@ namespace DravaFen.Features.Rayfin
         /// </summary>
         public ObservableCollection<CameraInfo> Cameras { get; }
 
+        public RayfinZeroConfDetectionService(IZeroConfDetector detector, IDispatcher dispatcher)
+        {
+            this.detector = detector;
+            this.dispatcher = dispatcher;
+            rejects = new List<CameraInfo>();
+            Cameras = new ObservableCollection<CameraInfo>();
+            detector.ServiceAdded += (s, e) => OnServiceAdded();
+            detector.ServiceRemoved += (s, e) => OnServiceRemoved();
+        }
+
+        /// <summary>
+        /// Asks the detector for the cameras on the network and shows those that can be reached;
+        /// a camera that reports no address is rejected.
+        /// </summary>
+        private async void FindEthernetCameras()
+        {
+            var found = await detector.FindCamerasAsync();
+            rejects = found.Where(c => string.IsNullOrEmpty(c.IPAddress)).ToList();
+            await dispatcher.DispatchAsync(() =>
+            {
+                Cameras.Clear();
+                foreach (var camera in found.Except(rejects))
+                {
+                    Cameras.Add(camera);
+                }
+            });
+        }
+
         /// <summary>
         /// Adding or removing a service both trigger a full rescan rather than an incremental
         /// update of Cameras.

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using SymeBex.Extras;
-using SymeBex.Windows;
 
 namespace DravaFen.Features.Rayfin
 {

@@ -2,7 +2,6 @@ using SymeBex.SoldeNiaLive.Services;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
-using SoldeNia.Standard.Messaging;
 using System.Timers;
 using Timer = System.Timers.Timer;
 

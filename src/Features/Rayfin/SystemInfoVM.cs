@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using SoldeNia.Core.Models;
-using DravaFen.Helpers;
 using SymeBex.Extras;
 using System;
 using System.Collections.Concurrent;

@@ -30,6 +30,14 @@ namespace DravaFen.Features.Rayfin
         /// The wrappers only call GetValue and SetValue, because WPF bindings bypass the CLR
         /// accessors; any extra logic here would not run when a binding changes the value.
         /// </summary>
+        /// <summary>
+        /// Registers a command property of this control under the given name.
+        /// </summary>
+        private static DependencyProperty PrepareDependencyProperty(string name)
+        {
+            return DependencyProperty.Register(name, typeof(ICommand), typeof(WhiteBalanceSettings));
+        }
+
         public ICommand BDownCmd
         {
             get => (ICommand)GetValue(BDownCmdProperty);

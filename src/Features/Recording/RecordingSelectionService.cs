@@ -3,8 +3,6 @@ using GalaSoft.MvvmLight.CommandWpf;
 using Newtonsoft.Json;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using DravaFen.Features.Rayfin;
-using DravaFen.Features.RecordingTimers;
-using DravaFen.OverlayState.Features.RecordingTimer;
 using SymeBex.Enums;
 using SymeBex.Interfaces;
 using System;
@@ -67,6 +65,16 @@ namespace DravaFen.Features.Recording
         }
 
         public RayfinInternalRecorder RayfinInternalRecorder { get; }
+
+        /// <summary>
+        /// Records through the topside recorder, or on the camera itself when useRayfin is set.
+        /// </summary>
+        public RecordingSelectionService(SoldeNiaRecorder topsideRecorder, RayfinInternalRecorder rayfinInternalRecorder, bool useRayfin)
+        {
+            this.topsideRecorder = topsideRecorder;
+            RayfinInternalRecorder = rayfinInternalRecorder;
+            this.useRayfin = useRayfin;
+        }
 
         public event EventHandler<RecordingStates> RecordingStateChanged;
     }

@@ -5,13 +5,9 @@ using Newtonsoft.Json;
 using SoldeNia.Core.Enums;
 using SoldeNia.Core.Interfaces;
 using DravaFen.API.Interfaces;
-using DravaFen.Features.RecordingTimers;
-using DravaFen.Properties;
-using SymeBex.SoldeNiaLive.Components;
 using SymeBex.DVR.Features.Encoding;
 using SymeBex.DVR.Services;
 using SymeBex.Enums;
-using SymeBex.FFMPEGWrapper;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive.Interfaces;
 using System;
@@ -193,5 +189,24 @@ namespace DravaFen.Features.Recording
         public event EventHandler<int> SplitTimeMinutesChanged;
         public event EventHandler<string> FileCompleted;
         public string ProjectPath { get; }
+
+        /// <summary>
+        /// Starts recording the first input into Directory, under the filename template (with its
+        /// tokens filled in while templating is on), split every SplitTimeMinutes while splitting
+        /// is on, and raises FileStarted with the file's path.
+        /// </summary>
+        public void Start()
+        {
+            var name = isTemplatingEnabled ? pathParsingService.Parse(filenameTemplate) : filenameTemplate;
+            var file = System.IO.Path.Combine(directory.FullName, name);
+            writer.Start(inputs.First(), file, encoderValue, isSplittingEnabled ? TimeSpan.FromMinutes(splitTime) : null);
+            filename = file;
+            isRecording = true;
+            recordingState = RecordingStates.Active;
+            IsRecordingChanged?.Invoke(this, true);
+            RecordingStateChanged?.Invoke(this, recordingState);
+            RecordingStarted?.Invoke(this, EventArgs.Empty);
+            FileStarted?.Invoke(this, file);
+        }
     }
 }

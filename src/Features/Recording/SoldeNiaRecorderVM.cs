@@ -4,8 +4,6 @@ using Newtonsoft.Json;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using SoldeNia.Standard.Interfaces;
 using DravaFen.Features.Reconnection;
-using DravaFen.Features.Useability;
-using DravaFen.OverlayState.Features.RecordingTimer;
 using DravaFen.Services;
 using SymeBex.Attributes;
 using SymeBex.DVR.Services;

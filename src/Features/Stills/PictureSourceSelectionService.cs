@@ -4,10 +4,8 @@ using Newtonsoft.Json;
 using SoldeNia.Standard.Interfaces;
 using DravaFen.API.Interfaces;
 using DravaFen.Features.Rayfin;
-using DravaFen.Features.RecordingTimers;
 using DravaFen.Services;
 using SymeBex.Attributes;
-using SymeBex.SoldeNiaLive.Enums;
 using SymeBex.SoldeNiaLive.Services;
 using System;
 using System.Collections.Generic;
@@ -49,6 +47,11 @@ namespace DravaFen.Features.Stills
 
         [JsonIgnore]
         public IEnumerable<IAsyncPictureTaker> PictureTakers { get; }
+
+        /// <summary>
+        /// Takes the still through the selected picture taker.
+        /// </summary>
+        public Task<byte[]> TakePictureAsync() => selectedPictureTaker.TakePictureAsync();
 
         /// <summary>
         /// The persisted link to the chosen picture taker, which must match a taker's name in

@@ -42,5 +42,55 @@ namespace DravaFen.Features.Stills
         public RelayCommand TakeInternalPictureCmd => takeInternalPictureCmd;
 
         public bool IsTakingPicture => isTakingPicture;
+
+        public PictureTakingVM(IAsyncPictureTaker pictureTaker, IAsyncPictureSaver pictureSaver)
+        {
+            this.pictureTaker = pictureTaker;
+            this.pictureSaver = pictureSaver;
+            takePictureCmd = new RelayCommand(async () => await TakePictureAsync());
+        }
+
+        /// <summary>
+        /// The source that stills are taken from.
+        /// </summary>
+        public IAsyncPictureTaker PictureTaker => pictureTaker;
+
+        /// <summary>
+        /// Raised with the still as it was taken; null for a still kept on the camera.
+        /// </summary>
+        public event EventHandler<byte[]> OnPictureTaken;
+
+        /// <summary>
+        /// Raised once a still has been taken and stored.
+        /// </summary>
+        public event EventHandler PictureTaken;
+
+        /// <summary>
+        /// Takes a still and saves it, or reports it saved on the camera when the taker keeps it
+        /// there.
+        /// </summary>
+        private async Task TakePictureAsync()
+        {
+            Set(nameof(IsTakingPicture), ref isTakingPicture, true);
+            try
+            {
+                var picture = await pictureTaker.TakePictureAsync();
+                OnPictureTaken?.Invoke(this, picture);
+                if (picture == null)
+                {
+                    InternalRayfinPictureSaved?.Invoke(this, EventArgs.Empty);
+                }
+                else
+                {
+                    var file = await pictureSaver.SavePictureAsync(picture);
+                    FramegrabTaken?.Invoke(this, file.FullName);
+                }
+                PictureTaken?.Invoke(this, EventArgs.Empty);
+            }
+            finally
+            {
+                Set(nameof(IsTakingPicture), ref isTakingPicture, false);
+            }
+        }
     }
 }

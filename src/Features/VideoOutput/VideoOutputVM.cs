@@ -9,7 +9,6 @@ using MPLATFORMLib;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using SoldeNia.Core.Desktop.Services;
 using SoldeNia.Standard.Interfaces;
-using SoldeNia.Standard.Extensions;
 
 using DravaFen.ViewModels;
 
@@ -136,5 +135,35 @@ namespace DravaFen.Features.VideoOutput
         /// <c>true</c> if this instance is started; otherwise, <c>false</c>.
         /// </value>
         public bool IsStarted => this.isStarted;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VideoOutputVM"/> class, which renders the
+        /// preview to a video output.
+        /// </summary>
+        /// <param name="preview">The preview.</param>
+        public VideoOutputVM(SoldeNiaPreview preview)
+        {
+            this.preview = preview;
+            this.renderer = new MRendererClass();
+        }
+
+        /// <summary>
+        /// Renders the preview to the selected output.
+        /// </summary>
+        private void Start()
+        {
+            this.renderer.DeviceSet("renderer", this.output, string.Empty);
+            this.renderer.ObjectStart(this.preview);
+            this.Set(nameof(this.IsStarted), ref this.isStarted, true);
+        }
+
+        /// <summary>
+        /// Stops rendering to the output.
+        /// </summary>
+        private void Stop()
+        {
+            this.renderer.ObjectClose();
+            this.Set(nameof(this.IsStarted), ref this.isStarted, false);
+        }
     }
 }

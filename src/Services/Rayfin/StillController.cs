@@ -1,13 +1,8 @@
 using EmbedIO;
-using EmbedIO.Routing;
 using EmbedIO.WebApi;
-using DravaFen.Features.ShareAddresses.Models;
-using DravaFen.Features.RTC;
-using DravaFen.Features.DVRControl.Services;
 using DravaFen.Features.Stills;
 using static DravaFen.Features.Stills.PictureTakingVM;
 using SoldeNia.Core;
-using DravaFen.Features.AddressCard.Services;
 using SymeBex.SoldeNiaLive.Services;
 
 namespace DravaFen.Services.Rayfin

@@ -15,4 +15,8 @@ namespace SoldeNia.Standard.Interfaces
     {
         int Id { get; set; }
     }
+
+    public interface ICRUD
+    {
+    }
 }

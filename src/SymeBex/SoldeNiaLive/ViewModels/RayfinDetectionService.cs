@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight;
-using SoldeNia.Core.Desktop.Interfaces;
 using DravaFen.Features.Rayfin;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive.Interfaces;

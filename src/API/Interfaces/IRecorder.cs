@@ -1,0 +1,6 @@
+namespace DravaFen.API.Interfaces
+{
+    public interface IRecorder
+    {
+    }
+}

@@ -1,0 +1,115 @@
+// Stand-in for MPLATFORMLib, part of the COM video SDK's libraries, which no registry serves.
+namespace MPLATFORMLib
+{
+    /// <summary>
+    /// A source or sink of the SDK that is started on a device and closed. The stand-in keeps the
+    /// device it was set to and whether it runs; no video passes.
+    /// </summary>
+    public interface IMObject
+    {
+        void DeviceSet(string type, string name, string parameters);
+
+        void ObjectStart(object source);
+
+        void ObjectClose();
+    }
+
+    /// <summary>
+    /// The state that each of the SDK's objects keeps.
+    /// </summary>
+    public abstract class MObject : IMObject
+    {
+        public string DeviceType { get; private set; }
+
+        public string DeviceName { get; private set; }
+
+        public object Source { get; private set; }
+
+        public bool IsStarted { get; private set; }
+
+        public void DeviceSet(string type, string name, string parameters)
+        {
+            DeviceType = type;
+            DeviceName = name;
+        }
+
+        public void ObjectStart(object source)
+        {
+            Source = source;
+            IsStarted = true;
+        }
+
+        public void ObjectClose()
+        {
+            IsStarted = false;
+        }
+    }
+
+    public interface IMPlugins
+    {
+    }
+
+    public class MFileClass
+    {
+    }
+
+    public class MLiveClass : MObject
+    {
+    }
+
+    public class MMixerClass
+    {
+    }
+
+    public class MPlaylistClass
+    {
+    }
+
+    public class MRendererClass : MObject
+    {
+    }
+
+    /// <summary>
+    /// The SDK's writer: encodes a source to a file or a stream. The stand-in keeps what it was
+    /// set up with and whether it writes.
+    /// </summary>
+    public class MWriterClass : MObject
+    {
+        public string Path { get; private set; }
+
+        public string Encoder { get; private set; }
+
+        public string RTSPPort { get; private set; }
+
+        public bool IsWriting { get; private set; }
+
+        public void Init(string path, string encoder, int flags)
+        {
+            Path = path;
+            Encoder = encoder;
+        }
+
+        public void AddRTSPStreaming(string port)
+        {
+            RTSPPort = port;
+        }
+
+        public void Start(double framerate, int flags, int width, int height, decimal[] size)
+        {
+            IsWriting = true;
+        }
+
+        public void Stop()
+        {
+            IsWriting = false;
+        }
+    }
+
+    public enum eMFCC
+    {
+    }
+
+    public enum eMVideoFormat
+    {
+    }
+}
