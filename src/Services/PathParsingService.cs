@@ -1,12 +1,7 @@
 using System;
-using DravaFen.Features.DVRControl.Services;
 using SoldeNia.Core.Interfaces;
-using DravaFen.Features.RTC;
 using SymeBex.Overlay;
 using Newtonsoft.Json;
-using DravaFen.Features.Videos.Services;
-using SoldeNia.Core.Extensions;
-using SoldeNia.Core.Helpers;
 
 namespace DravaFen.Services
 {

@@ -31,4 +31,43 @@ namespace SymeBex.Droid
         /// </summary>
         Task<IReadOnlyList<CameraInfo>> FindCamerasAsync();
     }
+
+    /// <summary>
+    /// The detector that the program uses. Finding cameras on a network is the devices' part
+    /// and is not rebuilt: this one knows the cameras that are announced to it.
+    /// </summary>
+    public class ZeroConfDetector : IZeroConfDetector
+    {
+        private readonly List<CameraInfo> cameras = new List<CameraInfo>();
+
+        public event EventHandler ServiceAdded;
+
+        public event EventHandler ServiceRemoved;
+
+        public void Announce(CameraInfo camera)
+        {
+            lock (cameras)
+            {
+                cameras.Add(camera);
+            }
+            ServiceAdded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Withdraw(CameraInfo camera)
+        {
+            lock (cameras)
+            {
+                cameras.Remove(camera);
+            }
+            ServiceRemoved?.Invoke(this, EventArgs.Empty);
+        }
+
+        public Task<IReadOnlyList<CameraInfo>> FindCamerasAsync()
+        {
+            lock (cameras)
+            {
+                return Task.FromResult<IReadOnlyList<CameraInfo>>(cameras.ToList());
+            }
+        }
+    }
 }

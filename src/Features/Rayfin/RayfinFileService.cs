@@ -25,7 +25,6 @@ namespace DravaFen.Features.Rayfin
         public RayfinFileService(RestHelper restHelper)
         {
             this.restHelper = restHelper;
-            _ = RefreshAsync();
         }
 
         /// <summary>

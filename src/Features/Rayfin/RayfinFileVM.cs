@@ -37,6 +37,7 @@ namespace DravaFen.Features.Rayfin
             rayfinFileService.RecordingDirectoryTemplateChanged += RayfinFileService_RecordingDirectoryTemplateChanged;
             rayfinFileService.RecordingFilenameTemplateChanged += RayfinFileService_RecordingFilenameTemplateChanged;
             rayfinFileService.IsRefreshRequiredChanged += RayfinFileService_IsRefreshRequiredChanged;
+            _ = rayfinFileService.RefreshAsync();
         }
 
         /// <summary>

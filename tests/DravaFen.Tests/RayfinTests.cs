@@ -1,0 +1,281 @@
+using CommonServiceLocator;
+using DravaFen.Features.RDI;
+using DravaFen.Features.Rayfin;
+using DravaFen.Features.Recording;
+using DravaFen.Features.Stills;
+using DravaFen.MediaCaptureWizard;
+using DravaFen.Services;
+using GalaSoft.MvvmLight.Ioc;
+using NAudio.Wave;
+using SymeBex.Droid;
+using Xunit;
+
+namespace DravaFen.Tests;
+
+public class MultiRayfinControlTests : IDisposable
+{
+    private readonly Camera camera = new Camera();
+    private readonly RayfinService first;
+    private readonly RayfinService second;
+    private readonly RayfinStorageService storage = new RayfinStorageService();
+    private readonly MultiRayfinControlVM vm;
+
+    public MultiRayfinControlTests()
+    {
+        first = new RayfinService(camera.IPService);
+        second = new RayfinService(camera.IPService);
+        vm = new MultiRayfinControlVM([], [first, second], null, null, [], [storage]);
+    }
+
+    private IEnumerable<RayfinControlVM> Controls => [first.RayfinControl, second.RayfinControl];
+
+    public void Dispose() => camera.Dispose();
+
+    [Fact]
+    public void StepCommandsActOnEveryCamera()
+    {
+        foreach (var control in Controls)
+        {
+            control.ISO = 200;
+            control.ShutterSpeed = 2000000;
+            control.FocusValue = 0;
+            control.ZoomValue = 40;
+        }
+        first.AuxDevicesVM0.ZoomLensFF.MaxSpeed = 500;
+        first.AuxDevicesVM0.ZoomLensFF.SetSpeedMul(2);
+        second.AuxDevicesVM0.ZoomLensFF.MaxSpeed = 500;
+
+        vm.ISODownCmd.Execute(null);
+        vm.ExposureStopsUpCmd.Execute(null);
+        vm.SetExposureCmd.Execute(true);
+        vm.ExposureDownCmd.Execute(null);
+        vm.ShutterUpCmd.Execute(null);
+        vm.FocusFarCmd.Execute(null);
+
+        Assert.All(Controls, c => Assert.Equal(150, c.ISO));
+        Assert.All(Controls, c => Assert.Equal(1, c.ExposureStops));
+        Assert.All(Controls, c => Assert.Equal(1900000, c.ShutterSpeed));
+        Assert.All(Controls, c => Assert.Equal(1, c.ShutterSpeedRaw));
+        // Focus at its near end zooms out by the lens's speed: 40 - 2 * 5 and 40 - 1 * 5.
+        Assert.Equal(30, first.RayfinControl.ZoomValue);
+        Assert.Equal(35, second.RayfinControl.ZoomValue);
+    }
+
+    [Fact]
+    public void SwitchCommandsActOnEveryCamera()
+    {
+        vm.SetLampCmd.Execute(false);
+        vm.ToggleLaserCmd.Execute(false);
+        vm.SetStrobeCmd.Execute(true);
+        vm.SetMultiStorageCmd.Execute(true);
+        vm.SetIsActiveCmd.Execute(true);
+
+        Assert.True(vm.IsMultiLampOn);
+        Assert.All([first, second], r => Assert.True(r.LEDSettings.LampVM.IsActive && r.LEDSettings.LampIsOn));
+        Assert.All([first, second], r => Assert.True(r.LaserSettings.LaserVM.IsActive));
+        Assert.All([first, second], r => Assert.True(r.AuxDevicesVM0.StrobeSettingsVM.IsActiveInternalMode));
+        Assert.True(storage.IsInternal);
+        Assert.All(Controls, c => Assert.True(c.IsActive));
+        Assert.True(vm.IsActive);
+    }
+
+    [Fact]
+    public void ListenersFollowTheCameras()
+    {
+        first.RayfinControl.DevID = "cam-1";
+        second.RayfinControl.DevID = "cam-2";
+        second.RayfinControl.IsActive = true;
+        Assert.True(vm.IsActive);
+
+        first.RayfinControl.IsManualExposure = true;
+        first.RayfinControl.ShutterSpeed = 4000;
+        Assert.Equal(4000, second.RayfinControl.ShutterSpeed);
+
+        first.AuxDevicesVM0.StrobeSettingsVM.IsActive = true;
+        first.AuxDevicesVM1.StrobeSettingsVM.IsActive = true;
+        Assert.True(vm.IsMultiStrobeEnabled);
+
+        second.RayfinControl.IsActive = false;
+        Assert.True(vm.IsActive);
+        first.AuxDevicesVM0.StrobeSettingsVM.IsActive = false;
+        second.RayfinControl.IsActive = true;
+        second.RayfinControl.IsActive = false;
+        Assert.False(vm.IsActive);
+    }
+}
+
+public class RayfinCameraTests : IDisposable
+{
+    private readonly Camera camera = new Camera();
+    private readonly string directory = Directory.CreateTempSubdirectory().FullName;
+
+    public void Dispose()
+    {
+        camera.Dispose();
+        Directory.Delete(directory, true);
+    }
+
+    private class Player : IWavePlayer
+    {
+        public int Played { get; private set; }
+
+        public float Volume { get; set; }
+
+        public PlaybackState PlaybackState => PlaybackState.Stopped;
+
+        public WaveFormat OutputWaveFormat { get; private set; }
+
+        public event EventHandler<StoppedEventArgs> PlaybackStopped;
+
+        public void Init(IWaveProvider waveProvider) => OutputWaveFormat = waveProvider.WaveFormat;
+
+        public void Play() => Played++;
+
+        public void Stop() => PlaybackStopped?.Invoke(this, new StoppedEventArgs());
+
+        public void Pause()
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    private MediaCaptureService Capture(DravaFen.API.Interfaces.IAsyncPictureTaker taker)
+    {
+        var clock = new LocalClock();
+        var path = new PathService(1, new PathParsingService(1, "still", () => "channel", clock)) { PathTemplate = Path.Combine(directory, "${HHmmssfff}") };
+        var saver = new PictureSavingService(path, clock);
+        return new MediaCaptureService(null, null, null, new PictureTakingVM(taker, saver), new RDIVM(new RDIService(taker, saver), camera.Rest));
+    }
+
+    [Fact]
+    public async Task MultiCameraStillsAndRDI()
+    {
+        var player = new Player();
+        SimpleIoc.Default.Unregister<AudioFeedbackService>();
+        SimpleIoc.Default.Register(() => new AudioFeedbackService(() => player));
+        ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+        camera.StandIn.Still = [0xFF, 0xD8, 0xFF, 0xD9];
+        var topside = Capture(new RayfinStillService(camera.Rest));
+        var onCamera = Capture(new RayfinInternalStillService(camera.Rest));
+        var vm = new MultiRayfinStillVM([topside, onCamera], new ImmediateDispatcher());
+        var stills = 0;
+        vm.StillTaken += (s, e) => stills++;
+
+        vm.TakePictureCmd.Execute(null);
+        await Wait.Until(() => stills == 1 && Directory.GetFiles(directory).Length == 1);
+        Assert.Equal(camera.StandIn.Still, File.ReadAllBytes(Directory.GetFiles(directory)[0]));
+        Assert.Equal(1, player.Played);
+
+        vm.TakeInternalPictureCmd.Execute(null);
+        await Wait.Until(() => camera.StandIn.InternalStills == 1);
+
+        vm.StartInternalRDICmd.Execute(null);
+        await Wait.Until(() => camera.StandIn.InternalRDIRate != null && onCamera.RDIVM.IsInternalRDIing);
+        vm.StopInternalRDICmd.Execute(null);
+        await Wait.Until(() => camera.StandIn.InternalRDIRate == null);
+
+        vm.StartRDICmd.Execute(null);
+        await Wait.Until(() => topside.RDIVM.IsRDIing);
+        await Wait.Until(() => Directory.GetFiles(directory).Length > 1);
+        vm.StopRDICmd.Execute(null);
+        Assert.False(topside.RDIVM.IsRDIing);
+        Assert.Equal(RDIType.Stereo, topside.RDIVM.CurrentRDIType);
+
+        vm.MultiSelectCmd.Execute(null);
+        Assert.True(vm.IsMultiRDI);
+    }
+
+    [Fact]
+    public async Task MultiCameraRecordingRecordsOnTheCamera()
+    {
+        var recorder = new RayfinInternalRecorder(camera.Rest);
+        var vm = new MultiRayfinRecordingVM([new RecordingSelectionService(null, recorder, true)]);
+
+        vm.StartRecordingCmd.Execute(null);
+        await Wait.Until(() => camera.StandIn.IsRecording && recorder.RecordingState == SymeBex.Enums.RecordingStates.Active);
+        vm.StopRecordingCmd.Execute(null);
+        await Wait.Until(() => !camera.StandIn.IsRecording && recorder.RecordingState == SymeBex.Enums.RecordingStates.Stopped);
+    }
+
+    [Fact]
+    public async Task PollingReadsTheStateAndRereadsItAfterMissedPings()
+    {
+        camera.StandIn.State["devId"] = "cam-1";
+        camera.StandIn.State["iso"] = "400";
+        var service = new RayfinService(camera.IPService);
+        await Wait.Until(() => service.RayfinControl.ISO == 400 && service.RayfinControl.DevID == "cam-1");
+
+        // The id comes with the full state only, which is read again once the camera missed
+        // MaxPings polls.
+        camera.StandIn.State["devId"] = "cam-2";
+        await Task.Delay(1500);
+        Assert.Equal("cam-1", service.RayfinControl.DevID);
+        camera.StandIn.Dispose();
+        await Task.Delay(4000);
+        using var restarted = new RayfinCamera.RayfinCameraStandIn(camera.Address);
+        restarted.State["devId"] = "cam-2";
+        await Wait.Until(() => service.RayfinControl.DevID == "cam-2");
+    }
+
+    [Fact]
+    public async Task NewStaticAddressIsSentToTheCamera()
+    {
+        var network = new RayfinNetworkVM(camera.Rest);
+
+        network.StaticIPAddress = "192.0.2.10";
+
+        await Wait.Until(() => network.IsStaticIP);
+        Assert.Equal("192.0.2.10", camera.StandIn.StaticNetwork["ipAddress"]);
+    }
+
+    [Fact]
+    public async Task ClockAndFileTemplatesFollowTheCamera()
+    {
+        camera.StandIn.Time["systemDateTime"] = "2026-01-02T03:04:05";
+        camera.StandIn.Time["timeZone"] = "UTC";
+        camera.StandIn.Time["ntpServer"] = "ntp.invalid";
+        camera.StandIn.Time["clockMode"] = "ntp";
+        camera.StandIn.Time["ntpClockDrift"] = "0.5";
+        camera.StandIn.Time["ntpClockDriftThreshold"] = "2";
+        camera.StandIn.Files["stillDirectory"] = "stills";
+        camera.StandIn.Files["stillFilename"] = "still";
+        camera.StandIn.Files["recordingDirectory"] = "videos";
+        camera.StandIn.Files["recordingFilename"] = "video";
+
+        var clock = new RayfinTimeVM(new RayfinTimeService(camera.Rest));
+        var files = new RayfinFileVM(new RayfinFileService(camera.Rest));
+
+        await Wait.Until(() => clock.NtpClockDriftThreshold == 2 && clock.NtpClockDrift == 0.5 && clock.ClockMode == RayfinClockMode.NTP);
+        Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), clock.SystemDateTime);
+        Assert.Equal(("UTC", "ntp.invalid"), (clock.TimeZone, clock.NtpServer));
+        await Wait.Until(() => files.RecordingFilename == "video");
+        Assert.Equal(("stills", "still", "videos"), (files.StillDirectory, files.StillFilename, files.RecordingDirectory));
+    }
+
+    [Fact]
+    public async Task DiscoveryShowsTheCamerasThatCanBeReached()
+    {
+        var detector = new ZeroConfDetector();
+        var discovery = new RayfinZeroConfDetectionService(detector, new ImmediateDispatcher());
+        var reachable = new CameraInfo { Name = "cam-1", IPAddress = "127.0.0.1" };
+
+        detector.Announce(reachable);
+        detector.Announce(new CameraInfo { Name = "cam-2" });
+        await Wait.Until(() => discovery.Cameras.SequenceEqual([reachable]));
+        detector.Withdraw(reachable);
+        await Wait.Until(() => discovery.Cameras.Count == 0);
+    }
+
+    [Fact]
+    public void JpegQualityCommandSetsTheQuality()
+    {
+        var control = new RayfinControlVM();
+
+        control.SetJpegQualityCmd.Execute(80);
+
+        Assert.Equal(80, control.JPEGQuality);
+    }
+}
