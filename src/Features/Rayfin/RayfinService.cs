@@ -81,6 +81,7 @@ namespace DravaFen.Features.Rayfin
             AuxDevicesVM1 = new AuxDevicesVM();
             LEDSettings = new LEDSettingsVM();
             LaserSettings = new LaserSettingsVM();
+            PanAndTilt = new PanAndTiltVM(restHelper, PollInterval);
 
             pollTimer = new Timer(PollInterval);
             pollTimer.Elapsed += OnPollTimerElapsed;
