@@ -81,7 +81,6 @@ namespace DravaFen.Features.Rayfin
             AuxDevicesVM1 = new AuxDevicesVM();
             LEDSettings = new LEDSettingsVM();
             LaserSettings = new LaserSettingsVM();
-            PanAndTilt = new PanAndTiltVM(restHelper, PollInterval);
 
             pollTimer = new Timer(PollInterval);
             pollTimer.Elapsed += OnPollTimerElapsed;
