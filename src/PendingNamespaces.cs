@@ -4,3 +4,4 @@ namespace DravaFen.Features.Cloud { }
 namespace DravaFen.Features.Input { }
 namespace DravaFen.Features.Inspector { }
 namespace DravaFen.Views { }
+namespace DravaFen.Features.LocalAPI { }

@@ -8,6 +8,7 @@ using SymeBex.Interfaces;
 
 using System.Collections.ObjectModel;
 using System.Timers;
+using Timer = System.Timers.Timer;
 
 namespace DravaFen.Features
 {
@@ -99,6 +100,68 @@ namespace DravaFen.Features
         /// <value>
         /// The toggle additional help command.
         /// </value>
+        /// <summary>
+        /// Time a reconnection runs before the additional help is offered, in milliseconds.
+        /// </summary>
+        private const int AdditionalHelpDelay = 30000;
+
+        /// <summary>
+        /// Follows the reconnection of every input, and offers additional help while one takes
+        /// long.
+        /// </summary>
+        public MultiInputReconnectionService(IDispatcher dispatcher, System.Collections.Generic.IEnumerable<InputReconnectionService> inputReconnectionServices)
+        {
+            this.dispatcher = dispatcher;
+            this.inputReconnectionServices = inputReconnectionServices;
+            this.ReconnectingInputs = new ObservableCollection<InputReconnectionService>();
+            this.additionalHelpTimer = new Timer(AdditionalHelpDelay) { AutoReset = false };
+            this.additionalHelpTimer.Elapsed += (s, e) => this.dispatcher.DispatchAsync(() => this.Set(nameof(this.ShowAdditionalHelp), ref this.showAdditionalHelp, this.CanShowAdditional() && this.isReconnecting));
+            foreach (var service in inputReconnectionServices)
+            {
+                service.IsReconnectingChanged += (s, e) => this.dispatcher.DispatchAsync(() => this.OnIsReconnectingChanged(service, e));
+            }
+        }
+
+        /// <summary>
+        /// Keeps ReconnectingInputs and IsReconnecting up to date, and times the additional help
+        /// from the first input that starts reconnecting.
+        /// </summary>
+        private void OnIsReconnectingChanged(InputReconnectionService service, bool isReconnecting)
+        {
+            if (isReconnecting)
+            {
+                this.ReconnectingInputs.Add(service);
+            }
+            else
+            {
+                this.ReconnectingInputs.Remove(service);
+            }
+            var wasReconnecting = this.isReconnecting;
+            this.Set(nameof(this.IsReconnecting), ref this.isReconnecting, this.ReconnectingInputs.Count > 0);
+            if (this.isReconnecting && !wasReconnecting)
+            {
+                this.additionalHelpTimer.Start();
+            }
+            else if (!this.isReconnecting)
+            {
+                this.additionalHelpTimer.Stop();
+                this.Set(nameof(this.ShowAdditionalHelp), ref this.showAdditionalHelp, false);
+            }
+        }
+
+        /// <summary>
+        /// Stops the reconnection of every input.
+        /// </summary>
+        private void Stop()
+        {
+            this.Set(nameof(this.IsStopExecuting), ref this.isStopExecuting, true);
+            foreach (var service in this.inputReconnectionServices)
+            {
+                service.StopCmd.Execute(null);
+            }
+            this.Set(nameof(this.IsStopExecuting), ref this.isStopExecuting, false);
+        }
+
         public RelayCommand<bool> ToggleAdditionalHelpCmd => this.toggleAdditionalHelpCmd
                                                         ??= new RelayCommand<bool>(this.ToggleAdditionalHelp);
 

@@ -117,6 +117,53 @@ public class PresentationInputVM : ObservableObject, IPreviewInputVM, ISetting, 
 
 	public event EventHandler Disconnected;
 
+	/// <summary>
+	/// Raised when the user stops the input, which is then not reconnected.
+	/// </summary>
+	public event EventHandler UserStopped;
+
+	/// <summary>
+	/// Plays the presentation at Address through the input, which reports when it connects and
+	/// disconnects.
+	/// </summary>
+	public PresentationInputVM(IDataStreamInput input)
+	{
+		this.input = input;
+		input.Connected += (s, e) =>
+		{
+			SetIsStarted(true);
+			Connected?.Invoke(this, EventArgs.Empty);
+		};
+		input.Disconnected += (s, e) =>
+		{
+			SetIsStarted(false);
+			Disconnected?.Invoke(this, EventArgs.Empty);
+		};
+	}
+
+	/// <summary>
+	/// Starts the input at the presentation's address.
+	/// </summary>
+	public Task Initialize() => input.StartAsync(address);
+
+	/// <summary>
+	/// Stops the input at the user's request.
+	/// </summary>
+	public async Task StopStreaming()
+	{
+		await input.StopAsync();
+		SetIsStarted(false);
+		UserStopped?.Invoke(this, EventArgs.Empty);
+	}
+
+	private void SetIsStarted(bool? value)
+	{
+		if (Set(nameof(IsStarted), ref isStarted, value))
+		{
+			IsStartedChanged?.Invoke(this, value);
+		}
+	}
+
 	[JsonIgnore]
 	public PathGeometry Icon { get; }
 

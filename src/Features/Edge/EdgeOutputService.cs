@@ -50,6 +50,7 @@ namespace DravaFen.Features.Edge
             // Subscribing here, before any start, lets the first IsStreaming change reach
             // IsStreamingChanged.
             output.PropertyChanged += OnIsStreaming;
+            output.AddressChanged += OnAddressChanged;
             this.model = model;
             this.dataOutput = dataOutput;
             this.Encoder = encoder;

@@ -1,4 +1,3 @@
-using SoldeNia.Core.Desktop.Widgets;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows;

@@ -2,9 +2,7 @@ using GalaSoft.MvvmLight.CommandWpf;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SoldeNia.Core.Desktop;
-using SoldeNia.Core.Desktop.Data;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
-using SoldeNia.Core.Desktop.SQLite;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Attributes;
 using SoldeNia.Standard.Interfaces;
@@ -20,6 +18,7 @@ using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Windows;
 using System.Windows.Forms;
+using GalaSoft.MvvmLight;
 
 
 

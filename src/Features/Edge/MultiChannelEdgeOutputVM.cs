@@ -1,12 +1,9 @@
-using Embedded.OnvifDeviceManager;
 using EmbedIO;
 using EmbedIO.WebApi;
 using GalaSoft.MvvmLight.CommandWpf;
 using Newtonsoft.Json;
 using SoldeNia.Core.Desktop;
-using SoldeNia.Core.Desktop.Data;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
-using SoldeNia.Core.Desktop.SQLite;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Attributes;
 using SoldeNia.Standard.Interfaces;
@@ -23,6 +20,7 @@ using System.Text.Json.Nodes;
 using System.Windows;
 using System.Windows.Forms;
 using Point = System.Windows.Point;
+using GalaSoft.MvvmLight;
 
 namespace DravaFen.Features.Edge
 {

@@ -15,6 +15,17 @@ namespace DravaFen.Features.Edge
         private RelayCommand startCmd;
         private RelayCommand stopCmd;
 
+        /// <summary>
+        /// Plays the selected NDI source through the live input.
+        /// </summary>
+        public NDIInputVM(MLiveClass input, SoldeNiaPreview preview)
+        {
+            this.input = input;
+            this.preview = preview;
+            StartCmd = startCmd = new RelayCommand(OnStart);
+            StopCmd = stopCmd = new RelayCommand(OnStop);
+        }
+
         public RelayCommand StartCmd { get; }
 
         public RelayCommand StopCmd { get; }

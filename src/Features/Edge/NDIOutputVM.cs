@@ -23,6 +23,18 @@ namespace DravaFen.Features.Edge
             StopAsync();
         }
 
+        /// <summary>
+        /// Sends the preview out as NDI on the channel.
+        /// </summary>
+        public NDIOutputVM(int channel, SoldeNiaPreview preview)
+        {
+            this.channel = channel;
+            this.preview = preview;
+            output = new MRendererClass();
+            StartCmd = startCmd = new RelayCommand(OnStart);
+            StopCmd = stopCmd = new RelayCommand(OnStop);
+        }
+
         public RelayCommand StopCmd { get; }
 
         public RelayCommand StartCmd { get; }

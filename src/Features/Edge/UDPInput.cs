@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using DravaFen.API;
-using DravaFen.Helpers;
 using DravaFen.ViewModels;
 using SymeBex;
 

@@ -67,10 +67,31 @@ namespace DravaFen.Features.EthernetInput
         /// <summary>
         /// This text is also shown as InputType.
         /// </summary>
+        /// <summary>
+        /// Time between refreshes of the stream's statistics, in milliseconds.
+        /// </summary>
+        private const int StatsInterval = 1000;
+
         public EthernetInputVM(int id)
         {
             Id = id;
+            fileClass = new SoldeNiaFileClass();
+            fileClass.HasVideoCanvas.Show += HasVideoCanvas_Show;
+            fileClass.HasVideoCanvas.Hide += HasVideoCanvas_Hide;
+            statsTimer = new Timer(StatsInterval);
+            statsTimer.Elapsed += (s, e) =>
+            {
+                Set(nameof(Stats), ref stats, fileClass.GetStats(false));
+                Set(nameof(FullStats), ref fullStats, fileClass.GetStats(true));
+            };
+            statsTimer.Start();
         }
+
+        /// <summary>
+        /// The stream that the input plays.
+        /// </summary>
+        [JsonIgnore]
+        public SoldeNiaFileClass FileClass => fileClass;
 
         public override string ToString()
         {

@@ -4,7 +4,6 @@ using SoldeNia.Core.Features.Client;
 using SoldeNia.Standard.Enum;
 using DravaFen.API.Interfaces;
 using DravaFen.Features.Inspector;
-using DravaFen.Standard.Entities;
 using SymeBex.DVR.Models;
 using SymeBex.Settings;
 using SymeBex.SoldeNiaLive.ViewModels;

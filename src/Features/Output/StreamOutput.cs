@@ -5,8 +5,6 @@ using DravaFen.API.Interfaces;
 using DravaFen.Features.Inspector;
 using DravaFen.Features.LocalAPI;
 using SymeBex.DVR.Models;
-using SymeBex.DVR.WebRTC;
-using SymeBex.DVR.WebRTC.Models;
 using SymeBex.Settings;
 using SymeBex.SoldeNiaLive.ViewModels;
 using System;

@@ -1,4 +1,3 @@
-using SymeBex.Utilities;
 using System.Windows;
 using System.Windows.Controls;
 using SymeBex.SoldeNiaLive.ViewModels;

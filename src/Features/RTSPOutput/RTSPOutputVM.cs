@@ -41,6 +41,19 @@ namespace DravaFen.Features.RTSPOutput
         [PrimaryKey]
         public int Id { get; set; }
 
+        /// <summary>
+        /// Streams the first of the inputs, scaled, over RTSP through the writer, on this
+        /// machine's address.
+        /// </summary>
+        public RTSPOutputVM(IEnumerable<IPreviewInput> inputs, VideoScalingService scaler, MPLATFORMLib.MWriterClass writer, IPAddress ipAddress)
+        {
+            this.inputs = inputs;
+            this.scaler = scaler;
+            this.writer = writer;
+            IPAddress = ipAddress;
+            streamAddress = $"rtsp://{ipAddress}:{port}/";
+        }
+
         [JsonIgnore]
         public IPAddress IPAddress { get; set; }
 

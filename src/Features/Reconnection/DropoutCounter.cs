@@ -17,6 +17,15 @@ namespace DravaFen.Features.Reconnection
         /// straight away.
         /// </summary>
         public RelayCommand ResetDropoutCmd => dropoutCmd ??= new RelayCommand(() => Dropouts = 0);
+        /// <summary>
+        /// Counts each dropout of the input.
+        /// </summary>
+        public DropoutCounter(SoldeNiaLiveWebRTCInput input)
+        {
+            this.input = input;
+            input.DroppedOut += (s, e) => Dropouts++;
+        }
+
         public int Dropouts
         {
             get => dropouts;

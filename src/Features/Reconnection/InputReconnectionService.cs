@@ -7,13 +7,10 @@ using GalaSoft.MvvmLight.CommandWpf;
 using SoldeNia.Core.Desktop;
 using SoldeNia.Core.Desktop.Messaging;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
-using SoldeNia.Core.Desktop.Ports;
 using SoldeNia.Core.Features.Client;
-using SoldeNia.Inspector.WPF.UI.Messaging.Interfaces;
 using SoldeNia.Standard.Interfaces;
 using DravaFen.API.Interfaces;
 using DravaFen.Features.Reconnection;
-using DravaFen.Features.Settings;
 using DravaFen.Features.Stills;
 using DravaFen.ViewModels;
 using SymeBex.DVR;
@@ -53,6 +50,54 @@ namespace DravaFen.Features.Reconnection
         }
         public bool IsReconnecting => isReconnecting;
         public PresentationInputVM Input { get; }
+
+        /// <summary>
+        /// Time between attempts to reconnect the input, in milliseconds.
+        /// </summary>
+        private const int RetryInterval = 1000;
+
+        /// <summary>
+        /// Reconnects the input whenever it drops, unless the user stopped it.
+        /// </summary>
+        public InputReconnectionService(PresentationInputVM input)
+        {
+            Input = input;
+            input.Connected += Input_Connected;
+            input.Disconnected += Input_Disconnected;
+            input.UserStopped += Input_UserStopped;
+        }
+
+        /// <summary>
+        /// Starts the input again every RetryInterval until it connects.
+        /// </summary>
+        private void StartReconnection()
+        {
+            if (userStopped || isReconnecting)
+            {
+                return;
+            }
+            if (inputTimer == null)
+            {
+                inputTimer = new timer(RetryInterval);
+                inputTimer.Elapsed += async (s, e) => await Input.Initialize();
+            }
+            inputTimer.Start();
+            SetIsReconnecting(true);
+        }
+
+        private void StopReconnection()
+        {
+            inputTimer?.Stop();
+            SetIsReconnecting(false);
+        }
+
+        private void SetIsReconnecting(bool value)
+        {
+            if (Set(nameof(IsReconnecting), ref isReconnecting, value))
+            {
+                IsReconnectingChanged?.Invoke(this, value);
+            }
+        }
         /// <summary>
         /// Only records that the user stopped the input; nothing here clears the flag again.
         /// </summary>

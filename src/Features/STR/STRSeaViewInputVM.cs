@@ -2,10 +2,8 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using Newtonsoft.Json;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
-using SoldeNia.Inspector.WinUI.Features.EthernetList;
-using SoldeNia.Inspector.WinUI.Features.InputList;
 using DravaFen.Features.EthernetInput;
-using SymeBex.SoldeNiaLive.Enums;
+using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.Models;
 using SymeBex.SoldeNiaLive.Services;
 using SymeBex.SoldeNiaLive.ViewModels;
@@ -29,6 +27,19 @@ namespace DravaFen.Features.STR
         public STRSeaViewInputVM(int id) : base(id)
         {
         }
+
+        /// <summary>
+        /// Finds its cameras through the camera service.
+        /// </summary>
+        public STRSeaViewInputVM(int id, FilteredOnvifCameraService cameraService) : base(id)
+        {
+            CameraService = cameraService;
+        }
+
+        /// <summary>
+        /// Asks the camera service for the cameras on the network now.
+        /// </summary>
+        private IReadOnlyList<IOnvifCamera> FetchAvailableCameras() => CameraService.FindCameras();
 
         /// <summary>
         /// Built on first use and then reused, so every binding shares one command instance.

@@ -26,5 +26,34 @@ namespace DravaFen.Features.VideoSync
         /// </value>
         public RelayCommand StartCmd => this.startCmd
                                         ??= new RelayCommand(this.Start);
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StreamSyncVM"/> class over the previews
+        /// and streamers that start together.
+        /// </summary>
+        /// <param name="previews">The previews.</param>
+        /// <param name="streamers">The streamers.</param>
+        public StreamSyncVM(IEnumerable<SoldeNiaPreview> previews, IEnumerable<ISoldeNiaStream> streamers)
+        {
+            this.previews = previews;
+            this.streamers = streamers;
+        }
+
+        /// <summary>
+        /// Starts every preview, then every streamer, one after the other so their videos start
+        /// in step.
+        /// </summary>
+        private void Start()
+        {
+            foreach (var preview in this.previews)
+            {
+                preview.Start();
+            }
+
+            foreach (var streamer in this.streamers)
+            {
+                streamer.Start();
+            }
+        }
     }
 }

@@ -1,8 +1,12 @@
 // Stand-in for SymeBex.SoldeNiaLive.Interfaces, part of the maker's SymeBex libraries, which no registry serves.
 namespace SymeBex.SoldeNiaLive.Interfaces
 {
+    /// <summary>
+    /// A camera that answers ONVIF on the network.
+    /// </summary>
     public interface IOnvifCamera
     {
+        string Name { get; }
     }
 
     public interface IOnvifCameraFinder
@@ -33,8 +37,12 @@ namespace SymeBex.SoldeNiaLive.Interfaces
     {
     }
 
+    /// <summary>
+    /// A stream out of the program.
+    /// </summary>
     public interface ISoldeNiaStream
     {
+        void Start();
     }
 
     public interface IStreamInput

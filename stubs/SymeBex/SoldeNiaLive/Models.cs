@@ -4,20 +4,75 @@ using SymeBex.SoldeNiaLive.Services;
 
 namespace SymeBex.SoldeNiaLive.Models
 {
+    /// <summary>
+    /// Plays a network stream through the video SDK. No video passes in the stand-in: it keeps
+    /// the stream it was opened on, and its canvas shows or hides as its owner says.
+    /// </summary>
     public class SoldeNiaFileClass
     {
+        /// <summary>
+        /// The canvas that the video is drawn on; shown while there is video.
+        /// </summary>
+        public VideoCanvas HasVideoCanvas { get; } = new VideoCanvas();
+
+        /// <summary>
+        /// Describes the stream: in brief, or in full with each of its figures.
+        /// </summary>
+        public string GetStats(bool full) => HasVideoCanvas.IsShown
+            ? (full ? "Video: shown, frames arriving" : "Video")
+            : (full ? "Video: hidden, no frames arriving" : "No video");
+    }
+
+    /// <summary>
+    /// A surface that video is drawn on, shown while video arrives.
+    /// </summary>
+    public class VideoCanvas
+    {
+        public event EventHandler Show;
+
+        public event EventHandler Hide;
+
+        public bool IsShown { get; private set; }
+
+        public void ShowVideo()
+        {
+            IsShown = true;
+            Show?.Invoke(this, System.EventArgs.Empty);
+        }
+
+        public void HideVideo()
+        {
+            IsShown = false;
+            Hide?.Invoke(this, System.EventArgs.Empty);
+        }
     }
 
     public class SoldeNiaLiveSource
     {
     }
 
+    /// <summary>
+    /// A live input received over WebRTC. The stand-in receives nothing; it reports a dropout
+    /// when its owner says the connection dropped.
+    /// </summary>
     public class SoldeNiaLiveWebRTCInput
     {
+        /// <summary>
+        /// Raised each time the connection drops.
+        /// </summary>
+        public event EventHandler DroppedOut;
+
+        public void DropOut() => DroppedOut?.Invoke(this, System.EventArgs.Empty);
     }
 
+    /// <summary>
+    /// A preview of an input. The stand-in shows nothing; it keeps whether it runs.
+    /// </summary>
     public class SoldeNiaPreview
     {
+        public bool IsStarted { get; private set; }
+
+        public void Start() => IsStarted = true;
     }
 
     /// <summary>
@@ -41,6 +96,26 @@ namespace SymeBex.SoldeNiaLive.Models
         public event EventHandler<string> AddressChanged;
 
         public IEnumerable<IPreviewInput> Inputs { get; }
+
+        /// <summary>
+        /// Starts streaming; the stand-in reports that it streams.
+        /// </summary>
+        public void Start() => IsStreaming = true;
+
+        private string address;
+
+        /// <summary>
+        /// The address that the stream can be watched at, as the edge server gives it.
+        /// </summary>
+        public string Address
+        {
+            get => address;
+            set
+            {
+                address = value;
+                AddressChanged?.Invoke(this, value);
+            }
+        }
 
         public string ChannelId { get; set; }
 

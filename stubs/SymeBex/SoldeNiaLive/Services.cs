@@ -3,8 +3,28 @@ using SymeBex.SoldeNiaLive.Interfaces;
 
 namespace SymeBex.SoldeNiaLive.Services
 {
+    /// <summary>
+    /// Finds the ONVIF cameras whose names contain a filter. Finding devices on a network is not
+    /// rebuilt: the stand-in knows the cameras announced to it.
+    /// </summary>
     public class FilteredOnvifCameraService
     {
+        private readonly List<IOnvifCamera> announced = new List<IOnvifCamera>();
+        private readonly string nameFilter;
+
+        public FilteredOnvifCameraService(string nameFilter)
+        {
+            this.nameFilter = nameFilter;
+        }
+
+        /// <summary>
+        /// The cameras last found, as the owner keeps them.
+        /// </summary>
+        public IReadOnlyList<IOnvifCamera> AvailableCameras { get; set; }
+
+        public void Announce(IOnvifCamera camera) => announced.Add(camera);
+
+        public IReadOnlyList<IOnvifCamera> FindCameras() => announced.Where(c => c.Name.Contains(nameFilter)).ToList();
     }
 
     public class ForegroundWindowService

@@ -1,0 +1,213 @@
+using System.Drawing;
+using System.Net;
+using DravaFen.Features;
+using DravaFen.Features.DataSync;
+using DravaFen.Features.Edge;
+using DravaFen.Features.EthernetInput;
+using DravaFen.Features.Orphie;
+using DravaFen.Features.Reconnection;
+using DravaFen.Features.RTSPOutput;
+using DravaFen.Features.STR;
+using DravaFen.Features.VideoOutput;
+using DravaFen.Features.VideoSync;
+using DravaFen.ViewModels;
+using MPLATFORMLib;
+using Newtonsoft.Json;
+using SoldeNia.Standard.Enum;
+using SymeBex.SoldeNiaLive.Interfaces;
+using SymeBex.SoldeNiaLive.Models;
+using SymeBex.SoldeNiaLive.Services;
+using Xunit;
+
+namespace DravaFen.Tests;
+
+public class InputOutputTests
+{
+    private class Input(string path) : IPreviewInput
+    {
+        public bool? IsStarted => true;
+
+        public string GetPath() => path;
+    }
+
+    private class Camera(string name) : IOnvifCamera
+    {
+        public string Name => name;
+    }
+
+    /// <summary>
+    /// A data stream input that connects when its owner says so, and counts its starts.
+    /// </summary>
+    private class StreamInput : IDataStreamInput
+    {
+        public int Starts { get; private set; }
+
+        public TransmissionTypes TransmissionType => TransmissionTypes.SRT;
+
+        public bool IsDataEmbedded { get; set; }
+
+        public int EmbeddedDataFrequency { get; set; }
+
+        public event EventHandler Connected;
+
+        public event EventHandler Disconnected;
+
+        public void Connect() => Connected?.Invoke(this, EventArgs.Empty);
+
+        public void Disconnect() => Disconnected?.Invoke(this, EventArgs.Empty);
+
+        public void SetName(string name)
+        {
+        }
+
+        public void LockResolution(Size resolution)
+        {
+        }
+
+        public string GetAddress() => null;
+
+        public Task StopAsync() => Task.CompletedTask;
+
+        public Task RestartInput() => Task.CompletedTask;
+
+        public Task StartAsync(string address)
+        {
+            Starts++;
+            return Task.CompletedTask;
+        }
+    }
+
+    [Fact]
+    public void RtspOutputStreamsTheScaledFirstInput()
+    {
+        var scaler = new VideoScalingService();
+        var writer = new MWriterClass();
+        var vm = new RTSPOutputVM([new Input("cam1"), new Input("cam2")], scaler, writer, IPAddress.Loopback);
+
+        vm.StartCmd.Execute(null);
+        Assert.True(vm.IsStarted);
+        Assert.True(writer.IsWriting);
+        Assert.Equal("1337", writer.RTSPPort);
+        Assert.StartsWith("cam1", writer.Path);
+        Assert.Equal("rtsp://127.0.0.1:1337/", vm.StreamAddress);
+
+        vm.StopCmd.Execute(null);
+        Assert.False(vm.IsStarted);
+        Assert.False(writer.IsWriting);
+        Assert.Empty(scaler.ScaledInputs);
+    }
+
+    [Fact]
+    public async Task DroppedInputIsRetriedUntilItConnectsUnlessTheUserStoppedIt()
+    {
+        var stream = new StreamInput();
+        var input = new PresentationInputVM(stream);
+        var reconnection = new InputReconnectionService(input);
+        var all = new MultiInputReconnectionService(new ImmediateDispatcher(), [reconnection]);
+
+        stream.Disconnect();
+        Assert.True(reconnection.IsReconnecting);
+        Assert.Equal([reconnection], all.ReconnectingInputs);
+        await Wait.Until(() => stream.Starts > 0);
+        stream.Connect();
+        Assert.False(reconnection.IsReconnecting);
+        Assert.Empty(all.ReconnectingInputs);
+
+        stream.Disconnect();
+        all.StopCmd.Execute(null);
+        Assert.False(all.IsReconnecting);
+
+        await input.StopStreaming();
+        stream.Disconnect();
+        Assert.False(reconnection.IsReconnecting);
+        all.ToggleAdditionalHelpCmd.Execute(true);
+        Assert.True(all.IsAdditionalHelpMinimized);
+    }
+
+    [Fact]
+    public void DropoutsAreCountedAndReset()
+    {
+        var input = new SoldeNiaLiveWebRTCInput();
+        var counter = new DropoutCounter(input);
+
+        input.DropOut();
+        input.DropOut();
+        Assert.Equal(2, counter.Dropouts);
+        counter.ResetDropoutCmd.Execute(null);
+        Assert.Equal(0, counter.Dropouts);
+    }
+
+    [Fact]
+    public async Task NdiInputStartsAndStopsTheLiveSource()
+    {
+        var live = new MLiveClass();
+        var vm = new NDIInputVM(live, new SoldeNiaPreview());
+
+        vm.StartCmd.Execute(null);
+        await Wait.Until(() => live.IsStarted);
+        Assert.Equal("video", live.DeviceType);
+        vm.StopCmd.Execute(null);
+        await Wait.Until(() => !live.IsStarted);
+    }
+
+    [Fact]
+    public void EdgeOutputForwardsStreamingStateAndAddress()
+    {
+        var service = new EdgeOutputService(new EdgeServerModel(), [], new VideoScalingService(), null, "h264", new EdgeDataOutputService());
+        var output = (SoldeNiaWebRTCOutput)service.SelectedStreamer;
+        var streaming = new List<bool?>();
+        service.IsStreamingChanged += (s, e) => streaming.Add(e);
+
+        output.Start();
+        output.Address = "https://edge.invalid/watch/1";
+
+        Assert.Equal([true], streaming);
+        Assert.True(service.IsStreaming);
+        Assert.Equal("https://edge.invalid/watch/1", service.Address);
+    }
+
+    [Fact]
+    public async Task CameraInputsFollowTheirVideoAndFindCameras()
+    {
+        var orphie = new OrphieInputVM(1);
+        orphie.FileClass.HasVideoCanvas.ShowVideo();
+        Assert.True(orphie.HasVideo);
+        await Wait.Until(() => orphie.Stats == "Video" && orphie.FullStats != null);
+        orphie.FileClass.HasVideoCanvas.HideVideo();
+        Assert.False(orphie.HasVideo);
+
+        var cameras = new FilteredOnvifCameraService("SeaVision");
+        var seaVision = new Camera("SeaVision 1");
+        cameras.Announce(seaVision);
+        cameras.Announce(new Camera("Other"));
+        var str = new STRSeaViewInputVM(2, cameras);
+        str.ConnectCmd.Execute(null);
+        Assert.Equal([seaVision], cameras.AvailableCameras);
+    }
+
+    [Fact]
+    public void VideoOutputAndVideoSyncStartTheirVideos()
+    {
+        var preview = new SoldeNiaPreview();
+        var output = new VideoOutputVM(preview);
+        output.StartCmd.Execute(null);
+        Assert.True(output.IsStarted);
+        output.StopCmd.Execute(null);
+        Assert.False(output.IsStarted);
+
+        var stream = new SoldeNiaWebRTCOutput([], new VideoScalingService());
+        new StreamSyncVM([preview], [stream]).StartCmd.Execute(null);
+        Assert.True(preview.IsStarted);
+        Assert.True(stream.IsStreaming);
+    }
+
+    [Fact]
+    public void SerializationBinderResolvesOnlyTheProgramsTypes()
+    {
+        var settings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.All, SerializationBinder = new RobinsonSerializationBinder() };
+        var json = JsonConvert.SerializeObject(new DropoutCounter(new SoldeNiaLiveWebRTCInput()) { Dropouts = 3 }, settings);
+
+        Assert.Contains("\"DravaFen.Features.Reconnection.DropoutCounter\"", json);
+        Assert.Throws<JsonSerializationException>(() => JsonConvert.DeserializeObject("{\"$type\":\"System.IO.FileInfo\"}", settings));
+    }
+}
