@@ -5,3 +5,4 @@ namespace DravaFen.Features.Input { }
 namespace DravaFen.Features.Inspector { }
 namespace DravaFen.Views { }
 namespace DravaFen.Features.LocalAPI { }
+namespace DravaFen.Features.Identity { }

@@ -4,15 +4,10 @@ using Microsoft.AspNetCore.SignalR;
 
 using Newtonsoft.Json;
 
-using SoldeNia.Core.Desktop.IOC;
-using SoldeNia.Core.Desktop.Localization;
 using SoldeNia.Core.Desktop.Messaging;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using SoldeNia.Core.Features.CodeMeter;
 using SoldeNia.Core.Features.MAPI;
-using SoldeNia.Core.Services;
-using SoldeNia.Standard.Commands;
-using SoldeNia.Standard.Extensions;
 using SoldeNia.Standard.Interfaces;
 using SoldeNia.Standard.Models;
 
@@ -24,12 +19,10 @@ using DravaFen.Features.Edge;
 using DravaFen.Features.EthernetInput;
 using DravaFen.Features.Orphie;
 using DravaFen.Features.RDI;
-using DravaFen.Features.RDI.Interfaces;
 using DravaFen.Features.Rayfin;
 using DravaFen.Features.Recording;
 using DravaFen.Features.Stills;
 using DravaFen.Features.RTSPOutput;
-using DravaFen.Hubs;
 using DravaFen.Models;
 using DravaFen.ViewModels;
 
@@ -91,5 +84,11 @@ namespace DravaFen.Services
         /// </value>
         [JsonIgnore]
         public PreviewVM Preview { get; }
+
+        /// <summary>
+        /// Grabs the preview's current frame, as a JPEG when IsJpeg is set.
+        /// </summary>
+        /// <returns>The encoded frame.</returns>
+        public Task<byte[]> TakePictureAsync() => this.Preview.GrabFrameAsync(this.isJpeg);
     }
 }

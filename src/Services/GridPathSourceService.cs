@@ -44,7 +44,18 @@ namespace DravaFen.Services
         /// <value>
         /// The base directory.
         /// </value>
-        public string BaseDirectory => this.baseDirectory;
+        public string BaseDirectory
+        {
+            get => this.baseDirectory;
+            set
+            {
+                if (this.baseDirectory != value)
+                {
+                    this.baseDirectory = value;
+                    this.BaseDirectoryChanged?.Invoke(this, new DirectoryInfo(value));
+                }
+            }
+        }
 
         /// <summary>
         /// Occurs when [base directory changed].
@@ -57,7 +68,18 @@ namespace DravaFen.Services
         /// <value>
         /// The filename template.
         /// </value>
-        public string FilenameTemplate => this.filenameTemplate;
+        public string FilenameTemplate
+        {
+            get => this.filenameTemplate;
+            set
+            {
+                if (this.filenameTemplate != value)
+                {
+                    this.filenameTemplate = value;
+                    this.FilenameTemplateChanged?.Invoke(this, value);
+                }
+            }
+        }
 
         /// <summary>
         /// Gets the directory template.
@@ -65,7 +87,18 @@ namespace DravaFen.Services
         /// <value>
         /// The directory template.
         /// </value>
-        public string DirectoryTemplate => this.directoryTemplate;
+        public string DirectoryTemplate
+        {
+            get => this.directoryTemplate;
+            set
+            {
+                if (this.directoryTemplate != value)
+                {
+                    this.directoryTemplate = value;
+                    this.DirectoryTemplateChanged?.Invoke(this, value);
+                }
+            }
+        }
 
         /// <summary>
         /// Occurs when [filename template changed].

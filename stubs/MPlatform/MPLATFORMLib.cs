@@ -45,8 +45,14 @@ namespace MPLATFORMLib
         }
     }
 
+    /// <summary>
+    /// An object that plugins, such as a character generator, draw onto.
+    /// </summary>
     public interface IMPlugins
     {
+        void PluginsAdd(object plugin, int index);
+
+        void PluginsRemove(object plugin);
     }
 
     public class MFileClass
@@ -57,12 +63,36 @@ namespace MPLATFORMLib
     {
     }
 
-    public class MMixerClass
+    /// <summary>
+    /// The SDK's mixer. The stand-in keeps its plugins, and reports a processed frame each time
+    /// its owner hands it one; no video is mixed.
+    /// </summary>
+    public class MMixerClass : MObject, IMPlugins
     {
+        private readonly List<object> plugins = new List<object>();
+
+        /// <summary>
+        /// Raised after each frame that the mixer processed.
+        /// </summary>
+        public event EventHandler FrameProcessed;
+
+        public IReadOnlyList<object> Plugins => plugins;
+
+        public void PluginsAdd(object plugin, int index) => plugins.Insert(Math.Min(index, plugins.Count), plugin);
+
+        public void PluginsRemove(object plugin) => plugins.Remove(plugin);
+
+        public void ProcessFrame() => FrameProcessed?.Invoke(this, EventArgs.Empty);
     }
 
-    public class MPlaylistClass
+    /// <summary>
+    /// The SDK's playlist, a source that plays items in turn. The stand-in keeps its name.
+    /// </summary>
+    public class MPlaylistClass : MObject
     {
+        public string ObjectName { get; private set; }
+
+        public void ObjectNameSet(string name) => ObjectName = name;
     }
 
     public class MRendererClass : MObject

@@ -68,7 +68,18 @@ namespace RayfinCamera
                 {
                     return;
                 }
-                using var response = context.Response;
+                _ = HandleAsync(context);
+            }
+        }
+
+        /// <summary>
+        /// Answers one request; a request that fails is dropped without stopping the others.
+        /// </summary>
+        private async Task HandleAsync(HttpListenerContext context)
+        {
+            using var response = context.Response;
+            try
+            {
                 var posted = context.Request.HttpMethod == "POST"
                     ? await JsonSerializer.DeserializeAsync<Dictionary<string, string>>(context.Request.InputStream)
                     : null;
@@ -76,10 +87,14 @@ namespace RayfinCamera
                 if (reply == null)
                 {
                     response.StatusCode = 404;
-                    continue;
+                    return;
                 }
                 var body = reply as byte[] ?? JsonSerializer.SerializeToUtf8Bytes(reply);
                 await response.OutputStream.WriteAsync(body);
+            }
+            catch (Exception e) when (e is HttpListenerException or JsonException or IOException)
+            {
+                response.StatusCode = 500;
             }
         }
 

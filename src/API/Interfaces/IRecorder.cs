@@ -1,6 +1,10 @@
 namespace DravaFen.API.Interfaces
 {
+    /// <summary>
+    /// Records video.
+    /// </summary>
     public interface IRecorder
     {
+        bool IsRecording { get; }
     }
 }

@@ -1,4 +1,3 @@
-using SoldeNia.Core.Desktop.Dialogs;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using SoldeNia.Standard;
 using DravaFen.Features.DataSync;

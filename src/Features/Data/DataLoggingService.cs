@@ -1,11 +1,11 @@
 using Newtonsoft.Json;
-using SoldeNia.Core.Data;
 using SoldeNia.Core.Interfaces;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Attributes;
 using DravaFen.Features.DataSync;
-using DravaFen.Features.Manifest;
 using DravaFen.Features.Stills;
+using SymeBex.Communicators.DataTypes;
+using SymeBex.Communicators.Interfaces;
 using SymeBex.Interfaces;
 using System;
 using System.IO;
@@ -46,6 +46,43 @@ namespace DravaFen.Features.Data
         [JsonConstructor]
         public DataLoggingService()
         {
+        }
+
+        /// <summary>
+        /// Logs the data that the inputs send, stamped with the time source's time.
+        /// </summary>
+        public DataLoggingService(ITimeSourceService timeSourceService, IEnumerable<ISenderReceiver<CommunicationData>> inputs)
+        {
+            this.timeSourceService = timeSourceService;
+            foreach (var input in inputs)
+            {
+                input.DataReceived += (s, data) => Log(data);
+            }
+        }
+
+        /// <summary>
+        /// Starts logging to the file at path.
+        /// </summary>
+        public void StartLogging(string path)
+        {
+            Path = path;
+            IsLogging = true;
+        }
+
+        /// <summary>
+        /// Writes the data, after the time source's time, as a line of the file at Path while
+        /// logging; raises DataReceived, then DataLogged with the file, or null when not logging.
+        /// </summary>
+        private void Log(string data)
+        {
+            DataReceived?.Invoke(this, EventArgs.Empty);
+            if (!IsLogging)
+            {
+                DataLogged?.Invoke(this, null);
+                return;
+            }
+            File.AppendAllText(Path, $"{timeSourceService.Now():O}\t{data}{Environment.NewLine}");
+            DataLogged?.Invoke(this, new FileInfo(Path));
         }
     }
 }

@@ -37,6 +37,14 @@ namespace DravaFen.Features.Data
         [PrimaryKey]
         public int Id { get; set; }
 
+        /// <summary>
+        /// Shows the file that the logging service last wrote to.
+        /// </summary>
+        public DataLoggingVM(DataLoggingService dataLoggingService)
+        {
+            dataLoggingService.DataLogged += OnDataLogged;
+        }
+
         public DirectoryInfo Directory => directory;
 
         /// <summary>

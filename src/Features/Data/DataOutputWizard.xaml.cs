@@ -1,9 +1,7 @@
-using SoldeNia.Core.Desktop.Dialogs;
 using DravaFen.Features.Data;
 using DravaFen.Features.DataSync;
 using System.Windows;
 using System.Windows.Controls;
-using WPF.JoshSmith.ServiceProviders.UI;
 
 namespace DravaFen.Features.Data
 {

@@ -1,14 +1,8 @@
-using Embedded.OnvifDeviceManager;
 using EmbedIO;
 using EmbedIO.WebApi;
 using Microsoft.AspNetCore.SignalR.Client;
-using SoldeNia.Core.Data;
-using SoldeNia.Database.Migration;
-using SoldeNia.SSDP.Service;
 using DravaFen.Features.Channels;
 using DravaFen.Features.DataSync;
-using DravaFen.Features.Time;
-using DravaFen.Features.Time.Input;
 using DravaFen.ViewModels;
 using SymeBex.Interfaces;
 using Newtonsoft.Json; 

@@ -6,10 +6,8 @@ using SoldeNia.Core;
 using SoldeNia.Standard;
 using SoldeNia.Standard.Interfaces;
 using SymeBex.Attributes;
-using SymeBex.CollectionControl.Interfaces;
 using SymeBex.Communicators.DataTypes;
 using SymeBex.Communicators.Interfaces;
-using SymeBex.Enum.DataIdentifier;
 using SymeBex.Interfaces;
 using SymeBex.ViewModels;
 using System;
@@ -45,6 +43,15 @@ public class DataTimeSourceVM : ObservableObject, ISetting, IId
     }
     [JsonIgnore]
     public DataIOCollectionVM InputCollection { get; }
+
+    /// <summary>
+    /// Shows the times that the time source receives.
+    /// </summary>
+    public DataTimeSourceVM(DataTimeSource timeSource)
+    {
+        this.timeSource = timeSource;
+        timeSource.TimeReceived += OnTimeReceived;
+    }
     [PrimaryKey]
     public int Id { get; set; }
     [JsonIgnore]

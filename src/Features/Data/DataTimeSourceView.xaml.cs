@@ -1,6 +1,3 @@
-using DravaFen.Features.Time;
-using WPFUI.Controls;
-using TextBox = WPFUI.Controls.TextBox;
 using UserControl = System.Windows.Controls.UserControl;
 
 namespace DravaFen.Features.Data

@@ -1,14 +1,11 @@
 using Microsoft.AspNetCore.SignalR.Client;
 using SoldeNia.Core.Desktop.Communicators;
-using SoldeNia.Inspector.Entry;
-using SoldeNia.Standard.Model;
 using DravaFen.Features.Cloud;
 using DravaFen.Features.Data;
 using DravaFen.Services;
 using SymeBex.Communicators.DataTypes;
 using DravaFen.ViewModels;
 using SymeBex.Communicators.Interfaces;
-using SymeBex.Enum.DataIdentifier;
 using SymeBex.Services;
 using SymeBex.ViewModels;
 using System.IO.Ports;
@@ -31,5 +28,10 @@ public class PresentationDataInput : ISenderReceiver<CommunicationData>
     private string streamKey;
 
     public event EventHandler<string> DataReceived;
+
+    /// <summary>
+    /// Sends the data to the presentation's stream through the hub.
+    /// </summary>
+    public Task SendAsync(CommunicationData data) => clientHub.InvokeAsync("SendData", streamKey, data);
 
 }

@@ -2,7 +2,6 @@ using DravaFen.Services;
 using DravaFen.ViewModels;
 using SoldeNia.Standard.Models;
 using SymeBex.ViewModels;
-using DravaFen.API.Messaging;
 using SoldeNia.Standard.Enum;
 
 namespace DravaFen.Features.Data;

@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight;
 using SoldeNia.Core;
 using SymeBex.Communicators.DataTypes;
 using SymeBex.Communicators.Interfaces;
-using SymeBex.Enum.DataIdentifier;
 using System.Threading.Tasks;
 
 namespace DravaFen.Features.DataRouting;

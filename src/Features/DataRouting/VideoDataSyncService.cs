@@ -3,7 +3,6 @@ using DravaFen.Features.DataSync;
 using SymeBex.Attributes;
 using SymeBex.Communicators.DataTypes;
 using SymeBex.Communicators.Interfaces;
-using SymeBex.Enum.DataIdentifier;
 using SymeBex.SoldeNiaLive.Interfaces;
 using System.Collections.Generic;
 using System.Text.Json.Serialization;

@@ -17,6 +17,11 @@ public class CompositeDataReceiver : ISenderReceiver<CommunicationData>
 
     public event EventHandler<string> DataReceived;
 
+    /// <summary>
+    /// Receive-only: sending does nothing and returns a completed task.
+    /// </summary>
+    public Task SendAsync(CommunicationData data) => Task.CompletedTask;
+
     public override string ToString()
     {
         return "Presentation Data";

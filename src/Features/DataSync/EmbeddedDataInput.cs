@@ -1,5 +1,3 @@
-using SymeBex.Enum.DataIdentifier;
-using static SymeBex.Utilities.UnitUtility;
 using SymeBex.Communicators.DataTypes;
 using SymeBex.Communicators.Interfaces;
 using SymeBex.Interfaces;
@@ -10,9 +8,6 @@ using MPLATFORMLib;
 using QRCoder;
 using QRCodeDecoderLibrary;
 using SoldeNia.Standard.Enum;
-using SymeBex.Factories;
-using SoldeNia.Core.IO;
-using SymeBex.Encryption;
 using System.Text.Json;
 using DravaFen.Features.Data;
 using System.Reflection;
@@ -67,6 +62,76 @@ public class EmbeddedDataInput : MPlaylistClass, IPreviewInput, ISenderReceiver<
     }
 
     public bool? IsStarted => isStarted;
-    public int EmbeddedDataFrequency => embeddedDataFrequency;
+    public int EmbeddedDataFrequency
+    {
+        get => embeddedDataFrequency;
+        set => embeddedDataFrequency = value;
+    }
     public TransmissionTypes TransmissionType { get; }
+
+    /// <summary>
+    /// Reads the data from the QR codes in the frames of the input.
+    /// </summary>
+    public EmbeddedDataInput(IStreamInput input)
+    {
+        this.input = input;
+        qRCodeDecoder = new QRDecoder();
+        input.FrameReceived += Input_FrameReceived;
+        input.Connected += (s, e) =>
+        {
+            SetIsStarted(true);
+            Connected?.Invoke(this, EventArgs.Empty);
+        };
+        input.Disconnected += (s, e) =>
+        {
+            SetIsStarted(false);
+            Disconnected?.Invoke(this, EventArgs.Empty);
+        };
+    }
+
+    private void Input_FrameReceived(object sender, byte[] frame)
+    {
+        var data = qRCodeDecoder.ImageDecoder(frame);
+        if (data != null)
+        {
+            DataReceived?.Invoke(this, data);
+        }
+    }
+
+    public void LockResolution(System.Drawing.Size resolution) => input.LockResolution(resolution);
+
+    public string GetAddress() => address;
+
+    /// <summary>
+    /// The input is opened by its address.
+    /// </summary>
+    public string GetPath() => address;
+
+    public async Task StartAsync(string address)
+    {
+        this.address = address;
+        await input.StartAsync(address);
+    }
+
+    public Task StopAsync() => input.StopAsync();
+
+    public async Task RestartInput()
+    {
+        await input.StopAsync();
+        await input.StartAsync(address);
+    }
+
+    /// <summary>
+    /// Receive-only: sending does nothing and returns a completed task.
+    /// </summary>
+    public Task SendAsync(CommunicationData data) => Task.CompletedTask;
+
+    private void SetIsStarted(bool? value)
+    {
+        if (isStarted != value)
+        {
+            isStarted = value;
+            IsStartedChanged?.Invoke(this, value);
+        }
+    }
 }

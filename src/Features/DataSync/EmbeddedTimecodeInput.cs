@@ -1,6 +1,3 @@
-using LineChart.DataModel;
-using SymeBex.Enum.DataIdentifier;
-using static SymeBex.Utilities.UnitUtility;
 using SymeBex.Communicators.DataTypes;
 using SymeBex.Communicators.Interfaces;
 using SymeBex.Interfaces;
@@ -11,14 +8,11 @@ using MPLATFORMLib;
 using QRCoder;
 using QRCodeDecoderLibrary;
 using SoldeNia.Standard.Enum;
-using SoldeNia.Core.IO;
 using DravaFen.ViewModels;
 using System.Windows.Interop;
 using System.Reflection;
 using DravaFen.Features.Data;
 using System.Timers;
-using SoldeNia.Core.Desktop.Interfaces;
-using SymeBex.Encoding;
 using SoldeNia.Core.Interfaces;
 using Timer = System.Timers.Timer;
 
@@ -52,9 +46,98 @@ public class EmbeddedTimecodeInput : MPlaylistClass, IPreviewInput, ISenderRecei
 
     public event EventHandler Connected;
     public bool? IsStarted => isStarted;
-    public int EmbeddedDataFrequency => embeddedDataFrequency;
+    public int EmbeddedDataFrequency
+    {
+        get => embeddedDataFrequency;
+        set
+        {
+            embeddedDataFrequency = value;
+            parseTimer.Interval = 1000.0 / value;
+        }
+    }
     public event EventHandler<bool?> IsStartedChanged;
     public TransmissionTypes TransmissionType { get; }
+
+    private readonly QRDecoder qRCodeDecoder = new QRDecoder();
+
+    /// <summary>
+    /// The frame most recently received, which the parse timer reads.
+    /// </summary>
+    private byte[] latestFrame;
+
+    /// <summary>
+    /// Reads the timecodes from the QR codes in the frames of the input, once a second until an
+    /// EmbeddedDataFrequency is set.
+    /// </summary>
+    public EmbeddedTimecodeInput(IStreamInput input, ITimeSourceService timeSourceService)
+    {
+        this.input = input;
+        this.timeSourceService = timeSourceService;
+        input.FrameReceived += (s, frame) => latestFrame = frame;
+        input.Connected += (s, e) =>
+        {
+            SetIsStarted(true);
+            Connected?.Invoke(this, EventArgs.Empty);
+        };
+        input.Disconnected += (s, e) =>
+        {
+            SetIsStarted(false);
+            Disconnected?.Invoke(this, EventArgs.Empty);
+        };
+        parseTimer = new Timer(1000);
+        parseTimer.Elapsed += (s, e) => ParseLatestFrame();
+        parseTimer.Start();
+    }
+
+    /// <summary>
+    /// Reads the timecode from the latest frame, once, and raises it.
+    /// </summary>
+    private void ParseLatestFrame()
+    {
+        var frame = Interlocked.Exchange(ref latestFrame, null);
+        var text = frame == null ? null : qRCodeDecoder.ImageDecoder(frame);
+        if (DateTime.TryParse(text, null, System.Globalization.DateTimeStyles.RoundtripKind, out var timecode))
+        {
+            TimecodeGenerated?.Invoke(this, timecode);
+        }
+    }
+
+    public void LockResolution(System.Drawing.Size resolution) => input.LockResolution(resolution);
+
+    public string GetAddress() => address;
+
+    /// <summary>
+    /// The input is opened by its address.
+    /// </summary>
+    public string GetPath() => address;
+
+    public async Task StartAsync(string address)
+    {
+        this.address = address;
+        await input.StartAsync(address);
+    }
+
+    public Task StopAsync() => input.StopAsync();
+
+    public async Task RestartInput()
+    {
+        await input.StopAsync();
+        await input.StartAsync(address);
+    }
+
+    /// <summary>
+    /// Receive-only: sending does nothing and returns a completed task.
+    /// </summary>
+    public Task SendAsync(CommunicationData data) => Task.CompletedTask;
+
+    private void SetIsStarted(bool? value)
+    {
+        if (isStarted != value)
+        {
+            isStarted = value;
+            IsStartedChanged?.Invoke(this, value);
+        }
+    }
     public bool IsDataEmbedded { get; set; }
     /// <summary>
     /// Raised with the DateTime read from the embedded timecode.

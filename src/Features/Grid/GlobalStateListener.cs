@@ -1,7 +1,5 @@
 using GalaSoft.MvvmLight;
 using DravaFen.API.Interfaces;
-using DravaFen.Features.Argus;
-using DravaFen.Features.Messages;
 using DravaFen.Features.Recording;
 using DravaFen.Features.RDI;
 using SymeBex.SoldeNiaLive.Services;
@@ -21,6 +19,14 @@ public class GlobalStateListener : ObservableObject
     private readonly IEnumerable<RDIService> rdiServices;
     private readonly IEnumerable<RecordingSelectionService> rayfinRecordings;
     private readonly IEnumerable<IRecorder> recorders;
+    public GlobalStateListener(IEnumerable<PreviewVM> previewVMs, IEnumerable<RDIService> rdiServices, IEnumerable<RecordingSelectionService> rayfinRecordings, IEnumerable<IRecorder> recorders)
+    {
+        this.previewVMs = previewVMs;
+        this.rdiServices = rdiServices;
+        this.rayfinRecordings = rayfinRecordings;
+        this.recorders = recorders;
+    }
+
     public bool IsAnyPreviewStarted => previewVMs.Any(p => p.IsStarted);
     /// <summary>
     /// True when either a topside recording or an RDI service is running.

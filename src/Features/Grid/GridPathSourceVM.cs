@@ -50,6 +50,17 @@ namespace DravaFen.Features.Grid
 
         [PrimaryKey]
         public int Id { get; set; }
+
+        /// <summary>
+        /// Follows the base directory and the templates that the service holds.
+        /// </summary>
+        public GridPathSourceVM(GridPathSourceService service)
+        {
+            this.service = service;
+            service.BaseDirectoryChanged += Service_BaseDirectoryChanged;
+            service.FilenameTemplateChanged += Service_FilenameTemplateChanged;
+            service.DirectoryTemplateChanged += Service_DirectoryTemplateChanged;
+        }
         public DirectoryInfo BaseDirectory
         {
             get => baseDirectory;

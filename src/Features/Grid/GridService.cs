@@ -1,5 +1,4 @@
 using DravaFen.Features.Identity;
-using DravaFen.Features.Sidebar;
 using SymeBex.Interfaces;
 using DravaFen.Features.Stills;
 

@@ -41,4 +41,18 @@ public partial class GridVM : ObservableObject
     }
     
     public ObservableCollection<SnapPreviewVM> SnapPreviewVMs { get; }
+
+    /// <summary>
+    /// Lays out the previews; a change to them turns automatic alignment off.
+    /// </summary>
+    public GridVM(IDispatcher dispatcher, IEnumerable<SnapPreviewVM> snapPreviewVMs)
+    {
+        this.dispatcher = dispatcher;
+        SnapPreviewVMs = new ObservableCollection<SnapPreviewVM>(snapPreviewVMs);
+        SnapPreviewVMs.CollectionChanged += SnapPreviewVMs_CollectionChanged;
+        foreach (var snapPreviewVM in SnapPreviewVMs)
+        {
+            snapPreviewVM.Preview.IsParameterSetFocusChanged += PreviewVM_IsParameterSetFocusChanged;
+        }
+    }
 }

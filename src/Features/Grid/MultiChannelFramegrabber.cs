@@ -1,7 +1,5 @@
 using GalaSoft.MvvmLight.Command;
 using DravaFen.API.Interfaces;
-using DravaFen.Features.DVR;
-using DravaFen.Features.Messages;
 using DravaFen.Features.RDI;
 using DravaFen.Services;
 using SymeBex.Extensions;

@@ -1,7 +1,5 @@
-using SoldeNia.Core.Desktop.Messaging.Extensions;
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
 using DravaFen.API.Interfaces;
-using DravaFen.Features.Messages;
 using DravaFen.Features.Recording;
 using SymeBex;
 using SymeBex.Enums;
@@ -27,6 +25,36 @@ public class MultiChannelRecorder : IRecorder
     private RecordingStates recordingState;
 
     public RecordingStates RecordingState => recordingState;
+
+    /// <summary>
+    /// Records as the channel recorders do: their state and their duration are this recorder's.
+    /// </summary>
+    public MultiChannelRecorder(IEnumerable<SoldeNiaRecorder> recorders)
+    {
+        this.recorders = recorders;
+        foreach (var recorder in recorders)
+        {
+            recorder.RecordingStateChanged += Recorder_RecordingStateChanged;
+            recorder.RecordingDurationChanged += Recorder_RecordingDurationChanged;
+        }
+    }
+
+    private void Recorder_RecordingStateChanged(object sender, RecordingStates e)
+    {
+        recordingState = e;
+        RecordingStateChanged?.Invoke(this, e);
+        if (isRecording != (e == RecordingStates.Active))
+        {
+            isRecording = e == RecordingStates.Active;
+            IsRecordingChanged?.Invoke(this, isRecording);
+        }
+    }
+
+    private void Recorder_RecordingDurationChanged(object sender, TimeSpan e)
+    {
+        recordingDuration = e;
+        RecordingDurationChanged?.Invoke(this, e);
+    }
 
     public event EventHandler<RecordingStates> RecordingStateChanged;
 

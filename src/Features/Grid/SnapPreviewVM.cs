@@ -29,6 +29,11 @@ namespace DravaFen.Features.Grid
 
         [PrimaryKey]
         public int Id { get; set; }
+
+        public SnapPreviewVM(SymeBex.SoldeNiaLive.ViewModels.PreviewVM preview)
+        {
+            Preview = preview;
+        }
         /// <summary>
         /// Position and size of this preview within the grid.
         /// </summary>

@@ -7,6 +7,7 @@ using System;
 using System.Timers;
 using SoldeNia.Core.Interfaces;
 using SymeBex;
+using Timer = System.Timers.Timer;
 
 namespace DravaFen.Features.Grid;
 
@@ -32,6 +33,16 @@ public class SyncRecordingService
     private Timer splitTimer;
     
     public int SplitTimeMinutes => splitTimeMinutes;
+
+    /// <summary>
+    /// Follows the recorder's state and duration.
+    /// </summary>
+    public SyncRecordingService(MultiChannelRecorder recorder)
+    {
+        this.recorder = recorder;
+        recorder.RecordingStateChanged += Recorder_RecordingStateChanged;
+        recorder.RecordingDurationChanged += Recorder_RecordingDurationChanged;
+    }
     /// <summary>
     /// Each change is passed on at once through RecordingDurationChanged.
     /// </summary>

@@ -1,13 +1,9 @@
 using SoldeNia.Core.Interfaces;
 using SoldeNia.Core.Models;
-using SoldeNia.Core.Models.RequestModels;
 using SoldeNia.Standard.Models;
 using DravaFen.Features.DataSync;
-using DravaFen.Helpers;
 using SymeBex.Interfaces;
 using SymeBex.SubCUI.Controls;
-using SymeBex.SubCUI.Demo;
-using SymeBex.SubCUI.Models;
 
 namespace DravaFen.Features.Inspector;
 

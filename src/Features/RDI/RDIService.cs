@@ -48,6 +48,11 @@ namespace DravaFen.Features.RDI
         public bool IsInternalRDI { get; private set; }
 
         /// <summary>
+        /// Whether this instance is taking stills; the same as IsRDIing.
+        /// </summary>
+        public bool IsStarted => IsRDIing;
+
+        /// <summary>
         /// Capture times older than this window are dropped, so the measured rate covers roughly
         /// the last ten seconds.
         /// </summary>

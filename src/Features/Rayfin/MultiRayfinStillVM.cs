@@ -78,6 +78,8 @@ public class MultiRayfinStillVM : ObservableObject
             };
         }
 
+        // These lambdas close over the local sequences. MVVM Light holds a command's target weakly
+        // unless told to keep it alive, and the closure would otherwise be collected.
         TakeInternalPictureCmd = new RelayCommand(() =>
         {
             // Only cameras whose picture taker is the internal still service take part; the other
@@ -86,7 +88,7 @@ public class MultiRayfinStillVM : ObservableObject
             {
                 PerformAsyncPictureTaking(pictureTaking);
             }
-        });
+        }, keepTargetAlive: true);
 
         StartInternalRDICmd = new RelayCommand(() =>
         {
@@ -101,7 +103,7 @@ public class MultiRayfinStillVM : ObservableObject
                     _ = r.ToggleInternalRDIAsync(true);
                 }
             }
-        });
+        }, keepTargetAlive: true);
 
         StopInternalRDICmd = new RelayCommand(() =>
         {
@@ -109,7 +111,7 @@ public class MultiRayfinStillVM : ObservableObject
             {
                 _ = r.ToggleInternalRDIAsync(false);
             }
-        });
+        }, keepTargetAlive: true);
 
         StartRDICmd = new RelayCommand(() =>
         {
@@ -121,7 +123,7 @@ public class MultiRayfinStillVM : ObservableObject
                     _ = r.ToggleInRDIAsync(true, false);
                 }
             }
-        });
+        }, keepTargetAlive: true);
 
         TakePictureCmd = new RelayCommand(() =>
         {
@@ -130,7 +132,7 @@ public class MultiRayfinStillVM : ObservableObject
             {
                 PerformAsyncPictureTaking(pictureTaking);
             }
-        });
+        }, keepTargetAlive: true);
 
         StopRDICmd = new RelayCommand(() =>
         {
@@ -148,7 +150,7 @@ public class MultiRayfinStillVM : ObservableObject
                     await rDIVM.ToggleInRDIAsync(false, false);
                 }
             });
-        });
+        }, keepTargetAlive: true);
 
         MultiSelectCmd = new RelayCommand(() =>
         {

@@ -42,6 +42,11 @@ namespace DravaFen.Features.Recording
 
         public bool UseRayfin => useRayfin;
 
+        /// <summary>
+        /// Whether a recording is active.
+        /// </summary>
+        public bool IsRecording => RecordingState == RecordingStates.Active;
+
         [JsonIgnore]
         public RelayCommand StartCmd => startCmd ?? (startCmd = new RelayCommand(() =>
         {

@@ -73,6 +73,18 @@ namespace DravaFen.Features.Recording
         #endregion
 
         public string DirectoryTemplate => directoryTemplate;
+
+        /// <summary>
+        /// Records the inputs through the writer, naming files by the filename template.
+        /// </summary>
+        public SoldeNiaRecorder(IEnumerable<IPreviewInput> inputs, IPathParsingService pathParsingService, SoldeNiaWriter writer, string filenameTemplate)
+        {
+            this.inputs = inputs;
+            this.pathParsingService = pathParsingService;
+            this.writer = writer;
+            this.filenameTemplate = filenameTemplate;
+            splitTime = DefaultSplitTime;
+        }
         [JsonIgnore]
         public IEnumerable<IPreviewInput> Inputs => inputs;
         public event EventHandler<string> FileStarted;

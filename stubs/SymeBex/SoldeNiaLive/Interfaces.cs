@@ -45,8 +45,28 @@ namespace SymeBex.SoldeNiaLive.Interfaces
         void Start();
     }
 
+    /// <summary>
+    /// A video stream received from an address, frame by frame.
+    /// </summary>
     public interface IStreamInput
     {
+        /// <summary>
+        /// Raised with each frame, as a 24-bit BMP image.
+        /// </summary>
+        event EventHandler<byte[]> FrameReceived;
+
+        event EventHandler Connected;
+
+        event EventHandler Disconnected;
+
+        /// <summary>
+        /// Keeps the frames at this size, whatever the stream sends.
+        /// </summary>
+        void LockResolution(System.Drawing.Size resolution);
+
+        Task StartAsync(string address);
+
+        Task StopAsync();
     }
 
     public interface IWindowGrabber

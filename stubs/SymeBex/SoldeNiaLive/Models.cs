@@ -134,4 +134,39 @@ namespace SymeBex.SoldeNiaLive.Models
             }
         }
     }
+
+    /// <summary>
+    /// The stream input that the program uses. Receiving video is the streaming engine's part and
+    /// is not rebuilt: the stand-in connects to any address, and hands on the frames that its
+    /// owner gives it.
+    /// </summary>
+    public class SoldeNiaStreamInput : IStreamInput
+    {
+        public event EventHandler<byte[]> FrameReceived;
+
+        public event EventHandler Connected;
+
+        public event EventHandler Disconnected;
+
+        public string Address { get; private set; }
+
+        public System.Drawing.Size? Resolution { get; private set; }
+
+        public void LockResolution(System.Drawing.Size resolution) => Resolution = resolution;
+
+        public Task StartAsync(string address)
+        {
+            Address = address;
+            Connected?.Invoke(this, System.EventArgs.Empty);
+            return Task.CompletedTask;
+        }
+
+        public Task StopAsync()
+        {
+            Disconnected?.Invoke(this, System.EventArgs.Empty);
+            return Task.CompletedTask;
+        }
+
+        public void ReceiveFrame(byte[] bmp) => FrameReceived?.Invoke(this, bmp);
+    }
 }

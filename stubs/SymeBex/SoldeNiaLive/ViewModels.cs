@@ -13,8 +13,33 @@ namespace SymeBex.SoldeNiaLive.ViewModels
     {
     }
 
+    /// <summary>
+    /// The preview of an input. The stand-in shows nothing; it keeps the frame that its owner
+    /// last gave it.
+    /// </summary>
     public class PreviewVM
     {
+        /// <summary>
+        /// The current frame, as an encoded image.
+        /// </summary>
+        public byte[] Frame { get; set; }
+
+        /// <summary>
+        /// Whether the preview runs.
+        /// </summary>
+        public bool IsStarted { get; set; }
+
+        /// <summary>
+        /// Raised when the preview's parameter set gains or loses focus.
+        /// </summary>
+        public event EventHandler<bool?> IsParameterSetFocusChanged;
+
+        public void SetParameterSetFocus(bool? isFocused) => IsParameterSetFocusChanged?.Invoke(this, isFocused);
+
+        /// <summary>
+        /// Grabs the current frame; the stand-in's frames are already encoded.
+        /// </summary>
+        public Task<byte[]> GrabFrameAsync(bool jpeg) => Task.FromResult(Frame);
     }
 
     public class RayfinCameraControlVM

@@ -1,8 +1,17 @@
 // Stand-in for SoldeNia.Core.Desktop.Communicators, part of the maker's SoldeNia libraries, which no registry serves.
 namespace SoldeNia.Core.Desktop.Communicators
 {
+    /// <summary>
+    /// Broadcasts data over UDP on a port.
+    /// </summary>
     public class ObservableUDPBroadcaster
     {
+        public ObservableUDPBroadcaster(int port)
+        {
+            Port = port;
+        }
+
+        public int Port { get; }
     }
 
     public class SoldeNiaObservableSerial
