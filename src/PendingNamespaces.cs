@@ -2,7 +2,7 @@
 // are not in the build yet. Each line goes when its folder comes in; the file goes with the last.
 namespace DravaFen.Features.Cloud { }
 namespace DravaFen.Features.Input { }
-namespace DravaFen.Features.Inspector { }
 namespace DravaFen.Views { }
 namespace DravaFen.Features.LocalAPI { }
 namespace DravaFen.Features.Identity { }
+namespace DravaFen.Features.ClientIO { }

@@ -86,6 +86,16 @@ namespace DravaFen.Services
         public PreviewVM Preview { get; }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="FrameGrabService"/> class, which grabs
+        /// the preview's frames.
+        /// </summary>
+        /// <param name="preview">The preview.</param>
+        public FrameGrabService(PreviewVM preview)
+        {
+            this.Preview = preview;
+        }
+
+        /// <summary>
         /// Grabs the preview's current frame, as a JPEG when IsJpeg is set.
         /// </summary>
         /// <returns>The encoded frame.</returns>

@@ -1,8 +1,7 @@
 using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Ioc;
 
-using SoldeNia.Core.Desktop.IOC;
 using SoldeNia.Core.Desktop.Services;
-using SoldeNia.Core.Features.Eventing.Interfaces;
 using SoldeNia.Core.Features.MAPI;
 using SoldeNia.Core.Models;
 using SoldeNia.Standard.Models;

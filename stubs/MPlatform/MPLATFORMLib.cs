@@ -55,7 +55,10 @@ namespace MPLATFORMLib
         void PluginsRemove(object plugin);
     }
 
-    public class MFileClass
+    /// <summary>
+    /// The SDK's file (and network stream) source.
+    /// </summary>
+    public class MFileClass : MObject
     {
     }
 

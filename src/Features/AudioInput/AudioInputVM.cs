@@ -11,15 +11,12 @@ using SoldeNia.Standard.Interfaces;
 using DravaFen.Features.Clients;
 using DravaFen.Features.Cloud;
 using DravaFen.Features.ClientIO;
-using DravaFen.Features.Overlay;
 using DravaFen.ViewModels;
 using SymeBex.Attributes;
-using SymeBex.CollectionControl.Models;
 using SymeBex.Interfaces;
 using SymeBex.Services;
 using SymeBex.SoldeNiaLive.Models;
 using SymeBex.SoldeNiaLive.ViewModels;
-using SymeBex.Utilities;
 using System.Collections.ObjectModel;
 using System.IO.Ports;
 using System.Timers;
@@ -70,6 +67,25 @@ public partial class AudioInputVM : ObservableObject, ISetting, IId
 
     [PrimaryKey]
     public int Id { get; set; }
+
+    /// <summary>
+    /// Controls the live audio source.
+    /// </summary>
+    public AudioInputVM(SoldeNiaLiveSource audioInput, IDispatcher dispatcher)
+    {
+        this.audioInput = audioInput;
+        this.dispatcher = dispatcher;
+        StopCmd = stopCmd = new RelayCommand(ExecuteStop);
+    }
+
+    /// <summary>
+    /// Stops the live audio source.
+    /// </summary>
+    private void Stop()
+    {
+        audioInput.Stop();
+        Set(nameof(IsStarted), ref isStarted, false);
+    }
 
     /// <summary>
     /// Command handler that forwards to Stop.

@@ -3,7 +3,6 @@ using GalaSoft.MvvmLight;
 using Microsoft.Win32;
 using NAudio.Wave;
 using SoldeNia.Core.Interfaces;
-using SoldeNia.Inspector.Entry;
 using DravaFen.Features.Cloud;
 using DravaFen.Services;
 using DravaFen.ViewModels;
@@ -14,7 +13,6 @@ using System.Windows;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive.ViewModels;
 using MPLATFORMLib;
-using DravaFen.Landmarks;
 
 namespace DravaFen.Features.AudioInput;
 

@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using DravaFen.Features.Cloud;
 using DravaFen.Features.ClientIO;
-using DravaFen.Features.Overlay;
 using DravaFen.ViewModels;
 using SymeBex.Services;
 using SymeBex.SoldeNiaLive.Models;

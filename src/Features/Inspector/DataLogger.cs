@@ -2,7 +2,6 @@ using SoldeNia.Core.Models;
 using SoldeNia.Standard.Models;
 using DravaFen.Features.Data;
 using DravaFen.Services;
-using SymeBex.SubCUI.Models.Controls;
 
 namespace DravaFen.Features.Inspector;
 

@@ -1,10 +1,7 @@
 using Microsoft.AspNetCore.SignalR;
-using SoldeNia.Core.Features.DataLogging;
 using SoldeNia.Core.Interfaces;
-using SoldeNia.Inspector.WPF.UI.Services;
 using SoldeNia.Standard.Enum;
 using SymeBex.Interfaces;
-using SymeBex.Utilities;
 
 namespace DravaFen.Features.Inspector
 {

@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight.CommandWpf;
 using MPLATFORMLib;
 using Newtonsoft.Json;
 using SoldeNia.Core.Interfaces;
-using SymeBex.Utilities;
 using System.IO;
 
 namespace DravaFen.Features.Inspector

@@ -1,13 +1,11 @@
 using Newtonsoft.Json;
 using SoldeNia.Core;
-using SoldeNia.Core.Features.Channel;
 using SoldeNia.Core.Features.Client;
 using SoldeNia.Core.Interfaces;
 using SoldeNia.Standard.Enum;
 using DravaFen.Features.Channels;
 using DravaFen.Features.Clients;
 using DravaFen.Features.Output;
-using DravaFen.Features.RTSPStreaming;
 using DravaFen.ViewModels;
 using SymeBex.DVR.Models;
 using SymeBex.SoldeNiaLive.ViewModels;

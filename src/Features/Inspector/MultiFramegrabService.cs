@@ -1,5 +1,4 @@
 using GalaSoft.MvvmLight.CommandWpf;
-using SoldeNia.Core.Features.File;
 using DravaFen.API.Interfaces;
 using DravaFen.Services;
 using SymeBex.Settings;
@@ -25,5 +24,21 @@ namespace DravaFen.Features.Inspector
                     ?? (takeFramegrabCmd = new RelayCommand(() => TakeFramegrabAsync()));
 
         public event EventHandler<string> FramegrabTaken;
+
+        public MultiFramegrabService(IEnumerable<(IInspectionFramegrabService FramegrabService, PreviewVM PreviewVM)> framegrabServices)
+        {
+            this.framegrabServices = framegrabServices;
+        }
+
+        /// <summary>
+        /// Grabs a frame of each preview in turn, raising FramegrabTaken with each one's path.
+        /// </summary>
+        private async Task TakeFramegrabAsync()
+        {
+            foreach (var (framegrabService, _) in framegrabServices)
+            {
+                FramegrabTaken?.Invoke(this, await framegrabService.TakeFramegrabAsync());
+            }
+        }
     }
 }

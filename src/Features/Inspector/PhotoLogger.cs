@@ -1,7 +1,6 @@
 using SoldeNia.Core.Interfaces;
 using SoldeNia.Core.Models;
 using SoldeNia.Standard.Models;
-using SoldeNia.Standard.Models.Parser.Ffmpeg;
 using DravaFen.Services;
 using SymeBex.Interfaces;
 

@@ -1,17 +1,11 @@
 using System.Reflection;
 using EmbedIO;
 using EmbedIO.WebApi;
-using SoldeNia.Core.Features.VideoInfo;
-using SoldeNia.Core.Services.Utilities;
 using SoldeNia.Standard.Models;
-using SoldeNia.Standard.Models.Parser.Ffmpeg;
-using DravaFen.Environment;
 using DravaFen.Features.Output;
 using DravaFen.Features.Recording;
-using DravaFen.Helpers;
 using DravaFen.ViewModels;
 using SymeBex.DVR.ViewModels;
-using SymeBex.StateManagement;
 namespace DravaFen.Features.Inspector;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Reflection;
 using Microsoft.IdentityModel.Abstractions;
-using SymeBex.Utilities;
 
 namespace DravaFen.Features.MSAL
 {
@@ -11,6 +10,23 @@ namespace DravaFen.Features.MSAL
     public class IdentityLogger : IIdentityLogger
     {
         private readonly EventLogLevel _minLogLevel;
+
+        /// <summary>
+        /// Takes the entries at minLogLevel and the more severe ones.
+        /// </summary>
+        public IdentityLogger(EventLogLevel minLogLevel)
+        {
+            _minLogLevel = minLogLevel;
+        }
+
+        /// <summary>
+        /// A level is enabled when it is at least as severe as the minimum; the more severe a
+        /// level, the lower its value.
+        /// </summary>
+        public bool IsEnabled(EventLogLevel eventLogLevel)
+        {
+            return eventLogLevel <= _minLogLevel;
+        }
 
         /// <summary>
         /// The body is empty, so MSAL log entries are dropped whatever the minimum level is.

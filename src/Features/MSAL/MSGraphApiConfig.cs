@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using SymeBex.Utilities;
 
 namespace DravaFen.Features.MSAL
 {

@@ -1,8 +1,6 @@
 using System.Net.Http.Headers;
 using System.Reflection;
 using Microsoft.Graph;
-using SymeBex.AzureAD;
-using SymeBex.OAuth;
 
 namespace DravaFen.Features.MSAL
 {

@@ -8,8 +8,6 @@ using Microsoft.AspNetCore.SignalR.Client;
 using DravaFen.Services;
 using DravaFen.API.Interfaces;
 using GalaSoft.MvvmLight.CommandWpf;
-using SoldeNia.Nexus;
-using SC = SoldeNia.Nexus.SignIn;
 
 namespace DravaFen.Features.MSAL
 {

@@ -2,6 +2,7 @@ using GalaSoft.MvvmLight;
 using Microsoft.AspNetCore.SignalR;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Graph;
+using Microsoft.Graph.Models;
 using SoldeNia.Core;
 using SoldeNia.Core.Features.MAPI;
 using DravaFen.Services;

@@ -6,8 +6,6 @@ using Microsoft.Extensions.Logging;
 using DravaFen.ViewModels;
 using SymeBex.Settings;
 using SymeBex.DVR.ViewModels;
-using SoldeNia.Core.Features.File;
-using DravaFen.Features.MediaFolder;
 using DravaFen.Features.MediaCaptureWizard;
 
 namespace DravaFen.Features.MediaCaptureWizard

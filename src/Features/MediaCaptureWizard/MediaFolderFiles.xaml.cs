@@ -1,7 +1,5 @@
 using Microsoft.Extensions.Logging;
 using SoldeNia.Core.Desktop.Services;
-using SoldeNia.Core.Features.File;
-using SoldeNia.Core.UI;
 using DravaFen.Services;
 using SymeBex.Settings;
 using System.Windows;
@@ -38,6 +36,26 @@ namespace DravaFen.Features.MediaCaptureWizard
         private void TxtBaseDirectoryFullName_TextChanged(object sender, TextChangedEventArgs e)
         {
             SetIsValidAsync();
+        }
+
+        public MediaFolderFiles()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Checks, off the UI thread, that the base directory exists and that the templates give
+        /// valid directory and file names, and sets IsValid.
+        /// </summary>
+        private async void SetIsValidAsync()
+        {
+            var baseDirectory = TxtBaseDirectoryFullName.Text;
+            var directoryTemplate = TxtDirectoryTemplate.Text;
+            var filenameTemplate = TxtFilenameTemplate.Text;
+            IsValid = await Task.Run(() => System.IO.Directory.Exists(baseDirectory)
+                && directoryTemplate.IndexOfAny(System.IO.Path.GetInvalidPathChars()) < 0
+                && !string.IsNullOrWhiteSpace(filenameTemplate)
+                && filenameTemplate.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0);
         }
 
         public bool CanChangeRecord { get; set; }

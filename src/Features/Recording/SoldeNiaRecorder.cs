@@ -84,6 +84,7 @@ namespace DravaFen.Features.Recording
             this.writer = writer;
             this.filenameTemplate = filenameTemplate;
             splitTime = DefaultSplitTime;
+            writer.FileStarted += Writer_FileStarted;
         }
         [JsonIgnore]
         public IEnumerable<IPreviewInput> Inputs => inputs;
@@ -205,20 +206,23 @@ namespace DravaFen.Features.Recording
         /// <summary>
         /// Starts recording the first input into Directory, under the filename template (with its
         /// tokens filled in while templating is on), split every SplitTimeMinutes while splitting
-        /// is on, and raises FileStarted with the file's path.
+        /// is on. FileStarted follows once the writer has started the file.
         /// </summary>
         public void Start()
         {
             var name = isTemplatingEnabled ? pathParsingService.Parse(filenameTemplate) : filenameTemplate;
-            var file = System.IO.Path.Combine(directory.FullName, name);
-            writer.Start(inputs.First(), file, encoderValue, isSplittingEnabled ? TimeSpan.FromMinutes(splitTime) : null);
-            filename = file;
+            filename = System.IO.Path.Combine(directory?.FullName ?? string.Empty, name);
+            writer.Start(inputs.First(), filename, encoderValue, isSplittingEnabled ? TimeSpan.FromMinutes(splitTime) : null);
             isRecording = true;
             recordingState = RecordingStates.Active;
             IsRecordingChanged?.Invoke(this, true);
             RecordingStateChanged?.Invoke(this, recordingState);
             RecordingStarted?.Invoke(this, EventArgs.Empty);
-            FileStarted?.Invoke(this, file);
+        }
+
+        private void Writer_FileStarted(object sender, string path)
+        {
+            FileStarted?.Invoke(this, path);
         }
     }
 }

@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using SoldeNia.Core.Interfaces;
 using DravaFen.API.Interfaces;
-using DravaFen.Features.RecordingTimers;
 using System;
 using System.IO;
 
@@ -15,6 +14,24 @@ namespace DravaFen.Features.Stills
     {
         private readonly PicturePathVM picturePath;
         private readonly PictureTakingVM pictureTakingVM;
+
+        /// <summary>
+        /// Takes framegrabs through the picture taking view model.
+        /// </summary>
+        public InspectionFramegrabService(PictureTakingVM pictureTakingVM)
+        {
+            this.pictureTakingVM = pictureTakingVM;
+        }
+
+        /// <summary>
+        /// Takes a framegrab, raises FramegrabTaken with its path and gives the path.
+        /// </summary>
+        public async Task<string> TakeFramegrabAsync()
+        {
+            var path = await pictureTakingVM.TakePictureAsync();
+            FramegrabTaken?.Invoke(this, path);
+            return path;
+        }
 
         public DirectoryInfo Directory { get; set; }
         public string FilenameTemplate { get; set; }

@@ -67,25 +67,27 @@ namespace DravaFen.Features.Stills
 
         /// <summary>
         /// Takes a still and saves it, or reports it saved on the camera when the taker keeps it
-        /// there.
+        /// there; gives the saved file's path, or null for a still kept on the camera.
         /// </summary>
-        private async Task TakePictureAsync()
+        public async Task<string> TakePictureAsync()
         {
             Set(nameof(IsTakingPicture), ref isTakingPicture, true);
             try
             {
                 var picture = await pictureTaker.TakePictureAsync();
                 OnPictureTaken?.Invoke(this, picture);
+                string path = null;
                 if (picture == null)
                 {
                     InternalRayfinPictureSaved?.Invoke(this, EventArgs.Empty);
                 }
                 else
                 {
-                    var file = await pictureSaver.SavePictureAsync(picture);
-                    FramegrabTaken?.Invoke(this, file.FullName);
+                    path = (await pictureSaver.SavePictureAsync(picture)).FullName;
+                    FramegrabTaken?.Invoke(this, path);
                 }
                 PictureTaken?.Invoke(this, EventArgs.Empty);
+                return path;
             }
             finally
             {

@@ -8,7 +8,7 @@ namespace SymeBex.SoldeNiaLive.Models
     /// Plays a network stream through the video SDK. No video passes in the stand-in: it keeps
     /// the stream it was opened on, and its canvas shows or hides as its owner says.
     /// </summary>
-    public class SoldeNiaFileClass
+    public class SoldeNiaFileClass : MPLATFORMLib.MFileClass
     {
         /// <summary>
         /// The canvas that the video is drawn on; shown while there is video.
@@ -47,8 +47,17 @@ namespace SymeBex.SoldeNiaLive.Models
         }
     }
 
+    /// <summary>
+    /// A live source, such as an audio input. The stand-in receives nothing; it keeps whether it
+    /// runs.
+    /// </summary>
     public class SoldeNiaLiveSource
     {
+        public bool IsStarted { get; private set; }
+
+        public void Start() => IsStarted = true;
+
+        public void Stop() => IsStarted = false;
     }
 
     /// <summary>
