@@ -126,9 +126,17 @@ public class PresentationInputVM : ObservableObject, IPreviewInputVM, ISetting, 
 	/// Plays the presentation at Address through the input, which reports when it connects and
 	/// disconnects.
 	/// </summary>
-	public PresentationInputVM(IDataStreamInput input)
+	public PresentationInputVM(IDataStreamInput input, string address)
 	{
 		this.input = input;
+		this.address = address;
+		LiveSourceVM = new LiveSourceVM();
+		StopCmd = stopCmd = new RelayCommand(async () =>
+		{
+			await input.StopAsync();
+			SetIsStarted(false);
+			UserStopped?.Invoke(this, EventArgs.Empty);
+		});
 		input.Connected += (s, e) =>
 		{
 			SetIsStarted(true);
@@ -147,13 +155,33 @@ public class PresentationInputVM : ObservableObject, IPreviewInputVM, ISetting, 
 	public Task Initialize() => input.StartAsync(address);
 
 	/// <summary>
-	/// Stops the input at the user's request.
+	/// The live source that streams the presentation into its channel.
 	/// </summary>
-	public async Task StopStreaming()
+	[JsonIgnore]
+	public LiveSourceVM LiveSourceVM { get; }
+
+	/// <summary>
+	/// The presentation's address; the same as Address.
+	/// </summary>
+	public string IPAddress => Address;
+
+	/// <summary>
+	/// Streams the presentation into its channel.
+	/// </summary>
+	public Task StartStreaming() => LiveSourceVM.StartStreamingAsync();
+
+	/// <summary>
+	/// Stops streaming the presentation into its channel.
+	/// </summary>
+	public Task StopStreaming() => LiveSourceVM.StopStreamingAsync();
+
+	/// <summary>
+	/// Stops the input and releases the live source.
+	/// </summary>
+	public async Task Dispose()
 	{
 		await input.StopAsync();
-		SetIsStarted(false);
-		UserStopped?.Invoke(this, EventArgs.Empty);
+		await LiveSourceVM.Dispose();
 	}
 
 	private void SetIsStarted(bool? value)

@@ -103,6 +103,21 @@ public class SoldeNiaMultiStreamingVM : ObservableObject, ISetting, IId, IStream
 
 	public int LoginTimeout => loginTimeout;
 
+	/// <summary>
+	/// Streams through the streamers; the first is the one selected.
+	/// </summary>
+	public SoldeNiaMultiStreamingVM(IEnumerable<ISoldeNiaStream> streamers)
+	{
+		Streamers = streamers;
+		selectedStreamer = streamers.FirstOrDefault();
+	}
+
+	/// <summary>
+	/// The channel's stream, which is the selected streamer.
+	/// </summary>
+	[JsonIgnore]
+	public ISoldeNiaStream MappedChannel => selectedStreamer;
+
 	public bool ShowPointToPoint { get; }
 
 	public bool IsAutoReconnect => isAutoReconnect;

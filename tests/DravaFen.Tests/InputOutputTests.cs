@@ -35,48 +35,6 @@ public class InputOutputTests
         public string Name => name;
     }
 
-    /// <summary>
-    /// A data stream input that connects when its owner says so, and counts its starts.
-    /// </summary>
-    private class StreamInput : IDataStreamInput
-    {
-        public int Starts { get; private set; }
-
-        public TransmissionTypes TransmissionType => TransmissionTypes.SRT;
-
-        public bool IsDataEmbedded { get; set; }
-
-        public int EmbeddedDataFrequency { get; set; }
-
-        public event EventHandler Connected;
-
-        public event EventHandler Disconnected;
-
-        public void Connect() => Connected?.Invoke(this, EventArgs.Empty);
-
-        public void Disconnect() => Disconnected?.Invoke(this, EventArgs.Empty);
-
-        public void SetName(string name)
-        {
-        }
-
-        public void LockResolution(Size resolution)
-        {
-        }
-
-        public string GetAddress() => null;
-
-        public Task StopAsync() => Task.CompletedTask;
-
-        public Task RestartInput() => Task.CompletedTask;
-
-        public Task StartAsync(string address)
-        {
-            Starts++;
-            return Task.CompletedTask;
-        }
-    }
-
     [Fact]
     public void RtspOutputStreamsTheScaledFirstInput()
     {
@@ -101,7 +59,7 @@ public class InputOutputTests
     public async Task DroppedInputIsRetriedUntilItConnectsUnlessTheUserStoppedIt()
     {
         var stream = new StreamInput();
-        var input = new PresentationInputVM(stream);
+        var input = new PresentationInputVM(stream, "presentation.invalid");
         var reconnection = new InputReconnectionService(input);
         var all = new MultiInputReconnectionService(new ImmediateDispatcher(), [reconnection]);
 
@@ -117,7 +75,7 @@ public class InputOutputTests
         all.StopCmd.Execute(null);
         Assert.False(all.IsReconnecting);
 
-        await input.StopStreaming();
+        input.StopCmd.Execute(null);
         stream.Disconnect();
         Assert.False(reconnection.IsReconnecting);
         all.ToggleAdditionalHelpCmd.Execute(true);
@@ -151,14 +109,14 @@ public class InputOutputTests
     }
 
     [Fact]
-    public void EdgeOutputForwardsStreamingStateAndAddress()
+    public async Task EdgeOutputForwardsStreamingStateAndAddress()
     {
         var service = new EdgeOutputService(new EdgeServerModel(), [], new VideoScalingService(), null, "h264", new EdgeDataOutputService());
         var output = (SoldeNiaWebRTCOutput)service.SelectedStreamer;
         var streaming = new List<bool?>();
         service.IsStreamingChanged += (s, e) => streaming.Add(e);
 
-        output.Start();
+        await output.StartAsync(OpenTypes.Automatic);
         output.Address = "https://edge.invalid/watch/1";
 
         Assert.Equal([true], streaming);

@@ -1,3 +1,6 @@
+using System.Drawing;
+using DravaFen.Features.DataSync;
+using SoldeNia.Standard.Enum;
 using Xunit;
 using System.Net;
 using System.Net.Sockets;
@@ -70,5 +73,47 @@ public static class Wait
             await Task.Delay(50);
         }
         Assert.True(condition());
+    }
+}
+
+/// <summary>
+/// A data stream input that connects when its owner says so, and counts its starts.
+/// </summary>
+public class StreamInput : IDataStreamInput
+{
+    public int Starts { get; private set; }
+
+    public TransmissionTypes TransmissionType => TransmissionTypes.SRT;
+
+    public bool IsDataEmbedded { get; set; }
+
+    public int EmbeddedDataFrequency { get; set; }
+
+    public event EventHandler Connected;
+
+    public event EventHandler Disconnected;
+
+    public void Connect() => Connected?.Invoke(this, EventArgs.Empty);
+
+    public void Disconnect() => Disconnected?.Invoke(this, EventArgs.Empty);
+
+    public void SetName(string name)
+    {
+    }
+
+    public void LockResolution(Size resolution)
+    {
+    }
+
+    public string GetAddress() => null;
+
+    public Task StopAsync() => Task.CompletedTask;
+
+    public Task RestartInput() => Task.CompletedTask;
+
+    public Task StartAsync(string address)
+    {
+        Starts++;
+        return Task.CompletedTask;
     }
 }

@@ -27,4 +27,15 @@ public class ChannelNameVM : ObservableObject, ISetting, IId
 
     [PrimaryKey]
     public int Id { get; set; }
+
+    private bool startChannelOnStartup;
+
+    /// <summary>
+    /// Whether the channel starts streaming by itself once its input runs after start-up.
+    /// </summary>
+    public bool StartChannelOnStartup
+    {
+        get => startChannelOnStartup;
+        set => Set(ref startChannelOnStartup, value);
+    }
 }

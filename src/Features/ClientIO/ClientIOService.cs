@@ -1,8 +1,6 @@
 namespace DravaFen.Features.ClientIO;
 
-using RtspClientSharp.RawFrames;
 using SoldeNia.Core.Models;
-using SymeBex.SoldeNiaLive.Abstractions;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.Models;

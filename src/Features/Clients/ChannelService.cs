@@ -1,6 +1,4 @@
 using GalaSoft.MvvmLight.Messaging;
-using SoldeNia.Agent.Entry;
-using SoldeNia.Core.Features.Channels;
 using SoldeNia.Core.Interfaces;
 using SoldeNia.Standard.Models;
 using SymeBex;
@@ -11,7 +9,6 @@ using SymeBex.SoldeNiaLive.ViewModels;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive.Models;
 using SymeBex.SoldeNiaLive.ViewModels;
-using MeasureToolkit.Maths.Solve;
 using DravaFen.Features.Cloud;
 using SymeBex;
 using SymeBex.SoldeNiaLive.Services;
@@ -27,7 +24,6 @@ using SymeBex.SoldeNiaLive.Interfaces;
 using System.Windows.Controls;
 using System.Reflection;
 using System.CodeDom;
-using DravaFen.Features.Ethernet;
 using SoldeNia.Core.Features.Client;
 
 namespace DravaFen.Features.Clients;
@@ -51,6 +47,73 @@ public partial class ChannelService
     private IEnumerable<Presentation> presentations;
 
     public event EventHandler Initialized;
+
+    /// <summary>
+    /// Time after the channels are initialised at which the channels start, in milliseconds.
+    /// </summary>
+    private const int StartupDelay = 3000;
+
+    /// <summary>
+    /// Runs StartChannelsOnStartup once, StartupDelay after the channels are initialised.
+    /// </summary>
+    private System.Threading.Timer startupTimer;
+
+    /// <summary>
+    /// Sets up the channels: their sources, names, live sources, streams and statistics, with the
+    /// shared RTSP grabber for the channels after the first. Initialising starts at once.
+    /// </summary>
+    public ChannelService(int numberOfChannels, PresentationInputVM[] cloudSources, ChannelNameVM[] channelNameVMs, LiveSourceVM[] livesources, SoldeNiaMultiStreamingVM[] streamingVMs, NetworkStatsService[] networkStatsServices, IRTSPGrabber rtspGrabber, ProgressService progressService, IDispatcher dispatcher)
+    {
+        this.numberOfChannels = numberOfChannels;
+        this.cloudSources = cloudSources;
+        this.channelNameVMs = channelNameVMs;
+        this.livesources = livesources;
+        this.streamingVMs = streamingVMs;
+        this.networkStatsServices = networkStatsServices;
+        this.rtspGrabber = rtspGrabber;
+        this.progressService = progressService;
+        this.dispatcher = dispatcher;
+        Initialized += (s, e) => startupTimer = new System.Threading.Timer(StartChannelsOnStartup, null, StartupDelay, Timeout.Infinite);
+        _ = InitializeChannelsAsync();
+    }
+
+    /// <summary>
+    /// The channels after the first stream from the grabber while it is connected.
+    /// </summary>
+    private void RtspGrabber_Connected(object sender, EventArgs e)
+    {
+        foreach (var liveSource in livesources.Skip(1))
+        {
+            _ = liveSource.StartStreamingAsync();
+        }
+    }
+
+    private void RtspGrabber_Disconnected(object sender, EventArgs e)
+    {
+        foreach (var liveSource in livesources.Skip(1))
+        {
+            _ = liveSource.StopStreamingAsync();
+        }
+    }
+
+    /// <summary>
+    /// Counts each grabbed frame in the statistics of the channels that it feeds.
+    /// </summary>
+    private void RtspGrabber_RTSPFrameReceived(object sender, byte[] frame)
+    {
+        foreach (var stats in networkStatsServices.Skip(1))
+        {
+            stats.AddFrame(frame.Length);
+        }
+    }
+
+    /// <summary>
+    /// Shows the program busy while the grabber is.
+    /// </summary>
+    private void RtspGrabber_BusyStateChanged(object sender, bool isBusy)
+    {
+        progressService.IsBusy = isBusy;
+    }
 
     /// <summary>
     /// Async void, so exceptions are not returned to a caller; each await must handle its own

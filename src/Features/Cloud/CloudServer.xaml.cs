@@ -1,4 +1,3 @@
-using SoldeNia.Inspector.Entry;
 using SoldeNia.Inspector.WPF.UI;
 using DravaFen.Services;
 using DravaFen.ViewModels;

@@ -1,12 +1,9 @@
 using Microsoft.AspNetCore.SignalR.Client;
-using SoldeNia.Standard.Models.Parser.Ffmpeg;
 using DravaFen.API;
 using DravaFen.Features.Output;
 using DravaFen.ViewModels;
 using SoldeNia.Core.Features.Hub;
-using SoldeNia.Core.Features.FFMetadata;
 using DravaFen.Features.Recording;
-using DravaFen.Models.Messaging;
 using DravaFen.Features.Grid;
 using SoldeNia.Core.Models;
 using SymeBex.Overlay;

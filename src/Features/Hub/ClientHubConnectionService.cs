@@ -1,7 +1,6 @@
 using System;
 using GalaSoft.MvvmLight;
 using Microsoft.AspNetCore.SignalR.Client;
-using DravaFen.Features.Messages;
 using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.Services;
 

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using SoldeNia.Core.Interfaces;
-using DravaFen.Features.Messages;
 using SymeBex.Interfaces;
 using System;
 using System.ComponentModel.Design;

@@ -1,7 +1,6 @@
 using MLCHARGENLib;
 using DravaFen.API.Interfaces;
 using SymeBex.SoldeNiaLive.ViewModels;
-using SymeBex.Utilities;
 
 namespace DravaFen.Features.IntegrityElements
 {

@@ -3,8 +3,6 @@ using EmbedIO.WebApi;
 using MPLATFORMLib;
 using DravaFen.Features.Clients;
 using DravaFen.Features.ClientIO;
-using DravaFen.Features.SurveyUploader;
-using SymeBex.Encryption;
 using SymeBex.Settings;
 using Microsoft.Extensions.Logging;
 using SoldeNia.Core.Features.Client;

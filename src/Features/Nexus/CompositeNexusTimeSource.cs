@@ -23,5 +23,25 @@ namespace DravaFen.Features.Nexus
         private ConcurrentBag<ITimeSourceService> timeSourceServices;
 
         public override string ToString() => "Nexus Survery Time Source";
+
+        public CompositeNexusTimeSource(IEnumerable<ITimeSourceService> timeSourceServices)
+        {
+            this.timeSourceServices = new ConcurrentBag<ITimeSourceService>(timeSourceServices);
+        }
+
+        /// <summary>
+        /// The latest time that the sources report, or the local time when there are none; it
+        /// never goes back before the time reported last.
+        /// </summary>
+        public DateTime Now()
+        {
+            var now = timeSourceServices.Select(s => s.Now()).DefaultIfEmpty(DateTime.Now).Max();
+            if (now < previousNexusNow)
+            {
+                now = previousNexusNow;
+            }
+            previousNexusNow = now;
+            return now;
+        }
     }
 }

@@ -2,7 +2,6 @@ using MLCHARGENLib;
 using NexusServer;
 using SoldeNia.Core.Interfaces;
 using SymeBex.SoldeNiaLive.ViewModels;
-using SymeBex.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Runtime;

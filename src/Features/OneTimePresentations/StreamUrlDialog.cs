@@ -3,12 +3,8 @@ using System.Windows.Controls;
 using SoldeNia.Core.Interfaces;
 using SoldeNia.Standard.Enum;
 using SoldeNia.Standard.Models;
-using DravaFen.Environment;
 using DravaFen.Features.OneTimePresentations;
-using DravaFen.Helpers;
-using DravaFen.Services.OneTimePresentations;
 using DravaFen.ViewModels;
-using SymeBex.Environment;
 
 namespace DravaFen.Features.OneTimePresentations;
 

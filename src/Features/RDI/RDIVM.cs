@@ -113,6 +113,8 @@ namespace DravaFen.Features.RDI
         {
             this.service = service;
             this.restHelper = restHelper;
+            StopRDICmd = stopRDICmd = new RelayCommand(HandleStopRDI);
+            StopInternalRDICmd = stopInternalRDICmd = new RelayCommand(HandleStopInternalRDI);
             service.ActualRDIRateChanged += Service_ActualRDIRateChanged;
             service.IsRDIingChanged += (s, e) =>
             {

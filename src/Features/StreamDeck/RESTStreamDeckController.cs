@@ -1,21 +1,8 @@
 using EmbedIO;
 using EmbedIO.WebApi;
-using DravaFen.Features.AddressCard.Services;
-using DravaFen.Features.StreamTo.Services;
-using DravaFen.Features.Addresses.Services;
-using DravaFen.Features.DVRControl.Services;
-using DravaFen.Features.Audio.Services;
-using DravaFen.Features.Excalibur.Services;
-using DravaFen.Features.Recording.Services;
-using DravaFen.Features.ProductionSwitcher.Services;
-using DravaFen.Features.RTC;
 using DravaFen.Features.Stills;
-using DravaFen.Features.Videos.Services;
-using DravaFen.Features.Servers;
 using DravaFen.Features.Signalling;
-using DravaFen.Helpers;
 using DravaFen.Services;
-using SoldeNia.Loggers;
 using SymeBex.SoldeNiaLive.Services;
 using System.Net.Http.Json;
 using System.Net.NetworkInformation;
@@ -30,8 +17,6 @@ using SymeBex.DVR.Services;
 using DravaFen.API;
 using QRCoder;
 using QRCodeDecoderLibrary;
-using DravaFen.Features.Users.Services;
-using DravaFen.Features.Recording.Models;
 
 namespace DravaFen.Features.StreamDeck
 {

@@ -52,7 +52,7 @@ namespace DravaFen.Features.VideoSync
 
             foreach (var streamer in this.streamers)
             {
-                streamer.Start();
+                _ = streamer.StartAsync(OpenTypes.Automatic);
             }
         }
     }

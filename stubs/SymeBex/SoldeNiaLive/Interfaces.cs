@@ -33,8 +33,24 @@ namespace SymeBex.SoldeNiaLive.Interfaces
     {
     }
 
+    /// <summary>
+    /// Grabs the frames of an RTSP stream.
+    /// </summary>
     public interface IRTSPGrabber
     {
+        event EventHandler Connected;
+
+        event EventHandler Disconnected;
+
+        /// <summary>
+        /// Raised with each frame, as an encoded image.
+        /// </summary>
+        event EventHandler<byte[]> RTSPFrameReceived;
+
+        /// <summary>
+        /// Raised with true while the grabber is busy connecting, and false once it is not.
+        /// </summary>
+        event EventHandler<bool> BusyStateChanged;
     }
 
     /// <summary>
@@ -42,7 +58,17 @@ namespace SymeBex.SoldeNiaLive.Interfaces
     /// </summary>
     public interface ISoldeNiaStream
     {
-        void Start();
+        /// <summary>
+        /// Whether the stream has started; null until it has reported.
+        /// </summary>
+        bool? HasStarted { get; }
+
+        /// <summary>
+        /// The channel's stream that this stream is mapped to.
+        /// </summary>
+        ISoldeNiaStream MappedChannel { get; }
+
+        Task StartAsync(SymeBex.SoldeNiaLive.Models.OpenTypes openType);
     }
 
     /// <summary>

@@ -106,10 +106,21 @@ namespace SymeBex.SoldeNiaLive.Models
 
         public IEnumerable<IPreviewInput> Inputs { get; }
 
+        public bool? HasStarted => IsStreaming;
+
+        /// <summary>
+        /// The output is its own channel's stream.
+        /// </summary>
+        public ISoldeNiaStream MappedChannel => this;
+
         /// <summary>
         /// Starts streaming; the stand-in reports that it streams.
         /// </summary>
-        public void Start() => IsStreaming = true;
+        public Task StartAsync(OpenTypes openType)
+        {
+            IsStreaming = true;
+            return Task.CompletedTask;
+        }
 
         private string address;
 
@@ -177,5 +188,39 @@ namespace SymeBex.SoldeNiaLive.Models
         }
 
         public void ReceiveFrame(byte[] bmp) => FrameReceived?.Invoke(this, bmp);
+    }
+
+    /// <summary>
+    /// How a stream is opened.
+    /// </summary>
+    public enum OpenTypes
+    {
+        Automatic,
+    }
+
+    /// <summary>
+    /// The RTSP grabber that the program uses. Receiving RTSP is the streaming engine's part and
+    /// is not rebuilt: the stand-in reports what its owner says the stream does.
+    /// </summary>
+    public class SoldeNiaRTSPGrabber : IRTSPGrabber
+    {
+        public event EventHandler Connected;
+
+        public event EventHandler Disconnected;
+
+        public event EventHandler<byte[]> RTSPFrameReceived;
+
+        public event EventHandler<bool> BusyStateChanged;
+
+        public void Connect()
+        {
+            BusyStateChanged?.Invoke(this, true);
+            Connected?.Invoke(this, System.EventArgs.Empty);
+            BusyStateChanged?.Invoke(this, false);
+        }
+
+        public void Disconnect() => Disconnected?.Invoke(this, System.EventArgs.Empty);
+
+        public void ReceiveFrame(byte[] frame) => RTSPFrameReceived?.Invoke(this, frame);
     }
 }

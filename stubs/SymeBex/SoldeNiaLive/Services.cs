@@ -43,16 +43,32 @@ namespace SymeBex.SoldeNiaLive.Services
     {
     }
 
+    /// <summary>
+    /// Counts what a channel receives over the network.
+    /// </summary>
     public class NetworkStatsService
     {
+        public int Frames { get; private set; }
+
+        public long Bytes { get; private set; }
+
+        public void AddFrame(int bytes)
+        {
+            Frames++;
+            Bytes += bytes;
+        }
     }
 
     public class OnvifCameraService
     {
     }
 
+    /// <summary>
+    /// Shows that the program is busy.
+    /// </summary>
     public class ProgressService
     {
+        public bool IsBusy { get; set; }
     }
 
     /// <summary>

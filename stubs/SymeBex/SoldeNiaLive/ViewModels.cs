@@ -1,4 +1,6 @@
 // Stand-in for SymeBex.SoldeNiaLive.ViewModels, part of the maker's SymeBex libraries, which no registry serves.
+using SymeBex.SoldeNiaLive.Interfaces;
+
 namespace SymeBex.SoldeNiaLive.ViewModels
 {
     public class CaptureSourceVM
@@ -9,8 +11,38 @@ namespace SymeBex.SoldeNiaLive.ViewModels
     {
     }
 
+    /// <summary>
+    /// The live source of a channel. The stand-in streams nothing; it keeps its grabber and
+    /// whether it streams.
+    /// </summary>
     public class LiveSourceVM
     {
+        public IRTSPGrabber RtspGrabber { get; private set; }
+
+        public bool IsStreaming { get; private set; }
+
+        public bool IsDisposed { get; private set; }
+
+        public void SetRtspGrabber(IRTSPGrabber grabber) => RtspGrabber = grabber;
+
+        public Task StartStreamingAsync()
+        {
+            IsStreaming = true;
+            return Task.CompletedTask;
+        }
+
+        public Task StopStreamingAsync()
+        {
+            IsStreaming = false;
+            return Task.CompletedTask;
+        }
+
+        public Task Dispose()
+        {
+            IsStreaming = false;
+            IsDisposed = true;
+            return Task.CompletedTask;
+        }
     }
 
     /// <summary>
