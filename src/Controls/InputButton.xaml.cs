@@ -9,7 +9,6 @@ using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.Models;
 using SymeBex.SoldeNiaLive.Services;
 using SymeBex.SoldeNiaLive.ViewModels;
-using SymeBex.Utilities;
 
 namespace DravaFen.Controls;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DravaFen.ViewModels;
 using SoldeNia.Core.Models;
-using SoldeNia.Standard.Models.Streaming;
 using DravaFen.Services;
 
 namespace DravaFen.Controls

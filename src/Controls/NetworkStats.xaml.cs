@@ -1,4 +1,3 @@
-using LineChart.DataModel;
 using DravaFen.Features.Channels;
 using DravaFen.Services;
 using SymeBex.SoldeNiaLive.ViewModels;

@@ -3,19 +3,14 @@ using System.Windows;
 using Newtonsoft.Json;
 using SymeBex.Attributes;
 using SoldeNia.Standard.Models;
-using SoldeNia.Graphing.Models;
 using GalaSoft.MvvmLight.Command;
 using SoldeNia.Standard.Interfaces;
-using SoldeNia.Standard.ViewModel;
 using SoldeNia.Core.Models;
 using DravaFen.Factories;
-using DravaFen.Controls.Data;
 using SoldeNia.Core.Interfaces;
 using Newtonsoft.Json.Linq;
 using DravaFen.Services;
-using DravaFen.Settings.Models;
 using System.Windows.Threading;
-using SymeBex.Factories;
 
 namespace DravaFen.Controls;
 

@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Threading;
 using System.Net.Mail;
-using SymeBex.Encryption;
 
 namespace DravaFen.Controls;
 

@@ -1,15 +1,13 @@
-using LedCity;
 using SoldeNia.Core.Features;
 using SoldeNia.Core.Interfaces;
 using SoldeNia.Core.Models;
 using SoldeNia.Standard.Models;
-using DravaFen.Distribution.Main.Features.Configuration;
+using SymeBex.Factories;
 using DravaFen.Features.Cloud;
 using DravaFen.Features.Clients;
 using DravaFen.Features.ClientIO;
 using DravaFen.Features.Output;
 using DravaFen.ViewModels;
-using SymeBex.Factories;
 using SymeBex.Settings.Interfaces;
 using SymeBex.SoldeNiaLive.Abstractions;
 using SymeBex.SoldeNiaLive.Interfaces;
@@ -53,7 +51,7 @@ public static class CloudStreamingFactory
                 return new ClientIOService(
                         streamers.Select(s => s.MappedChannel),
                         outputSelector.OutputVMs.Select(s => s.OutputVM),
-                        multiVM.Servers.Select(s => s.ServerId),
+                        multiVM.Servers,
                         multiVM.StreamingVMs.ToArray(),
                         multiVM.TimecodeCameraService,
                         new WindowGrabber(1280, 720, false, new SpringDynamicsGrabber()),

@@ -1,4 +1,3 @@
-using SymeBex.SoldeNiaLive.Controls;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;

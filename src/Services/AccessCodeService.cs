@@ -66,6 +66,44 @@ namespace DravaFen.Services
         public ObservableCollection<PresentationAccessCodeEntry> Presentations { get; }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="AccessCodeService"/> class over the
+        /// inputs, their monitors and the videos that start once an access code is entered.
+        /// </summary>
+        public AccessCodeService(IDispatcher dispatcher, IEnumerable<PresentationInputVM> inputs, IEnumerable<InputMonitorService> inputMonitorServices, IEnumerable<PriorityVideo> videos, TransitionerService transitioner)
+        {
+            this.dispatcher = dispatcher;
+            this.inputs = inputs;
+            this.inputMonitorServices = inputMonitorServices;
+            this.videos = videos;
+            this.transitioner = transitioner;
+            this.Presentations = new ObservableCollection<PresentationAccessCodeEntry>();
+        }
+
+        /// <summary>
+        /// Starts the inputs, then their monitors, then the videos' previews, and closes the
+        /// dialog.
+        /// </summary>
+        private async Task StartInputs()
+        {
+            foreach (var input in this.inputs)
+            {
+                await input.Initialize();
+            }
+
+            foreach (var monitor in this.inputMonitorServices)
+            {
+                monitor.Start();
+            }
+
+            foreach (var video in this.videos)
+            {
+                video.PreviewVM?.Start();
+            }
+
+            this.Set(nameof(this.IsDialogOpen), ref this.isDialogOpen, false);
+        }
+
+        /// <summary>
         /// Convenience method used to start inputs from the access code validation dialog.
         /// </summary>
         private void StartInputsFromDialog()

@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using System;
 
-using SymeBex.Encryption;
 
 namespace DravaFen.Services
 {

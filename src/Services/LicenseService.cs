@@ -7,7 +7,6 @@ using DravaFen.ViewModels;
 
 using SoldeNia.Core.Features.CodeMeter;
 
-using SymeBex.Encryption;
 using SymeBex.Enums;
 using DravaFen.Models;
 

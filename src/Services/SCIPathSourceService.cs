@@ -37,5 +37,57 @@ namespace DravaFen.Services
         /// Occurs when [base directory changed].
         /// </summary>
         public event EventHandler<DirectoryInfo> BaseDirectoryChanged;
+
+        private DirectoryInfo baseDirectory;
+        private string directoryTemplate;
+        private string filenameTemplate;
+
+        /// <summary>
+        /// The directory that media are saved under; a new one raises BaseDirectoryChanged.
+        /// </summary>
+        public DirectoryInfo BaseDirectory
+        {
+            get => baseDirectory;
+            set
+            {
+                if (baseDirectory?.FullName != value?.FullName)
+                {
+                    baseDirectory = value;
+                    BaseDirectoryChanged?.Invoke(this, value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The template of the media's directories; a new one raises DirectoryTemplateChanged.
+        /// </summary>
+        public string DirectoryTemplate
+        {
+            get => directoryTemplate;
+            set
+            {
+                if (directoryTemplate != value)
+                {
+                    directoryTemplate = value;
+                    DirectoryTemplateChanged?.Invoke(this, value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The template of the media's file names; a new one raises FilenameTemplateChanged.
+        /// </summary>
+        public string FilenameTemplate
+        {
+            get => filenameTemplate;
+            set
+            {
+                if (filenameTemplate != value)
+                {
+                    filenameTemplate = value;
+                    FilenameTemplateChanged?.Invoke(this, value);
+                }
+            }
+        }
     }
 }

@@ -1,14 +1,11 @@
 using System;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using System.Windows;
 
 using Newtonsoft.Json;
 
-using SoldeNia.Core.Desktop.Extensions;
 using SoldeNia.Core.Desktop.Services;
-using SoldeNia.Core.Features.Validation.Services;
-using SoldeNia.Standard.Commands;
-using SoldeNia.Standard.Extensions;
 using SoldeNia.Standard.Interfaces;
 
 using DravaFen.Features.EthernetInput;
@@ -42,6 +39,73 @@ namespace DravaFen.Services
         /// Occurs when [on settings loaded].
         /// </summary>
         public event EventHandler SettingsLoaded;
+
+        /// <summary>
+        /// Time between saves, in milliseconds.
+        /// </summary>
+        private const int SaveInterval = 60000;
+
+        /// <summary>
+        /// Keeps one save at a time.
+        /// </summary>
+        private readonly object saveLock = new object();
+
+        private readonly Timer timer;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TimedSettingsService"/> class, which
+        /// saves the settings to the store every SaveInterval.
+        /// </summary>
+        public TimedSettingsService(ICRUD settingsCrud, SettingsService settings)
+        {
+            this.settingsCrud = settingsCrud;
+            this.settings = settings;
+            this.timer = new Timer(SaveInterval);
+            this.timer.Elapsed += this.Timer_Elapsed;
+            this.timer.Start();
+        }
+
+        /// <summary>
+        /// Reads the stored settings into the settings objects; a setting that cannot be read is
+        /// reported through ApplySettingsError, and SettingsLoaded follows.
+        /// </summary>
+        public void Load()
+        {
+            foreach (var setting in this.settings.Settings)
+            {
+                var stored = this.settingsCrud.Read(setting.GetType().FullName);
+                if (stored == null)
+                {
+                    continue;
+                }
+
+                try
+                {
+                    JsonConvert.PopulateObject(stored, setting);
+                }
+                catch (JsonException e)
+                {
+                    this.ApplySettingsError?.Invoke(this, e.Message);
+                }
+            }
+
+            this.SettingsLoaded?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Writes each setting to the store. It runs on the timer's thread, so it works on a
+        /// snapshot of the settings and keeps to one save at a time.
+        /// </summary>
+        public void Save()
+        {
+            lock (this.saveLock)
+            {
+                foreach (var setting in this.settings.Settings)
+                {
+                    this.settingsCrud.Write(setting.GetType().FullName, JsonConvert.SerializeObject(setting));
+                }
+            }
+        }
         /// <summary>
         /// Runs on a timer thread rather than the UI thread, so Save must tolerate being called off
         /// the dispatcher.

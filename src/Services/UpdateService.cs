@@ -7,20 +7,17 @@ using System.Net.Sockets;
 
 
 using SoldeNia.Core.Desktop.Messaging.Interfaces;
-using SoldeNia.Core.Desktop.Wrappers;
 using SoldeNia.Core.Desktop.Services;
 using DravaFen.ViewModels;
 
 using SymeBex.Enums;
 using SoldeNia.Core.Features.MAPI;
-using SymeBex.Encryption;
 using SymeBex.SoldeNiaLive.Services;
 using SymeBex.SoldeNiaLive.ViewModels;
 
 using Environment = System.Environment;
 using System.Security.Principal;
 using GalaSoft.MvvmLight.CommandWpf;
-using SoldeNia.Core.Services;
 using SoldeNia.Core.Models;
 using SoldeNia.Core.Features.Requests;
 using SoldeNia.Core.Features.Requests.Services;

@@ -91,6 +91,11 @@ public partial class GlobalSettingsVM : ObservableObject, ISetting, IId
 	/// </summary>
 	private void ToPriorityMode() => SetIsGridLayout(false);
 
+	public GlobalSettingsVM()
+	{
+		ToPriorityModeCmd = toPriorityModeCmd = new RelayCommand(ToPriorityMode);
+	}
+
 	/// <summary>
 	/// Switches between the grid layout and the priority (single video) layout.
 	/// </summary>

@@ -58,6 +58,17 @@ public class SCIPathSourceVM : ObservableObject, ISetting, IId
 	public int Id { get; set; }
 
 	/// <summary>
+	/// Follows the base directory and templates that the service gives.
+	/// </summary>
+	public SCIPathSourceVM(SCIPathSourceService service)
+	{
+		this.service = service;
+		service.BaseDirectoryChanged += OnBaseDirectoryChanged;
+		service.DirectoryTemplateChanged += OnDirectoryTemplateChanged;
+		service.FilenameTemplateChanged += OnFilenameTemplateChanged;
+	}
+
+	/// <summary>
 	/// Service events copy their values into the bound properties so the view updates; each
 	/// assignment goes through Set.
 	/// </summary>

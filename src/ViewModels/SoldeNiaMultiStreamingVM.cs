@@ -38,6 +38,7 @@ using DravaFen.Features.Clients;
 using DravaFen.Models;
 using DravaFen.Services;
 using SymeBex.Interfaces;
+using SymeBex.SoldeNiaLive.Models.EventArgs;
 using SymeBex.SoldeNiaLive.Interfaces;
 using Size = System.Drawing.Size;
 
@@ -110,6 +111,56 @@ public class SoldeNiaMultiStreamingVM : ObservableObject, ISetting, IId, IStream
 	{
 		Streamers = streamers;
 		selectedStreamer = streamers.FirstOrDefault();
+		Servers = [];
+		ChannelServices = new List<ChannelService>();
+		StreamingVMs = new List<IStreamConfiguration> { this };
+		Inputs = [];
+	}
+
+	/// <summary>
+	/// Makes the inputs of a channel from the default channel names, the channel, the server, the
+	/// inputs and the streamers.
+	/// </summary>
+	[JsonIgnore]
+	public Func<IEnumerable<string>, int, ServerId, IEnumerable<IPreviewInput>, IEnumerable<ISoldeNiaStream>, IEnumerable<IPreviewInput>> InputFactory { get; set; }
+
+	/// <summary>
+	/// The services of the channels.
+	/// </summary>
+	[JsonIgnore]
+	public IList<ChannelService> ChannelServices { get; }
+
+	/// <summary>
+	/// The streaming configurations of the channels, this one first.
+	/// </summary>
+	[JsonIgnore]
+	public IList<IStreamConfiguration> StreamingVMs { get; }
+
+	/// <summary>
+	/// Finds the cameras whose timecode the streams can carry.
+	/// </summary>
+	[JsonIgnore]
+	public OnvifCameraService TimecodeCameraService { get; } = new OnvifCameraService();
+
+	/// <summary>
+	/// The inputs that the channels stream.
+	/// </summary>
+	[JsonIgnore]
+	public IEnumerable<IPreviewInput> Inputs { get; private set; }
+
+	/// <summary>
+	/// Raised when streams become available.
+	/// </summary>
+	public event EventHandler<VideoStreamEventArgs> StreamsAvailable;
+
+	/// <summary>
+	/// Makes the channel's inputs again through InputFactory, from the selected server, and
+	/// reports the streamers as available.
+	/// </summary>
+	public void RestoreChannels()
+	{
+		Inputs = InputFactory?.Invoke([channelNameVM?.ChannelName], 0, selectedServer, Inputs, Streamers).ToList() ?? Inputs;
+		StreamsAvailable?.Invoke(this, new VideoStreamEventArgs { Streamers = Streamers.ToArray() });
 	}
 
 	/// <summary>

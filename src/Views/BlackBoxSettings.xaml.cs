@@ -1,5 +1,3 @@
-using DravaFen.Features.ViewSettings.Models;
-using DravaFen.Helpers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;

@@ -3,27 +3,15 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
-using SoldeNia.Core.Desktop.Features.UI;
 using SoldeNia.Standard.Models;
-using SymeBex.Containers;
-using SymeBex.DVR.Features.Encryption;
-using SymeBex.Encryption;
-using SymeBex.EventArguments;
-using SymeBex.SoldeNiaLive.Features.Channels;
 using SymeBex.SoldeNiaLive.ViewModels;
-using SymeBex.SubCUI.Settings;
 using System.Windows.Interop;
-using DravaFen.Features.Media;
-using SymeBex.Infrastructure;
 using SymeBex.DVR.Features.Encoding;
-using SoldeNia.Core.Desktop.Controls.ValueConverters;
 using DravaFen.Features.Output;
 using SymeBex.Extensions;
 using SoldeNia.Standard.Enum;
 using GalaSoft.MvvmLight.Command;
 using SoldeNia.Core.Features.Identity;
-using SymeBex.Controls.Animation;
-using SoldeNia.Core.Services;
 
 namespace DravaFen.Views;
 

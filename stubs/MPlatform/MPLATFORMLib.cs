@@ -62,8 +62,18 @@ namespace MPLATFORMLib
     {
     }
 
+    /// <summary>
+    /// The SDK's live source. The stand-in receives nothing; it reports the timecodes that its
+    /// owner gives it.
+    /// </summary>
     public class MLiveClass : MObject
     {
+        /// <summary>
+        /// Raised with the timecode of each frame.
+        /// </summary>
+        public event EventHandler<DateTime> TimecodeReceived;
+
+        public void ReceiveTimecode(DateTime timecode) => TimecodeReceived?.Invoke(this, timecode);
     }
 
     /// <summary>

@@ -5,7 +5,16 @@ namespace SymeBex.Settings
     {
     }
 
-    public class SubCXDoc
+    /// <summary>
+    /// Settings kept in an XML document at a path.
+    /// </summary>
+    public class SubCXDoc : SymeBex.Settings.Interfaces.ISettingsService
     {
+        public SubCXDoc(string path)
+        {
+            Path = path;
+        }
+
+        public string Path { get; }
     }
 }

@@ -31,4 +31,19 @@ public class ClientIOService
     /// </summary>
     private readonly IStreamConfiguration[] streamingVMs;
     private readonly IWindowGrabber windowGrabber;
+
+    /// <summary>
+    /// Links the streamers, servers, streaming configurations, camera finder, window grabber,
+    /// Rayfin detection and input configuration; the outputs and inputs are what they serve.
+    /// </summary>
+    public ClientIOService(IEnumerable<ISoldeNiaStream> streamers, IEnumerable<object> outputs, IEnumerable<ServerId> servers, IStreamConfiguration[] streamingVMs, OnvifCameraService cameraFinder, IWindowGrabber windowGrabber, RayfinDetectionService rayfinDetectionService, InputConfigurationService inputConfigurationService, IPreviewInput[] inputs)
+    {
+        this.streamers = streamers;
+        this.servers = servers;
+        this.streamingVMs = streamingVMs;
+        this.cameraFinder = cameraFinder;
+        this.windowGrabber = windowGrabber;
+        this.rayfinDetectionService = rayfinDetectionService;
+        this.inputConfigurationService = inputConfigurationService;
+    }
 }

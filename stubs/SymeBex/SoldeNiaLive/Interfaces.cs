@@ -69,6 +69,11 @@ namespace SymeBex.SoldeNiaLive.Interfaces
         ISoldeNiaStream MappedChannel { get; }
 
         Task StartAsync(SymeBex.SoldeNiaLive.Models.OpenTypes openType);
+
+        /// <summary>
+        /// The audio gain that the stream sends out with.
+        /// </summary>
+        int AudioOutput { get; set; }
     }
 
     /// <summary>

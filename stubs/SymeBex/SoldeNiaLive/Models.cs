@@ -108,6 +108,8 @@ namespace SymeBex.SoldeNiaLive.Models
 
         public bool? HasStarted => IsStreaming;
 
+        public int AudioOutput { get; set; }
+
         /// <summary>
         /// The output is its own channel's stream.
         /// </summary>

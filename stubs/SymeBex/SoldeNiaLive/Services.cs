@@ -39,8 +39,14 @@ namespace SymeBex.SoldeNiaLive.Services
     {
     }
 
+    /// <summary>
+    /// Watches an input. The stand-in watches nothing; it keeps whether it runs.
+    /// </summary>
     public class InputMonitorService
     {
+        public bool IsStarted { get; private set; }
+
+        public void Start() => IsStarted = true;
     }
 
     /// <summary>
@@ -99,5 +105,39 @@ namespace SymeBex.SoldeNiaLive.Services
 
             public string GetPath() => path;
         }
+    }
+
+    /// <summary>
+    /// Groups the sources that outputs can take, as the settings keep them.
+    /// </summary>
+    public class SourceGroupManagementService
+    {
+        public SourceGroupManagementService(SymeBex.Settings.Interfaces.ISettingsService settings)
+        {
+            Settings = settings;
+        }
+
+        public SymeBex.Settings.Interfaces.ISettingsService Settings { get; }
+    }
+
+    /// <summary>
+    /// Shows the program's state on the task bar. The stand-in shows nothing.
+    /// </summary>
+    public class TaskBarService
+    {
+    }
+
+    /// <summary>
+    /// Keeps the video SDK's licence proxy for the streams that run under it. Licensing is not
+    /// rebuilt: the stand-in only holds the proxy.
+    /// </summary>
+    public class AutoMLProxyService
+    {
+        public AutoMLProxyService(MLPROXYLib.CoMLProxyClass proxy)
+        {
+            Proxy = proxy;
+        }
+
+        public MLPROXYLib.CoMLProxyClass Proxy { get; }
     }
 }

@@ -61,6 +61,8 @@ namespace SymeBex.SoldeNiaLive.ViewModels
         /// </summary>
         public bool IsStarted { get; set; }
 
+        public void Start() => IsStarted = true;
+
         /// <summary>
         /// Raised when the preview's parameter set gains or loses focus.
         /// </summary>
@@ -75,6 +77,49 @@ namespace SymeBex.SoldeNiaLive.ViewModels
     }
 
     public class RayfinCameraControlVM
+    {
+    }
+
+    /// <summary>
+    /// The outputs that can be picked, over the source groups.
+    /// </summary>
+    public class OutputSelector
+    {
+        public OutputSelector(SymeBex.SoldeNiaLive.Services.SourceGroupManagementService sources)
+        {
+            OutputVMs = [new RTMPOutputVM()];
+        }
+
+        public IReadOnlyList<OutputSelectorItem> OutputVMs { get; }
+    }
+
+    /// <summary>
+    /// An output that can be picked; it is left with its exit action and loaded again.
+    /// </summary>
+    public class OutputSelectorItem
+    {
+        public object OutputVM { get; init; } = new OutputVM();
+
+        public int Exits { get; private set; }
+
+        public bool IsLoaded { get; private set; }
+
+        public void ExitAction(OutputSelectorItem item) => item.Exits++;
+
+        public void Load() => IsLoaded = true;
+    }
+
+    /// <summary>
+    /// The RTMP output.
+    /// </summary>
+    public class RTMPOutputVM : OutputSelectorItem
+    {
+    }
+
+    /// <summary>
+    /// An output's view model.
+    /// </summary>
+    public class OutputVM
     {
     }
 }

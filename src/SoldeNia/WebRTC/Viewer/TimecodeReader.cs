@@ -27,6 +27,26 @@ namespace SoldeNia.WebRTC.Viewer
         public DateTime Timecode => timecode;
 
         /// <summary>
+        /// Reads the timecodes of the live source.
+        /// </summary>
+        public TimecodeReader(MLiveClass mLiveClass)
+        {
+            this.mLiveClass = mLiveClass;
+            mLiveClass.TimecodeReceived += MLiveClass_TimecodeReceived;
+        }
+
+        /// <summary>
+        /// Keeps the live source's timecode while started.
+        /// </summary>
+        private void MLiveClass_TimecodeReceived(object sender, DateTime e)
+        {
+            if (isStarted)
+            {
+                Set(nameof(Timecode), ref timecode, e);
+            }
+        }
+
+        /// <summary>
         /// Gets the current date and time
         /// </summary>
         /// <returns></returns>

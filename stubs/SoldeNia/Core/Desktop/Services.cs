@@ -25,8 +25,31 @@ namespace SoldeNia.Core.Desktop.Services
     {
     }
 
+    /// <summary>
+    /// The settings objects of the program.
+    /// </summary>
     public class SettingsService
     {
+        private readonly List<SoldeNia.Standard.Interfaces.ISetting> settings = new List<SoldeNia.Standard.Interfaces.ISetting>();
+
+        public IReadOnlyList<SoldeNia.Standard.Interfaces.ISetting> Settings
+        {
+            get
+            {
+                lock (settings)
+                {
+                    return settings.ToList();
+                }
+            }
+        }
+
+        public void Add(SoldeNia.Standard.Interfaces.ISetting setting)
+        {
+            lock (settings)
+            {
+                settings.Add(setting);
+            }
+        }
     }
 
     public class StreamTransitionerService

@@ -8,7 +8,6 @@ using SymeBex.Communicators.DataTypes;
 using System.Reflection;
 using System.Windows.Controls;
 using SymeBex.ViewModels;
-using SymeBex.Commands;
 using GalaSoft.MvvmLight.CommandWpf;
 using Newtonsoft.Json;
 
@@ -104,6 +103,15 @@ namespace SymeBex.Overlay.ViewModels.Overlays
         /// Whatever thread the matcher uses to raise its event is the thread that raises the
         /// property change notification.
         /// </summary>
+        /// <summary>
+        /// Shows the matches that the matcher reports.
+        /// </summary>
+        public DataMatchVM(Matcher matcher)
+        {
+            this.matcher = matcher;
+            matcher.MatchUpdated += Matcher_MatchUpdated;
+        }
+
         private void Matcher_MatchUpdated(object sender, string e)
         {
             LatestMatch = e;

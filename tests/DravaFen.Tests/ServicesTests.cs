@@ -1,0 +1,121 @@
+using DravaFen.Factories;
+using DravaFen.Features.Channels;
+using DravaFen.Features.DataSync;
+using DravaFen.Services;
+using DravaFen.Settings.Paths;
+using DravaFen.ViewModels;
+using MPLATFORMLib;
+using SoldeNia.Core.Desktop.Services;
+using SoldeNia.Standard.Interfaces;
+using SoldeNia.WebRTC.Viewer;
+using SymeBex.Communicators;
+using SymeBex.Overlay.ViewModels.Overlays;
+using SymeBex.SoldeNiaLive.Services;
+using SymeBex.SoldeNiaLive.ViewModels;
+using Xunit;
+
+namespace DravaFen.Tests;
+
+public class ServicesTests
+{
+    [Fact]
+    public void PriorityVideoAndLayout()
+    {
+        var service = new PriorityVideoService();
+        var video = new PriorityVideo();
+        var changed = new List<PriorityVideo>();
+        service.PriorityVideoChanged += (s, e) => changed.Add(e);
+
+        service.ToggleIsPreviewingCmd.Execute(null);
+        service.SetPriorityVideoCmd.Execute(video);
+        Assert.True(service.IsPreviewing);
+        Assert.Equal([video], changed);
+        Assert.Same(video, service.PriorityVideo);
+
+        var settings = new GlobalSettingsVM();
+        settings.ToPriorityModeCmd.Execute(null);
+        Assert.False(settings.IsGridLayout);
+    }
+
+    [Fact]
+    public async Task AccessCodeDialogStartsInputsMonitorsAndVideos()
+    {
+        var stream = new StreamInput();
+        var monitor = new InputMonitorService();
+        var video = new PriorityVideo { PreviewVM = new PreviewVM() };
+        var service = new AccessCodeService(new ImmediateDispatcher(), [new PresentationInputVM(stream, "presentation.invalid")], [monitor], [video], null);
+
+        service.StartInputsCmd.Execute(null);
+
+        await Wait.Until(() => video.PreviewVM.IsStarted);
+        Assert.Equal(1, stream.Starts);
+        Assert.True(monitor.IsStarted);
+    }
+
+    [Fact]
+    public void SettingsAreSavedAndLoadedThroughTheStore()
+    {
+        var directory = Directory.CreateTempSubdirectory().FullName;
+        var store = new FileCRUD(directory);
+        var saved = new SettingsService();
+        saved.Add(new ChannelNameVM { StartChannelOnStartup = true });
+        new TimedSettingsService(store, saved).Save();
+
+        var loaded = new SettingsService();
+        var channel = new ChannelNameVM();
+        loaded.Add(channel);
+        var service = new TimedSettingsService(store, loaded);
+        var loadedEvents = 0;
+        var errors = new List<string>();
+        service.SettingsLoaded += (s, e) => loadedEvents++;
+        service.ApplySettingsError += (s, e) => errors.Add(e);
+        service.Load();
+        Assert.True(channel.StartChannelOnStartup);
+        Assert.Equal(1, loadedEvents);
+
+        store.Write(typeof(ChannelNameVM).FullName, "{ not json");
+        service.Load();
+        Assert.Single(errors);
+        Assert.Equal(2, loadedEvents);
+        Directory.Delete(directory, true);
+    }
+
+    [Fact]
+    public void CloudStreamingIsBuiltWithItsInputsAndOutputs()
+    {
+        var multiVM = CloudStreamingFactory.GetCloudStreamingVM();
+        var output = (SymeBex.SoldeNiaLive.Models.SoldeNiaWebRTCOutput)multiVM.MappedChannel;
+
+        Assert.IsType<EmbeddedDataInput>(Assert.Single(multiVM.Inputs));
+        Assert.Same(output, Assert.Single(multiVM.Streamers));
+        Assert.Equal(SettingsPaths.GetOverlaySettingsPath(), OverlayVMFactory.GetSettingsService().Path);
+        Assert.EndsWith("Overlays.xml", SettingsPaths.GetOverlaySettingsPath());
+    }
+
+    [Fact]
+    public void PathTemplatesMatchesAndTimecodeFollowTheirSources()
+    {
+        var paths = new SCIPathSourceService();
+        var vm = new SCIPathSourceVM(paths);
+        paths.BaseDirectory = new DirectoryInfo(Path.GetTempPath());
+        paths.DirectoryTemplate = "${yyyy}";
+        paths.FilenameTemplate = "${HH}";
+        Assert.Equal((Path.GetTempPath(), "${yyyy}", "${HH}"), (vm.BaseDirectory.FullName, vm.DirectoryTemplate, vm.FilenameTemplate));
+
+        var matcher = new Matcher { Expression = @"depth=\d+", Header = "$SUB", MatchType = MatchTypes.Regex };
+        var match = new DataMatchVM(matcher);
+        matcher.Match("heading=270,depth=12");
+        matcher.Match("$SUB,heading=270,depth=12");
+        Assert.Equal("depth=12", match.LatestMatch);
+
+        var live = new MLiveClass();
+        var reader = new TimecodeReader(live);
+        var time = new DateTime(2026, 5, 1, 10, 0, 0);
+        live.ReceiveTimecode(time.AddHours(-1));
+        reader.Start();
+        live.ReceiveTimecode(time);
+        reader.Stop();
+        live.ReceiveTimecode(time.AddHours(1));
+        Assert.Equal(time, reader.Now());
+    }
+}
