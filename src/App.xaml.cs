@@ -5,6 +5,8 @@ using CommonServiceLocator;
 using GalaSoft.MvvmLight.Ioc;
 using JetBrains.Annotations;
 using DravaFen.Application;
+using DravaFen.Services;
+using NAudio.Wave;
 using SymeBex;
 using Timer = System.Timers.Timer;
 
@@ -28,12 +30,17 @@ namespace DravaFen
         }
 
         /// <summary>
-        /// Sets up the container that services are resolved from, hands it to the common service
-        /// locator, and shows the main window.
+        /// Sets up the container that services are resolved from and hands it to the common
+        /// service locator, registers the services that the code resolves, creates the view model
+        /// locator where the views reach it (the "Locator" resource), and shows the main window.
         /// </summary>
         private void InitIOC()
         {
             ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+            SimpleIoc.Default.Register(() => new AudioFeedbackService(() => new WaveOutEvent()));
+            var locator = new ViewModelLocator(SimpleIoc.Default, new DVRODispatcher(Dispatcher));
+            SimpleIoc.Default.Register(() => locator);
+            Resources["Locator"] = locator;
             MainWindow = new DVROMainWindow();
             MainWindow.Show();
         }

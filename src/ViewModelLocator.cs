@@ -342,6 +342,103 @@ namespace DravaFen
         private MultiChannelEdgeOutputVM multiChannelEdgeOutputVM;
 
         /// <summary>
+        /// Starts the channels that start on start-up, once they are initialised.
+        /// </summary>
+        private DravaFen.Features.Clients.ChannelService channelService;
+
+        /// <summary>
+        /// Creates the program's parts and sets going what runs by itself. There are as many
+        /// channels as the licence grants (SKUVM.NumberOfChannels); each gets its camera, its
+        /// input, its stills, RDI and recording, and its stream.
+        /// </summary>
+        public ViewModelLocator(SimpleIoc ioc, SymeBex.Interfaces.IDispatcher dispatcher)
+        {
+            this.ioc = ioc;
+            isInitializing = true;
+            skuVM = new SKUVM();
+            globalSettings = new GlobalSettingsVM();
+            settingsWindowService = new SettingsWindowService();
+            priorityVideoService = new PriorityVideoService();
+            inputRelay = new DataRelayService();
+            dataOutput = new DataRelayService();
+            compositeNexusTimeSource = new CompositeNexusTimeSource([]);
+            timeSource = compositeNexusTimeSource;
+            dataTimeSourceVM = new DataTimeSourceVM(new DataTimeSource());
+            audioInputVM = new AudioInputVM(new SoldeNiaLiveSource(), dispatcher);
+            var settings = new SettingsService();
+            settingsService = new TimedSettingsService(new SoldeNia.Standard.Interfaces.FileCRUD(DravaFen.Settings.Paths.SettingsPaths.GetSettingsDirectory()), settings);
+
+            var channels = skuVM.NumberOfChannels;
+            var pictures = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
+            var videos = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.MyVideos));
+            var rayfinServices = new List<RayfinService>();
+            var storageServices = new List<RayfinStorageService>();
+            var monitors = new List<InputMonitorService>();
+            var mediaCaptureServices = new List<DravaFen.MediaCaptureWizard.MediaCaptureService>();
+            var recordings = new List<RecordingSelectionService>();
+            var reconnections = new List<DravaFen.Features.Reconnection.InputReconnectionService>();
+            var cloudSources = new List<PresentationInputVM>();
+            var channelNames = new List<DravaFen.Features.Channels.ChannelNameVM>();
+            var streamingVMs = new List<SoldeNiaMultiStreamingVM>();
+            var priorityVideos = new List<PriorityVideo>();
+            pictureVMs = new ConcurrentBag<(PicturePathVM, PictureTakingVM, PreviewVM)>();
+            recorders = new ConcurrentBag<SoldeNiaRecorder>();
+            rdiServices = new ConcurrentBag<RDIService>();
+            snapItemVMs = new ConcurrentBag<SnapPreviewVM>();
+            picturePathServices = new ConcurrentBag<PathService>();
+            for (var i = 0; i < channels; i++)
+            {
+                var name = new DravaFen.Features.Channels.ChannelNameVM { Id = i };
+                settings.Add(name);
+                channelNames.Add(name);
+                var cameraAddress = new RayfinIPService();
+                var rest = new RestHelper(cameraAddress);
+                rayfinServices.Add(new RayfinService(cameraAddress));
+                storageServices.Add(new RayfinStorageService());
+                monitors.Add(new InputMonitorService());
+
+                var preview = new PreviewVM();
+                var picturePath = new PathService(i, new PathParsingService(i, "still", () => name.ChannelName, timeSource)) { PathTemplate = System.IO.Path.Combine(pictures, "${yyyyMMdd_HHmmssfff}") };
+                picturePathServices.Add(picturePath);
+                var saver = new PictureSavingService(picturePath, timeSource);
+                var taker = new RayfinStillService(rest);
+                var stills = new PictureTakingVM(taker, saver);
+                pictureVMs.Add((new PicturePathVM(), stills, preview));
+                var rdi = new RDIService(taker, saver);
+                rdiServices.Add(rdi);
+                mediaCaptureServices.Add(new DravaFen.MediaCaptureWizard.MediaCaptureService(dispatcher, null, () => globalSettings, stills, new RDIVM(rdi, rest)));
+                snapItemVMs.Add(new SnapPreviewVM(preview));
+
+                var input = new DravaFen.Features.DataSync.EmbeddedDataInput(new SoldeNiaStreamInput());
+                var recorder = new SoldeNiaRecorder([input], new PathParsingService(i, "video", () => name.ChannelName, timeSource), new SoldeNiaWriter(), "${yyyyMMdd_HHmmss}") { Directory = videos };
+                recorders.Add(recorder);
+                recordings.Add(new RecordingSelectionService(recorder, new RayfinInternalRecorder(rest), true));
+                var cloudSource = new PresentationInputVM(input, null);
+                cloudSources.Add(cloudSource);
+                reconnections.Add(new DravaFen.Features.Reconnection.InputReconnectionService(cloudSource));
+                streamingVMs.Add(new SoldeNiaMultiStreamingVM([new SoldeNiaWebRTCOutput([input], new VideoScalingService())]));
+                priorityVideos.Add(new PriorityVideo { PreviewVM = preview, ChannelNameVM = name });
+            }
+
+            var gridPathSourceVM = new GridPathSourceVM(new GridPathSourceService());
+            multiRayfinControlVM = new MultiRayfinControlVM(monitors, rayfinServices, dispatcher, gridPathSourceVM, [], storageServices);
+            multiRayfinStillVM = new MultiRayfinStillVM(mediaCaptureServices, dispatcher);
+            multiRayfinRecordingVM = new MultiRayfinRecordingVM(recordings);
+            multiInputReconnectionService = new MultiInputReconnectionService(dispatcher, reconnections);
+            accessCodeServicemyVar = new AccessCodeService(dispatcher, cloudSources, monitors, priorityVideos, null);
+            gridVM = new GridVM(dispatcher, snapItemVMs);
+            dataLoggingService = new DataLoggingService(timeSource, []);
+            dataLoggingVM = new DataLoggingVM(dataLoggingService);
+            if (channels > 0)
+            {
+                channelService = new DravaFen.Features.Clients.ChannelService(channels, cloudSources.ToArray(), channelNames.ToArray(), cloudSources.Select(c => c.LiveSourceVM).ToArray(), streamingVMs.ToArray(), channelNames.Select(c => new NetworkStatsService()).ToArray(), new SoldeNiaRTSPGrabber(), new ProgressService(), dispatcher);
+            }
+
+            settingsService.Load();
+            isInitializing = false;
+        }
+
+        /// <summary>
         /// This returns exactly the current value of IsConnectedToHub and adds no logic of its own.
         /// </summary>
         private bool GetIsConnectedToHub()
