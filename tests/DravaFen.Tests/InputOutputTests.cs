@@ -35,6 +35,32 @@ public class InputOutputTests
         public string Name => name;
     }
 
+    private class StreamOutputItem : DravaFen.Features.Output.IStreamOutput
+    {
+        public event EventHandler<bool> IsStartedChanged;
+
+        public bool IsStarted { get; private set; }
+
+        public Task StartAsync(object input)
+        {
+            IsStartedChanged?.Invoke(this, IsStarted = true);
+            return Task.CompletedTask;
+        }
+
+        public Task StopAsync() => Task.CompletedTask;
+    }
+
+    [Fact]
+    public async Task StreamOutputFollowsItsOutputs()
+    {
+        var item = new StreamOutputItem();
+        var vm = new DravaFen.Features.Output.StreamOutputVM(new DravaFen.Features.Output.StreamOutput([item], []));
+
+        await item.StartAsync(null);
+
+        Assert.True(vm.IsStarted);
+    }
+
     [Fact]
     public void RtspOutputStreamsTheScaledFirstInput()
     {

@@ -53,12 +53,32 @@ namespace DravaFen.Features.Output
         public IEnumerable<int> BitRates { get; }
 
         /// <summary>
-        /// The setter only writes the field and does not raise IsStartedChanged.
+        /// The setter raises IsStartedChanged when the state changes.
         /// </summary>
         public bool IsStarted
         {
             get => isStarted;
-            private set => isStarted = value;
+            private set
+            {
+                if (isStarted != value)
+                {
+                    isStarted = value;
+                    IsStartedChanged?.Invoke(this, value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Streams the inputs through the outputs, and follows the outputs' started state.
+        /// </summary>
+        public StreamOutput(IEnumerable<IStreamOutput> outputs, IEnumerable<object> inputs)
+        {
+            Outputs = outputs;
+            Inputs = inputs;
+            foreach (var output in outputs)
+            {
+                output.IsStartedChanged += Item_IsStartedChanged;
+            }
         }
 
         public IStreamOutput SelectedOutput => selectedOutput;

@@ -48,6 +48,16 @@ namespace DravaFen.Features.Output
 
         public IEnumerable<object> Outputs { get; }
 
+        /// <summary>
+        /// Follows the stream output's started state and selected output.
+        /// </summary>
+        public StreamOutputVM(StreamOutput streamOutput)
+        {
+            this.streamOutput = streamOutput;
+            streamOutput.IsStartedChanged += StreamOutput_IsStartedChanged;
+            streamOutput.SelectedOutputChanged += StreamOutput_SelectedOutputChanged;
+        }
+
         public RelayCommand StartCmd { get; }
 
         public RelayCommand StopCmd { get; }

@@ -19,6 +19,13 @@ namespace DravaFen.Features.Rayfin
 
         private readonly RayfinDetectionService rayfinDetection;        
 
+        public RayfinInputSelectedService(PriorityVideoService priorityVideoService, RayfinDetectionService rayfinDetection)
+        {
+            this.priorityVideoService = priorityVideoService;
+            this.rayfinDetection = rayfinDetection;
+            priorityVideoService.PropertyChanged += PriorityVideoService_PropertyChanged;
+        }
+
         /// <summary>
         /// The handlers below only write an empty line to the console.
         /// </summary>
