@@ -364,6 +364,7 @@ namespace DravaFen
             compositeNexusTimeSource = new CompositeNexusTimeSource([]);
             timeSource = compositeNexusTimeSource;
             dataTimeSourceVM = new DataTimeSourceVM(new DataTimeSource());
+            timecodeInput = new DravaFen.Features.DataSync.EmbeddedTimecodeInput(new SoldeNiaStreamInput(), timeSource);
             audioInputVM = new AudioInputVM(new SoldeNiaLiveSource(), dispatcher);
             var settings = new SettingsService();
             settingsService = new TimedSettingsService(new SoldeNia.Standard.Interfaces.FileCRUD(DravaFen.Settings.Paths.SettingsPaths.GetSettingsDirectory()), settings);
