@@ -30,11 +30,6 @@ public class InputOutputTests
         public string GetPath() => path;
     }
 
-    private class Camera(string name) : IOnvifCamera
-    {
-        public string Name => name;
-    }
-
     private class StreamOutputItem : DravaFen.Features.Output.IStreamOutput
     {
         public event EventHandler<bool> IsStartedChanged;
@@ -161,9 +156,9 @@ public class InputOutputTests
         Assert.False(orphie.HasVideo);
 
         var cameras = new FilteredOnvifCameraService("SeaVision");
-        var seaVision = new Camera("SeaVision 1");
+        var seaVision = new FilteredOnvifCameraService.OnvifCamera("SeaVision 1");
         cameras.Announce(seaVision);
-        cameras.Announce(new Camera("Other"));
+        cameras.Announce(new FilteredOnvifCameraService.OnvifCamera("Other"));
         var str = new STRSeaViewInputVM(2, cameras);
         str.ConnectCmd.Execute(null);
         Assert.Equal([seaVision], cameras.AvailableCameras);

@@ -24,6 +24,14 @@ namespace SymeBex.SoldeNiaLive.Services
 
         public void Announce(IOnvifCamera camera) => announced.Add(camera);
 
+        /// <summary>
+        /// A camera announced by its name.
+        /// </summary>
+        public class OnvifCamera(string name) : IOnvifCamera
+        {
+            public string Name => name;
+        }
+
         public IReadOnlyList<IOnvifCamera> FindCameras() => announced.Where(c => c.Name.Contains(nameFilter)).ToList();
     }
 
