@@ -30,30 +30,20 @@ public class InputOutputTests
         public string GetPath() => path;
     }
 
-    private class StreamOutputItem : DravaFen.Features.Output.IStreamOutput
-    {
-        public event EventHandler<bool> IsStartedChanged;
-
-        public bool IsStarted { get; private set; }
-
-        public Task StartAsync(object input)
-        {
-            IsStartedChanged?.Invoke(this, IsStarted = true);
-            return Task.CompletedTask;
-        }
-
-        public Task StopAsync() => Task.CompletedTask;
-    }
-
     [Fact]
     public async Task StreamOutputFollowsItsOutputs()
     {
-        var item = new StreamOutputItem();
-        var vm = new DravaFen.Features.Output.StreamOutputVM(new DravaFen.Features.Output.StreamOutput([item], []));
+        var encoder = new SymeBex.DVR.Models.SrtEncoder();
+        var srt = new DravaFen.Features.Output.InspectorSRTOutput(encoder, "srt://127.0.0.1:9000");
+        var vm = new DravaFen.Features.Output.StreamOutputVM(new DravaFen.Features.Output.StreamOutput([srt], []));
+        var preview = new SymeBex.SoldeNiaLive.ViewModels.PreviewVM();
 
-        await item.StartAsync(null);
-
+        await srt.StartAsync(preview);
         Assert.True(vm.IsStarted);
+        Assert.Same(preview, encoder.Input);
+        Assert.Equal("srt://127.0.0.1:9000", encoder.Transport.Address);
+        await srt.StopAsync();
+        Assert.False(vm.IsStarted);
     }
 
     [Fact]
