@@ -394,7 +394,7 @@ namespace DravaFen
                 channelNames.Add(name);
                 var cameraAddress = new RayfinIPService();
                 var rest = new RestHelper(cameraAddress);
-                rayfinServices.Add(new RayfinService(cameraAddress));
+                rayfinServices.Add(new RayfinService(cameraAddress, new PanAndTiltVM(rest, 1000)));
                 storageServices.Add(new RayfinStorageService());
                 monitors.Add(new InputMonitorService());
 

@@ -55,6 +55,16 @@ public partial class PanAndTiltVM(RestHelper restHelper) : ObservableObject, ISe
     public RelayCommand DisableEndstopsCmd { get; }
 
     /// <summary>
+    /// Polls the unit every pollInterval milliseconds.
+    /// </summary>
+    public PanAndTiltVM(RestHelper restHelper, double pollInterval) : this(restHelper)
+    {
+        pollTimer = new System.Timers.Timer(pollInterval);
+        pollTimer.Elapsed += PollTimer_Elapsed;
+        pollTimer.Start();
+    }
+
+    /// <summary>
     /// Each timer tick refreshes pan, tilt and force from the unit; Timers.Timer raises this on a
     /// thread pool thread, not the UI thread.
     /// </summary>

@@ -88,6 +88,14 @@ namespace DravaFen.Features.Rayfin
         }
 
         /// <summary>
+        /// A camera with a pan and tilt unit, which polls on its own.
+        /// </summary>
+        public RayfinService(RayfinIPService rayfinIPService, PanAndTiltVM panAndTilt) : this(rayfinIPService)
+        {
+            PanAndTilt = panAndTilt;
+        }
+
+        /// <summary>
         /// Thin handler that passes the timer event on to PollTimerElapsed.
         /// </summary>
         private void OnPollTimerElapsed(object sender, ElapsedEventArgs e)
