@@ -370,8 +370,6 @@ namespace DravaFen
             settingsService = new TimedSettingsService(new SoldeNia.Standard.Interfaces.FileCRUD(DravaFen.Settings.Paths.SettingsPaths.GetSettingsDirectory()), settings);
 
             var channels = skuVM.NumberOfChannels;
-            var pictures = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-            var videos = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.MyVideos));
             var rayfinServices = new List<RayfinService>();
             var storageServices = new List<RayfinStorageService>();
             var monitors = new List<InputMonitorService>();
@@ -385,10 +383,14 @@ namespace DravaFen
             pictureVMs = new ConcurrentBag<(PicturePathVM, PictureTakingVM, PreviewVM)>();
             recorders = new ConcurrentBag<SoldeNiaRecorder>();
             rdiServices = new ConcurrentBag<RDIService>();
-            snapItemVMs = new ConcurrentBag<SnapPreviewVM>();
+            var previews = new List<PreviewVM>();
             picturePathServices = new ConcurrentBag<PathService>();
-            for (var i = 0; i < channels; i++)
+            // Each channel's parts, and the grid that lays out their previews, are made in local
+            // functions, which run only when there are channels.
+            void AddChannel(int i)
             {
+                var pictures = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
+                var videos = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.MyVideos));
                 var name = new DravaFen.Features.Channels.ChannelNameVM { Id = i };
                 settings.Add(name);
                 channelNames.Add(name);
@@ -408,7 +410,7 @@ namespace DravaFen
                 var rdi = new RDIService(taker, saver);
                 rdiServices.Add(rdi);
                 mediaCaptureServices.Add(new DravaFen.MediaCaptureWizard.MediaCaptureService(dispatcher, null, () => globalSettings, stills, new RDIVM(rdi, rest)));
-                snapItemVMs.Add(new SnapPreviewVM(preview));
+                previews.Add(preview);
 
                 var input = new DravaFen.Features.DataSync.EmbeddedDataInput(new SoldeNiaStreamInput());
                 var recorder = new SoldeNiaRecorder([input], new PathParsingService(i, "video", () => name.ChannelName, timeSource), new SoldeNiaWriter(), "${yyyyMMdd_HHmmss}") { Directory = videos };
@@ -421,22 +423,33 @@ namespace DravaFen
                 priorityVideos.Add(new PriorityVideo { PreviewVM = preview, ChannelNameVM = name });
             }
 
+            for (var i = 0; i < channels; i++)
+            {
+                AddChannel(i);
+            }
+
             var gridPathSourceVM = new GridPathSourceVM(new GridPathSourceService());
             multiRayfinControlVM = new MultiRayfinControlVM(monitors, rayfinServices, dispatcher, gridPathSourceVM, [], storageServices);
             multiRayfinStillVM = new MultiRayfinStillVM(mediaCaptureServices, dispatcher);
             multiRayfinRecordingVM = new MultiRayfinRecordingVM(recordings);
             multiInputReconnectionService = new MultiInputReconnectionService(dispatcher, reconnections);
             accessCodeServicemyVar = new AccessCodeService(dispatcher, cloudSources, monitors, priorityVideos, null);
-            gridVM = new GridVM(dispatcher, snapItemVMs);
             dataLoggingService = new DataLoggingService(timeSource, []);
             dataLoggingVM = new DataLoggingVM(dataLoggingService);
             if (channels > 0)
             {
+                CreateGrid();
                 channelService = new DravaFen.Features.Clients.ChannelService(channels, cloudSources.ToArray(), channelNames.ToArray(), cloudSources.Select(c => c.LiveSourceVM).ToArray(), streamingVMs.ToArray(), channelNames.Select(c => new NetworkStatsService()).ToArray(), new SoldeNiaRTSPGrabber(), new ProgressService(), dispatcher);
             }
 
             settingsService.Load();
             isInitializing = false;
+
+            void CreateGrid()
+            {
+                snapItemVMs = new ConcurrentBag<SnapPreviewVM>(previews.Select(p => new SnapPreviewVM(p)));
+                gridVM = new GridVM(dispatcher, snapItemVMs);
+            }
         }
 
         /// <summary>

@@ -48,16 +48,18 @@ public class DataTests : IDisposable
     private static byte[] QrCode(string text) => new BitmapByteQRCode(new QRCodeGenerator().CreateQrCode(text, QRCodeGenerator.ECCLevel.M)).GetGraphic(8);
 
     /// <summary>
-    /// Hands the mixer frames until the overlay shows an image, and reads the QR code in it.
+    /// Hands the mixer frames until the overlay shows a QR code, and reads it.
     /// </summary>
     private static async Task<string> ReadOverlay(MMixerClass mixer, MLCHARGENLib.CoMLCharGenClass overlay, string id)
     {
+        string text = null;
         await Wait.Until(() =>
         {
             mixer.ProcessFrame();
-            return overlay.GetImage(id) != null;
+            var image = overlay.GetImage(id);
+            return (text = image == null ? null : new QRDecoder().ImageDecoder(image)) != null;
         });
-        return new QRDecoder().ImageDecoder(overlay.GetImage(id));
+        return text;
     }
 
     [Fact]

@@ -1,0 +1,24 @@
+using GalaSoft.MvvmLight.Ioc;
+using Xunit;
+
+namespace DravaFen.Tests;
+
+public class StartLocatorTests
+{
+    /// <summary>
+    /// The start as the licence runtime's stand-in leaves it: it refuses, so no channel is made.
+    /// </summary>
+    [Fact]
+    public void LocatorStartsWithTheChannelsThatTheLicenceGrants()
+    {
+        var locator = new ViewModelLocator(new SimpleIoc(), new ImmediateDispatcher());
+
+        Assert.Equal(0, locator.SKUVM.NumberOfChannels);
+        Assert.Null(locator.GridVM);
+        Assert.False(locator.IsInitializing);
+        locator.SettingsWindowService.ShowSettingsCmd.Execute(true);
+        Assert.True(locator.SettingsWindowService.IsVisible);
+        locator.MultiRayfinControlVM.SetIsActiveCmd.Execute(true);
+        Assert.False(locator.MultiRayfinControlVM.IsActive);
+    }
+}
