@@ -214,7 +214,7 @@ public class RayfinCameraTests : IDisposable
         await Task.Delay(1500);
         Assert.Equal("cam-1", service.RayfinControl.DevID);
         camera.StandIn.Dispose();
-        await Task.Delay(4000);
+        await Task.Delay(5000);
         using var restarted = new RayfinCamera.RayfinCameraStandIn(camera.Address);
         restarted.State["devId"] = "cam-2";
         await Wait.Until(() => service.RayfinControl.DevID == "cam-2");
