@@ -346,16 +346,29 @@ namespace DravaFen
         /// </summary>
         private DravaFen.Features.Clients.ChannelService channelService;
 
+        private readonly SymeBex.Interfaces.IDispatcher dispatcher;
+        private readonly SettingsService settings = new SettingsService();
+        private readonly List<PriorityVideo> priorityVideos = new List<PriorityVideo>();
+        private readonly List<PresentationInputVM> cloudSources = new List<PresentationInputVM>();
+        private readonly List<DravaFen.Features.Reconnection.InputReconnectionService> reconnections = new List<DravaFen.Features.Reconnection.InputReconnectionService>();
+
+        /// <summary>
+        /// Each channel's media capture for its stills: the one that has the camera keep them
+        /// while the camera stores locally, the one that brings them topside otherwise.
+        /// </summary>
+        private readonly List<Func<DravaFen.MediaCaptureWizard.MediaCaptureService>> stillCaptures = new List<Func<DravaFen.MediaCaptureWizard.MediaCaptureService>>();
+
         /// <summary>
         /// Creates the program's parts and sets going what runs by itself. There are as many
-        /// channels as the licence grants (SKUVM.NumberOfChannels); each gets its camera, its
-        /// input, its stills, RDI and recording, and its stream.
+        /// channels as the licence grants (SKUVM.NumberOfChannels).
         /// </summary>
         public ViewModelLocator(SimpleIoc ioc, SymeBex.Interfaces.IDispatcher dispatcher)
         {
             this.ioc = ioc;
+            this.dispatcher = dispatcher;
             isInitializing = true;
-            skuVM = new SKUVM();
+            licenseService = new LicenseService();
+            skuVM = new SKUVM(licenseService);
             globalSettings = new GlobalSettingsVM();
             settingsWindowService = new SettingsWindowService();
             priorityVideoService = new PriorityVideoService();
@@ -366,80 +379,34 @@ namespace DravaFen
             dataTimeSourceVM = new DataTimeSourceVM(new DataTimeSource());
             timecodeInput = new DravaFen.Features.DataSync.EmbeddedTimecodeInput(new SoldeNiaStreamInput(), timeSource);
             audioInputVM = new AudioInputVM(new SoldeNiaLiveSource(), dispatcher);
-            var settings = new SettingsService();
             settingsService = new TimedSettingsService(new SoldeNia.Standard.Interfaces.FileCRUD(DravaFen.Settings.Paths.SettingsPaths.GetSettingsDirectory()), settings);
-
-            var channels = skuVM.NumberOfChannels;
-            var rayfinServices = new List<RayfinService>();
-            var storageServices = new List<RayfinStorageService>();
-            var monitors = new List<InputMonitorService>();
-            var mediaCaptureServices = new List<DravaFen.MediaCaptureWizard.MediaCaptureService>();
-            var recordings = new List<RecordingSelectionService>();
-            var reconnections = new List<DravaFen.Features.Reconnection.InputReconnectionService>();
-            var cloudSources = new List<PresentationInputVM>();
-            var channelNames = new List<DravaFen.Features.Channels.ChannelNameVM>();
-            var streamingVMs = new List<SoldeNiaMultiStreamingVM>();
-            var priorityVideos = new List<PriorityVideo>();
+            onvifCameraService = new FilteredOnvifCameraService("SeaVision");
+            edgeServerModel = new EdgeServerModel();
             pictureVMs = new ConcurrentBag<(PicturePathVM, PictureTakingVM, PreviewVM)>();
+            recordingVMs = new ConcurrentBag<SoldeNiaRecorderVM>();
             recorders = new ConcurrentBag<SoldeNiaRecorder>();
             rdiServices = new ConcurrentBag<RDIService>();
-            var previews = new List<PreviewVM>();
             picturePathServices = new ConcurrentBag<PathService>();
-            // Each channel's parts, and the grid that lays out their previews, are made in local
-            // functions, which run only when there are channels.
-            void AddChannel(int i)
-            {
-                var pictures = Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-                var videos = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.MyVideos));
-                var name = new DravaFen.Features.Channels.ChannelNameVM { Id = i };
-                settings.Add(name);
-                channelNames.Add(name);
-                var cameraAddress = new RayfinIPService();
-                var rest = new RestHelper(cameraAddress);
-                rayfinServices.Add(new RayfinService(cameraAddress, new PanAndTiltVM(rest, 1000)));
-                storageServices.Add(new RayfinStorageService());
-                monitors.Add(new InputMonitorService());
 
-                var preview = new PreviewVM();
-                var picturePath = new PathService(i, new PathParsingService(i, "still", () => name.ChannelName, timeSource)) { PathTemplate = System.IO.Path.Combine(pictures, "${yyyyMMdd_HHmmssfff}") };
-                picturePathServices.Add(picturePath);
-                var saver = new PictureSavingService(picturePath, timeSource);
-                var taker = new RayfinStillService(rest);
-                var stills = new PictureTakingVM(taker, saver);
-                pictureVMs.Add((new PicturePathVM(), stills, preview));
-                var rdi = new RDIService(taker, saver);
-                rdiServices.Add(rdi);
-                mediaCaptureServices.Add(new DravaFen.MediaCaptureWizard.MediaCaptureService(dispatcher, null, () => globalSettings, stills, new RDIVM(rdi, rest)));
-                previews.Add(preview);
-
-                var input = new DravaFen.Features.DataSync.EmbeddedDataInput(new SoldeNiaStreamInput());
-                var recorder = new SoldeNiaRecorder([input], new PathParsingService(i, "video", () => name.ChannelName, timeSource), new SoldeNiaWriter(), "${yyyyMMdd_HHmmss}") { Directory = videos };
-                recorders.Add(recorder);
-                recordings.Add(new RecordingSelectionService(recorder, new RayfinInternalRecorder(rest), true));
-                var cloudSource = new PresentationInputVM(input, null);
-                cloudSources.Add(cloudSource);
-                reconnections.Add(new DravaFen.Features.Reconnection.InputReconnectionService(cloudSource));
-                streamingVMs.Add(new SoldeNiaMultiStreamingVM([new SoldeNiaWebRTCOutput([input], new VideoScalingService())]));
-                priorityVideos.Add(new PriorityVideo { PreviewVM = preview, ChannelNameVM = name });
-            }
-
+            var channels = skuVM.NumberOfChannels;
             for (var i = 0; i < channels; i++)
             {
-                AddChannel(i);
+                AddChannel(i, camera => new RayfinService(camera, new PanAndTiltVM(new RestHelper(camera), PanAndTiltPollInterval)));
             }
 
             var gridPathSourceVM = new GridPathSourceVM(new GridPathSourceService());
-            multiRayfinControlVM = new MultiRayfinControlVM(monitors, rayfinServices, dispatcher, gridPathSourceVM, [], storageServices);
-            multiRayfinStillVM = new MultiRayfinStillVM(mediaCaptureServices, dispatcher);
-            multiRayfinRecordingVM = new MultiRayfinRecordingVM(recordings);
+            multiRayfinControlVM = new MultiRayfinControlVM(priorityVideos.Select(v => v.InputMonitorService), priorityVideos.Select(v => v.RayfinService), dispatcher, gridPathSourceVM, recordingVMs, priorityVideos.Select(v => v.RayfinStorageService));
+            multiRayfinStillVM = new MultiRayfinStillVM(stillCaptures.Select(c => c()), dispatcher);
+            multiRayfinRecordingVM = new MultiRayfinRecordingVM(priorityVideos.Select(v => v.RecordingSelectionService));
             multiInputReconnectionService = new MultiInputReconnectionService(dispatcher, reconnections);
-            accessCodeServicemyVar = new AccessCodeService(dispatcher, cloudSources, monitors, priorityVideos, null);
+            accessCodeServicemyVar = new AccessCodeService(dispatcher, cloudSources, priorityVideos.Select(v => v.InputMonitorService), priorityVideos, null);
             dataLoggingService = new DataLoggingService(timeSource, []);
             dataLoggingVM = new DataLoggingVM(dataLoggingService);
+            // The grid and the channels' start-up are made only when there are channels.
             if (channels > 0)
             {
                 CreateGrid();
-                channelService = new DravaFen.Features.Clients.ChannelService(channels, cloudSources.ToArray(), channelNames.ToArray(), cloudSources.Select(c => c.LiveSourceVM).ToArray(), streamingVMs.ToArray(), channelNames.Select(c => new NetworkStatsService()).ToArray(), new SoldeNiaRTSPGrabber(), new ProgressService(), dispatcher);
+                channelService = new DravaFen.Features.Clients.ChannelService(channels, cloudSources.ToArray(), priorityVideos.Select(v => v.ChannelNameVM).ToArray(), cloudSources.Select(c => c.LiveSourceVM).ToArray(), priorityVideos.Select(v => v.SoldeNiaStreamingVM).ToArray(), priorityVideos.Select(v => v.NetworkStatsService).ToArray(), new SoldeNiaRTSPGrabber(), new ProgressService(), dispatcher);
             }
 
             settingsService.Load();
@@ -447,9 +414,88 @@ namespace DravaFen
 
             void CreateGrid()
             {
-                snapItemVMs = new ConcurrentBag<SnapPreviewVM>(previews.Select(p => new SnapPreviewVM(p)));
+                snapItemVMs = new ConcurrentBag<SnapPreviewVM>(priorityVideos.Select(v => new SnapPreviewVM(v.PreviewVM)));
                 gridVM = new GridVM(dispatcher, snapItemVMs);
             }
+        }
+
+        /// <summary>
+        /// Time between polls of a camera's pan and tilt unit, in milliseconds.
+        /// </summary>
+        private const int PanAndTiltPollInterval = 1000;
+
+        /// <summary>
+        /// Makes a channel whole: its camera, input, stills, RDI, recording, streams, inputs and
+        /// outputs, each kept in the locator's lists and its settings stored under the channel's
+        /// id. The camera's service is made by the caller over the camera's address, since the
+        /// start's holds the pan and tilt unit, a WPF type.
+        /// </summary>
+        internal PriorityVideo AddChannel(int id, Func<RayfinIPService, RayfinService> rayfinService)
+        {
+            var pictures = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures, Environment.SpecialFolderOption.DoNotVerify));
+            var videos = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.MyVideos, Environment.SpecialFolderOption.DoNotVerify));
+            var name = new DravaFen.Features.Channels.ChannelNameVM { Id = id };
+            var cameraAddress = new RayfinIPService { Id = id };
+            var rest = new RestHelper(cameraAddress);
+            var storage = new RayfinStorageService { Id = id };
+            var input = new DravaFen.Features.DataSync.EmbeddedDataInput(new SoldeNiaStreamInput());
+            var cloudSource = new PresentationInputVM(input, null) { Id = id };
+            var preview = new PreviewVM();
+            var soldeNiaPreview = new SoldeNiaPreview();
+            var scaler = new VideoScalingService();
+
+            var picturePath = new PathService(id, new PathParsingService(id, "still", () => name.ChannelName, timeSource));
+            picturePathServices.Add(picturePath);
+            var picturePathVM = new PicturePathVM(picturePath, pictures, id);
+            var saver = new PictureSavingService(picturePath, timeSource);
+            var taker = new RayfinStillService(rest);
+            var stills = new PictureTakingVM(taker, saver);
+            pictureVMs.Add((picturePathVM, stills, preview));
+            var rdi = new RDIService(taker, saver);
+            rdiServices.Add(rdi);
+            var rdiVM = new RDIVM(rdi, rest);
+
+            var recorder = new SoldeNiaRecorder([input], new PathParsingService(id, "video", () => name.ChannelName, timeSource), new SoldeNiaWriter(), "${yyyyMMdd_HHmmss}_${id}") { Directory = videos };
+            recorder.EnableTemplating();
+            recorders.Add(recorder);
+            var recordingVM = new SoldeNiaRecorderVM(recorder) { Id = id };
+            recordingVMs.Add(recordingVM);
+            var capture = new DravaFen.MediaCaptureWizard.MediaCaptureService(dispatcher, null, () => globalSettings, stills, rdiVM, recordingVM) { Id = id };
+            var internalCapture = new DravaFen.MediaCaptureWizard.MediaCaptureService(dispatcher, null, () => globalSettings, new PictureTakingVM(new RayfinInternalStillService(rest), saver), rdiVM, recordingVM) { Id = id };
+            stillCaptures.Add(() => storage.UseLocalRayfin ? internalCapture : capture);
+            cloudSources.Add(cloudSource);
+            reconnections.Add(new DravaFen.Features.Reconnection.InputReconnectionService(cloudSource));
+
+            var video = new PriorityVideo
+            {
+                ID = id,
+                ChannelNameVM = name,
+                PreviewVM = preview,
+                RayfinService = rayfinService(cameraAddress),
+                RayfinStorageService = storage,
+                InputMonitorService = new InputMonitorService(),
+                RDIVM = rdiVM,
+                MediaCaptureService = capture,
+                RecordingSelectionService = new RecordingSelectionService(recorder, new RayfinInternalRecorder(rest), true),
+                SoldeNiaStreamingVM = DravaFen.Factories.CloudStreamingFactory.GetCloudStreamingVM([input], name),
+                RTSPOutputVM = new DravaFen.Features.RTSPOutput.RTSPOutputVM([input], scaler, new MPLATFORMLib.MWriterClass(), System.Net.IPAddress.Loopback) { Id = id },
+                NDIInputVM = new NDIInputVM(new MPLATFORMLib.MLiveClass(), soldeNiaPreview),
+                NDIOutputVM = new NDIOutputVM(id, soldeNiaPreview),
+                EdgeOutputVM = new EdgeWebRTCOutputVM(new EdgeOutputService(edgeServerModel, [input], scaler, null, null, new EdgeDataOutputService())) { Id = id },
+                EdgeInputVM = new EdgeWebRTCInputVM(input) { Id = id },
+                OrphieInputVM = new DravaFen.Features.Orphie.OrphieInputVM(id),
+                EthernetInputVM = new DravaFen.Features.STR.STRSeaViewInputVM(id, (FilteredOnvifCameraService)onvifCameraService),
+                DropoutCounter = new DravaFen.Features.Reconnection.DropoutCounter(new SoldeNiaLiveWebRTCInput()),
+                SoldeNiaOutputVM = new DravaFen.Features.VideoOutput.VideoOutputVM(soldeNiaPreview),
+                NetworkStatsService = new NetworkStatsService(),
+            };
+            foreach (SoldeNia.Standard.Interfaces.ISetting setting in new object[] { name, cameraAddress, storage, cloudSource, video.RTSPOutputVM, video.SoldeNiaOutputVM })
+            {
+                settings.Add(setting);
+            }
+            priorityVideos.Add(video);
+            priorityVideoService.Add(video);
+            return video;
         }
 
         /// <summary>

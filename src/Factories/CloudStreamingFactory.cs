@@ -26,14 +26,14 @@ public static class CloudStreamingFactory
     /// <summary>
     /// Builds the multi-streaming VM with its input factory, client IO service and output restore.
     /// </summary>
-    public static SoldeNiaMultiStreamingVM GetCloudStreamingVM()
+    public static SoldeNiaMultiStreamingVM GetCloudStreamingVM(IEnumerable<IPreviewInput> inputs, DravaFen.Features.Channels.ChannelNameVM channelNameVM)
     {
         var settingsService = OverlayVMFactory.GetSettingsService();
 
         var outputSelector = OutputSelectorFactory.GetOutputSelector(new SourceGroupManagementService(settingsService));
         var service = SymeBex.Factories.DataOutputServiceFactory.GetDataOutputService();
         var taskBarService = TaskBarFactory.GetTaskBarService();
-        var multiVM = SoldeNiaMultiStreamingFactory.GetSoldeNiaMultiStreamingVM(settingsService);
+        var multiVM = SoldeNiaMultiStreamingFactory.GetSoldeNiaMultiStreamingVM(settingsService, inputs, channelNameVM);
         // The lambda uses only its names and server parameters; channel, inputs and streamers are
         // ignored.
         multiVM.InputFactory = (defaultChannelNames, channel, server, inputs, streamers) =>

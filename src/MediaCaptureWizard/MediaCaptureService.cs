@@ -163,11 +163,13 @@ namespace DravaFen.MediaCaptureWizard
                                    ForegroundWindowService windowGrabber,
                                    Func<GlobalSettingsVM> globalSettings,
                                    PictureTakingVM pictureTakingVM,
-                                   RDIVM rdiVM)
+                                   RDIVM rdiVM,
+                                   SoldeNiaRecorderVM recordingVM = null)
             : this(dispatcher, windowGrabber, globalSettings)
         {
             this.PictureTakingVM = pictureTakingVM;
             this.RDIVM = rdiVM;
+            this.SoldeNiaRecordingVM = recordingVM;
         }
 
         /// <summary>

@@ -38,5 +38,16 @@ namespace DravaFen.Services
         /// The valid licenses.
         /// </value>
         public List<LicenseInfo> ValidLicenses { get; }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="LicenseService"/> class with the licences
+        /// that the licence runtime reports as valid; the first of them is selected.
+        /// </summary>
+        public LicenseService()
+        {
+            licenses = new Collection<License>(LicenseRuntime.GetLicenses().ToList());
+            ValidLicenses = licenses.Select(l => new LicenseInfo { Expiration = l.Expiration, ProductCode = l.ProductCode, NumberOfChannels = l.NumberOfChannels }).ToList();
+            SelectedLicense = ValidLicenses.FirstOrDefault();
+        }
     }
 }

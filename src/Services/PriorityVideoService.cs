@@ -72,6 +72,26 @@ namespace DravaFen.Services
         private RelayCommand toggleIsPreviewingCmd;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="PriorityVideoService"/> class, with no
+        /// videos yet.
+        /// </summary>
+        public PriorityVideoService()
+        {
+            Videos = [];
+            ActiveVideos = new ObservableCollection<PriorityVideo>();
+        }
+
+        /// <summary>
+        /// Adds a channel's video to the videos and to the active videos.
+        /// </summary>
+        public void Add(PriorityVideo video)
+        {
+            Videos = [.. Videos, video];
+            ActiveVideos.Add(video);
+            this.Set(nameof(this.ActiveVideosLength), ref this.activeVideosLength, ActiveVideos.Count);
+        }
+
+        /// <summary>
         /// Gets the priority videos.
         /// </summary>
         /// <value>

@@ -113,7 +113,8 @@ public class PresentationInputVM : ObservableObject, IPreviewInputVM, ISetting, 
 	[JsonIgnore]
 	public string AccessCode => accessCode;
 
-	public string Address => address;
+	[JsonProperty]
+	public string Address { get => address; private set => address = value; }
 
 	public event EventHandler Disconnected;
 

@@ -50,4 +50,12 @@ public class SKUVM : ObservableObject
 	/// Channel count granted by the licence; it limits how many channels are created.
 	/// </summary>
 	public int NumberOfChannels => numberOfChannels;
+
+	/// <summary>
+	/// Takes the channel count from the selected licence; with no licence there are no channels.
+	/// </summary>
+	public SKUVM(LicenseService licenseService)
+	{
+		numberOfChannels = licenseService.SelectedLicense?.NumberOfChannels ?? 0;
+	}
 }

@@ -118,6 +118,14 @@ public class SoldeNiaMultiStreamingVM : ObservableObject, ISetting, IId, IStream
 	}
 
 	/// <summary>
+	/// Streams a channel, whose name the restored inputs take.
+	/// </summary>
+	public SoldeNiaMultiStreamingVM(IEnumerable<ISoldeNiaStream> streamers, ChannelNameVM channelNameVM) : this(streamers)
+	{
+		this.channelNameVM = channelNameVM;
+	}
+
+	/// <summary>
 	/// Makes the inputs of a channel from the default channel names, the channel, the server, the
 	/// inputs and the streamers.
 	/// </summary>

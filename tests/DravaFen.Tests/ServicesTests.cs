@@ -83,7 +83,7 @@ public class ServicesTests
     [Fact]
     public void CloudStreamingIsBuiltWithItsInputsAndOutputs()
     {
-        var multiVM = CloudStreamingFactory.GetCloudStreamingVM();
+        var multiVM = StartLocatorTests.Channel(new ViewModelLocator(new GalaSoft.MvvmLight.Ioc.SimpleIoc(), new ImmediateDispatcher()), 0, null).SoldeNiaStreamingVM;
         var output = (SymeBex.SoldeNiaLive.Models.SoldeNiaWebRTCOutput)multiVM.MappedChannel;
 
         Assert.IsType<EmbeddedDataInput>(Assert.Single(multiVM.Inputs));

@@ -66,6 +66,14 @@ namespace DravaFen.Features.Edge
         public int Id { get; set; }
 
         /// <summary>
+        /// Receives from the edge server through the source.
+        /// </summary>
+        public EdgeWebRTCInputVM(IDataStreamInput source)
+        {
+            this.source = source;
+        }
+
+        /// <summary>
         /// This text also serves as InputType.
         /// </summary>
         public override string ToString() => "Edge";

@@ -79,6 +79,14 @@ namespace DravaFen.Features.Edge
 
         [PrimaryKey]
         public int Id { get; set; }
+
+        /// <summary>
+        /// Streams to the edge server through the edge output.
+        /// </summary>
+        public EdgeWebRTCOutputVM(EdgeOutputService edgeOutput)
+        {
+            this.edgeOutput = edgeOutput;
+        }
         /// <summary>
         /// Lists the same bitrates as EdgeOutputService, from 2000 to 15000000.
         /// </summary>

@@ -81,6 +81,9 @@ namespace DravaFen.Features.Rayfin
             AuxDevicesVM1 = new AuxDevicesVM();
             LEDSettings = new LEDSettingsVM();
             LaserSettings = new LaserSettingsVM();
+            Network = new RayfinNetworkVM(restHelper);
+            RayfinTimeVM = new RayfinTimeVM(new RayfinTimeService(restHelper));
+            RayfinfileVM = new RayfinFileVM(new RayfinFileService(restHelper));
 
             pollTimer = new Timer(PollInterval);
             pollTimer.Elapsed += OnPollTimerElapsed;

@@ -56,6 +56,10 @@ namespace DravaFen.Features.Rayfin
 
         private string Url(string path) => $"http://{rayfinIPService.IPAddress}/{path}";
 
+        /// <summary>
+        /// Sends the request to the camera. A camera that does not answer, or that has no address
+        /// to send to, gives null.
+        /// </summary>
         private async Task<T> SendAsync<T>(Func<HttpClient, Task<T>> request) where T : class
         {
             try
@@ -64,7 +68,7 @@ namespace DravaFen.Features.Rayfin
                 IsConnected = true;
                 return result;
             }
-            catch (Exception e) when (e is HttpRequestException or TaskCanceledException or JsonException)
+            catch (Exception e) when (e is HttpRequestException or TaskCanceledException or JsonException or UriFormatException)
             {
                 IsConnected = false;
                 return null;

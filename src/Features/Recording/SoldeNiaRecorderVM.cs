@@ -96,6 +96,14 @@ namespace DravaFen.Features.Recording
         /// </summary>
         public bool HasThisRecorder(SoldeNiaRecorder rec) => recorder == rec;
 
+        /// <summary>
+        /// Shows and sets the recorder's settings.
+        /// </summary>
+        public SoldeNiaRecorderVM(SoldeNiaRecorder recorder)
+        {
+            this.recorder = recorder;
+        }
+
         [JsonIgnore]
         public IEnumerable<double> FrameRates { get; }
 

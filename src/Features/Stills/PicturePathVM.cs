@@ -54,5 +54,20 @@ namespace DravaFen.Features.Stills
         public RelayCommand SelectDirectoryCmd => selectDirectoryCmd;
 
         public string FilenameTemplate => filenameTemplate;
+
+        /// <summary>
+        /// Names the channel's stills with the default template, in a directory of the channel's
+        /// own under the base directory, and hands that path to the picture path service.
+        /// </summary>
+        public PicturePathVM(PathService picturePathService, DirectoryInfo baseDirectory, int id)
+        {
+            this.picturePathService = picturePathService;
+            this.baseDirectory = baseDirectory;
+            Id = id;
+            directoryTemplate = "${id}";
+            filenameTemplate = DefaultFilenameTemplate;
+            fileType = DefaultFileType;
+            picturePathService.PathTemplate = Path.Combine(baseDirectory.FullName, directoryTemplate, filenameTemplate);
+        }
     }
 }

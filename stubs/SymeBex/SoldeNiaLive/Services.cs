@@ -7,7 +7,7 @@ namespace SymeBex.SoldeNiaLive.Services
     /// Finds the ONVIF cameras whose names contain a filter. Finding devices on a network is not
     /// rebuilt: the stand-in knows the cameras announced to it.
     /// </summary>
-    public class FilteredOnvifCameraService
+    public class FilteredOnvifCameraService : OnvifCameraService
     {
         private readonly List<IOnvifCamera> announced = new List<IOnvifCamera>();
         private readonly string nameFilter;

@@ -11,6 +11,11 @@ namespace SoldeNia.Core.Features.CodeMeter
         public uint ProductCode { get; init; }
 
         public DateTime Expiration { get; init; }
+
+        /// <summary>
+        /// The number of channels that the licence grants.
+        /// </summary>
+        public int NumberOfChannels { get; init; }
     }
 
     /// <summary>
