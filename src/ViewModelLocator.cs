@@ -486,10 +486,10 @@ namespace DravaFen
                 OrphieInputVM = new DravaFen.Features.Orphie.OrphieInputVM(id),
                 EthernetInputVM = new DravaFen.Features.STR.STRSeaViewInputVM(id, (FilteredOnvifCameraService)onvifCameraService),
                 DropoutCounter = new DravaFen.Features.Reconnection.DropoutCounter(new SoldeNiaLiveWebRTCInput()),
-                SoldeNiaOutputVM = new DravaFen.Features.VideoOutput.VideoOutputVM(soldeNiaPreview),
+                SoldeNiaOutputVM = new DravaFen.Features.VideoOutput.VideoOutputVM(soldeNiaPreview) { Id = id },
                 NetworkStatsService = new NetworkStatsService(),
             };
-            foreach (SoldeNia.Standard.Interfaces.ISetting setting in new object[] { name, cameraAddress, storage, cloudSource, video.RTSPOutputVM, video.SoldeNiaOutputVM })
+            foreach (var setting in new SoldeNia.Standard.Interfaces.ISetting[] { name, cameraAddress, storage, cloudSource, video.RTSPOutputVM, video.SoldeNiaOutputVM })
             {
                 settings.Add(setting);
             }
