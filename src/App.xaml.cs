@@ -8,6 +8,8 @@ using DravaFen.Application;
 using DravaFen.Services;
 using NAudio.Wave;
 using SymeBex;
+using SymeBex.Settings;
+using SymeBex.Settings.Interfaces;
 using Timer = System.Timers.Timer;
 
 namespace DravaFen

@@ -1,3 +1,4 @@
+using MPLATFORMLib;
 using MLPROXYLib;
 
 public class MPlatformSDKLic

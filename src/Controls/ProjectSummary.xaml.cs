@@ -11,6 +11,7 @@ using SoldeNia.Core.Interfaces;
 using Newtonsoft.Json.Linq;
 using DravaFen.Services;
 using System.Windows.Threading;
+using SymeBex.Factories;
 
 namespace DravaFen.Controls;
 

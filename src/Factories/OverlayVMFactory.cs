@@ -5,6 +5,7 @@ using DravaFen.Features.DataSync;
 using DravaFen.ViewModels;
 using SymeBex;
 using SymeBex.Attributes;
+using SymeBex.Factories;
 using SymeBex.Interfaces;
 using SymeBex.Services;
 using SymeBex.Settings;

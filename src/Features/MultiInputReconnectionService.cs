@@ -95,12 +95,6 @@ namespace DravaFen.Features
         public bool IsReconnecting => this.isReconnecting;
 
         /// <summary>
-        /// Gets the toggle additional help command.
-        /// </summary>
-        /// <value>
-        /// The toggle additional help command.
-        /// </value>
-        /// <summary>
         /// Time a reconnection runs before the additional help is offered, in milliseconds.
         /// </summary>
         private const int AdditionalHelpDelay = 30000;
@@ -162,6 +156,12 @@ namespace DravaFen.Features
             this.Set(nameof(this.IsStopExecuting), ref this.isStopExecuting, false);
         }
 
+        /// <summary>
+        /// Gets the toggle additional help command.
+        /// </summary>
+        /// <value>
+        /// The toggle additional help command.
+        /// </value>
         public RelayCommand<bool> ToggleAdditionalHelpCmd => this.toggleAdditionalHelpCmd
                                                         ??= new RelayCommand<bool>(this.ToggleAdditionalHelp);
 

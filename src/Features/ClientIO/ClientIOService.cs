@@ -1,6 +1,7 @@
 namespace DravaFen.Features.ClientIO;
 
 using SoldeNia.Core.Models;
+using SymeBex.SoldeNiaLive.Abstractions;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.Models;

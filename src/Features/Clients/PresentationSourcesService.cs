@@ -13,6 +13,7 @@ using SymeBex;
 using DravaFen.Features.Cloud;
 using SymeBex;
 using SymeBex.Attributes;
+using SymeBex.Factories;
 using SymeBex.Interfaces;
 using SymeBex.SoldeNiaLive.Interfaces;
 using SymeBex.SoldeNiaLive.Models;

@@ -8,6 +8,7 @@ using MPLATFORMLib;
 using QRCoder;
 using QRCodeDecoderLibrary;
 using SoldeNia.Standard.Enum;
+using SymeBex.Factories;
 using System.Text.Json;
 using DravaFen.Features.Data;
 using System.Reflection;

@@ -64,14 +64,15 @@ namespace DravaFen.Features.EthernetInput
         
         [PrimaryKey]
         public int Id { get; set; }
-        /// <summary>
-        /// This text is also shown as InputType.
-        /// </summary>
+
         /// <summary>
         /// Time between refreshes of the stream's statistics, in milliseconds.
         /// </summary>
         private const int StatsInterval = 1000;
 
+        /// <summary>
+        /// Plays the IP camera input with the given id, and refreshes its statistics every second.
+        /// </summary>
         public EthernetInputVM(int id)
         {
             Id = id;
@@ -93,6 +94,9 @@ namespace DravaFen.Features.EthernetInput
         [JsonIgnore]
         public SoldeNiaFileClass FileClass => fileClass;
 
+        /// <summary>
+        /// This text is also shown as InputType.
+        /// </summary>
         public override string ToString()
         {
             return "IP Camera";

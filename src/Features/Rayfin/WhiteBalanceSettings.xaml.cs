@@ -27,10 +27,6 @@ namespace DravaFen.Features.Rayfin
             PrepareDependencyProperty(nameof(ToggleModeCmd));
 
         /// <summary>
-        /// The wrappers only call GetValue and SetValue, because WPF bindings bypass the CLR
-        /// accessors; any extra logic here would not run when a binding changes the value.
-        /// </summary>
-        /// <summary>
         /// Registers a command property of this control under the given name.
         /// </summary>
         private static DependencyProperty PrepareDependencyProperty(string name)
@@ -38,6 +34,10 @@ namespace DravaFen.Features.Rayfin
             return DependencyProperty.Register(name, typeof(ICommand), typeof(WhiteBalanceSettings));
         }
 
+        /// <summary>
+        /// The wrappers only call GetValue and SetValue, because WPF bindings bypass the CLR
+        /// accessors; any extra logic here would not run when a binding changes the value.
+        /// </summary>
         public ICommand BDownCmd
         {
             get => (ICommand)GetValue(BDownCmdProperty);

@@ -60,7 +60,7 @@ namespace SoldeNia.WebRTC.Viewer
         /// </summary>
         public void Start()
         {
-            // Only the flag changes here, and nothing shown reads it back.
+            // Only the flag changes here; the timecode handler keeps timecodes while it is set.
             isStarted = true;
         }
 

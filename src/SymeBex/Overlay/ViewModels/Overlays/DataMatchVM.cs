@@ -100,10 +100,6 @@ namespace SymeBex.Overlay.ViewModels.Overlays
         public string ExpressionToMatch => expressionToMatch;
 
         /// <summary>
-        /// Whatever thread the matcher uses to raise its event is the thread that raises the
-        /// property change notification.
-        /// </summary>
-        /// <summary>
         /// Shows the matches that the matcher reports.
         /// </summary>
         public DataMatchVM(Matcher matcher)
@@ -112,6 +108,10 @@ namespace SymeBex.Overlay.ViewModels.Overlays
             matcher.MatchUpdated += Matcher_MatchUpdated;
         }
 
+        /// <summary>
+        /// Whatever thread the matcher uses to raise its event is the thread that raises the
+        /// property change notification.
+        /// </summary>
         private void Matcher_MatchUpdated(object sender, string e)
         {
             LatestMatch = e;
