@@ -19,23 +19,20 @@ namespace MPLATFORMLib
     /// </summary>
     public abstract class MObject : IMObject
     {
-        public string DeviceType { get; private set; }
-
-        public string DeviceName { get; private set; }
-
-        public object Source { get; private set; }
+        /// <summary>
+        /// The device that the object was last set to: its type, name and parameters.
+        /// </summary>
+        public (string Type, string Name, string Parameters) Device { get; private set; }
 
         public bool IsStarted { get; private set; }
 
         public void DeviceSet(string type, string name, string parameters)
         {
-            DeviceType = type;
-            DeviceName = name;
+            Device = (type, name, parameters);
         }
 
         public void ObjectStart(object source)
         {
-            Source = source;
             IsStarted = true;
         }
 
@@ -99,13 +96,14 @@ namespace MPLATFORMLib
     }
 
     /// <summary>
-    /// The SDK's playlist, a source that plays items in turn. The stand-in keeps its name.
+    /// The SDK's playlist, a source that plays items in turn. The stand-in plays nothing, so its
+    /// name is not kept.
     /// </summary>
     public class MPlaylistClass : MObject
     {
-        public string ObjectName { get; private set; }
-
-        public void ObjectNameSet(string name) => ObjectName = name;
+        public void ObjectNameSet(string name)
+        {
+        }
     }
 
     public class MRendererClass : MObject
@@ -113,14 +111,12 @@ namespace MPLATFORMLib
     }
 
     /// <summary>
-    /// The SDK's writer: encodes a source to a file or a stream. The stand-in keeps what it was
-    /// set up with and whether it writes.
+    /// The SDK's writer: encodes a source to a file or a stream. The stand-in keeps where it
+    /// writes and whether it writes; nothing is encoded.
     /// </summary>
     public class MWriterClass : MObject
     {
         public string Path { get; private set; }
-
-        public string Encoder { get; private set; }
 
         public string RTSPPort { get; private set; }
 
@@ -129,7 +125,6 @@ namespace MPLATFORMLib
         public void Init(string path, string encoder, int flags)
         {
             Path = path;
-            Encoder = encoder;
         }
 
         public void AddRTSPStreaming(string port)

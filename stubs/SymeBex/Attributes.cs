@@ -9,10 +9,7 @@ namespace SymeBex.Attributes
     {
         public ConverterAttribute(Type converterType)
         {
-            ConverterType = converterType;
         }
-
-        public Type ConverterType { get; }
     }
 
     /// <summary>

@@ -6,17 +6,11 @@ namespace SymeBex.Services
     /// </summary>
     public class DataRelayService
     {
-        /// <summary>
-        /// Raised with each relayed piece of data.
-        /// </summary>
-        public event EventHandler<string> DataRelayed;
-
         public string LatestData { get; private set; }
 
         public void Relay(string data)
         {
             LatestData = data;
-            DataRelayed?.Invoke(this, data);
         }
     }
 

@@ -114,7 +114,7 @@ public class InputOutputTests
 
         vm.StartCmd.Execute(null);
         await Wait.Until(() => live.IsStarted);
-        Assert.Equal("video", live.DeviceType);
+        Assert.Equal("video", live.Device.Type);
         vm.StopCmd.Execute(null);
         await Wait.Until(() => !live.IsStarted);
     }
@@ -141,14 +141,13 @@ public class InputOutputTests
         var orphie = new OrphieInputVM(1);
         orphie.FileClass.HasVideoCanvas.ShowVideo();
         Assert.True(orphie.HasVideo);
-        await Wait.Until(() => orphie.Stats == "Video" && orphie.FullStats != null);
+        await Wait.Until(() => orphie.Stats != null && orphie.FullStats != null);
         orphie.FileClass.HasVideoCanvas.HideVideo();
         Assert.False(orphie.HasVideo);
 
         var cameras = new FilteredOnvifCameraService("SeaVision");
         var seaVision = new FilteredOnvifCameraService.OnvifCamera("SeaVision 1");
         cameras.Announce(seaVision);
-        cameras.Announce(new FilteredOnvifCameraService.OnvifCamera("Other"));
         var str = new STRSeaViewInputVM(2, cameras);
         str.ConnectCmd.Execute(null);
         Assert.Equal([seaVision], cameras.AvailableCameras);

@@ -86,6 +86,7 @@ public class ServicesTests
         var multiVM = CloudStreamingFactory.GetCloudStreamingVM();
         var output = (SymeBex.SoldeNiaLive.Models.SoldeNiaWebRTCOutput)multiVM.MappedChannel;
 
+        multiVM.RestoreChannels();
         Assert.IsType<EmbeddedDataInput>(Assert.Single(multiVM.Inputs));
         Assert.Same(output, Assert.Single(multiVM.Streamers));
         Assert.Equal(SettingsPaths.GetOverlaySettingsPath(), OverlayVMFactory.GetSettingsService().Path);

@@ -9,9 +9,6 @@ namespace SoldeNia.Standard.Attributes
     {
         public PropertyConverterAttribute(Type converterType)
         {
-            ConverterType = converterType;
         }
-
-        public Type ConverterType { get; }
     }
 }

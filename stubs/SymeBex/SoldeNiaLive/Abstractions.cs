@@ -1,5 +1,5 @@
 // Stand-in for SymeBex.SoldeNiaLive.Abstractions, part of the maker's SymeBex libraries, which no
-// registry serves. Capturing windows is not rebuilt: the grabbers keep their settings.
+// registry serves. Capturing windows is not rebuilt: the grabbers keep nothing.
 using SymeBex.SoldeNiaLive.Interfaces;
 
 namespace SymeBex.SoldeNiaLive.Abstractions
@@ -18,12 +18,6 @@ namespace SymeBex.SoldeNiaLive.Abstractions
     {
         public WindowGrabber(int width, int height, bool withCursor, SpringDynamicsGrabber grabber)
         {
-            Width = width;
-            Height = height;
         }
-
-        public int Width { get; }
-
-        public int Height { get; }
     }
 }

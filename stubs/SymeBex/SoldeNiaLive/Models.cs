@@ -5,8 +5,8 @@ using SymeBex.SoldeNiaLive.Services;
 namespace SymeBex.SoldeNiaLive.Models
 {
     /// <summary>
-    /// Plays a network stream through the video SDK. No video passes in the stand-in: it keeps
-    /// the stream it was opened on, and its canvas shows or hides as its owner says.
+    /// Plays a network stream through the video SDK. No video passes in the stand-in: its canvas
+    /// shows or hides as its owner says.
     /// </summary>
     public class SoldeNiaFileClass : MPLATFORMLib.MFileClass
     {
@@ -16,11 +16,12 @@ namespace SymeBex.SoldeNiaLive.Models
         public VideoCanvas HasVideoCanvas { get; } = new VideoCanvas();
 
         /// <summary>
-        /// Describes the stream: in brief, or in full with each of its figures.
+        /// Describes the stream from the state that the stand-in holds: whether video is shown, and
+        /// in full also whether the source runs.
         /// </summary>
-        public string GetStats(bool full) => HasVideoCanvas.IsShown
-            ? (full ? "Video: shown, frames arriving" : "Video")
-            : (full ? "Video: hidden, no frames arriving" : "No video");
+        public string GetStats(bool full) => full
+            ? $"Video shown: {HasVideoCanvas.IsShown}, started: {IsStarted}"
+            : $"Video shown: {HasVideoCanvas.IsShown}";
     }
 
     /// <summary>
@@ -159,8 +160,8 @@ namespace SymeBex.SoldeNiaLive.Models
 
     /// <summary>
     /// The stream input that the program uses. Receiving video is the streaming engine's part and
-    /// is not rebuilt: the stand-in connects to any address, and hands on the frames that its
-    /// owner gives it.
+    /// is not rebuilt: the stand-in connects when it is given an address, and hands on the frames
+    /// that its owner gives it.
     /// </summary>
     public class SoldeNiaStreamInput : IStreamInput
     {
@@ -172,14 +173,17 @@ namespace SymeBex.SoldeNiaLive.Models
 
         public string Address { get; private set; }
 
-        public System.Drawing.Size? Resolution { get; private set; }
-
-        public void LockResolution(System.Drawing.Size resolution) => Resolution = resolution;
+        public void LockResolution(System.Drawing.Size resolution)
+        {
+        }
 
         public Task StartAsync(string address)
         {
             Address = address;
-            Connected?.Invoke(this, System.EventArgs.Empty);
+            if (!string.IsNullOrEmpty(address))
+            {
+                Connected?.Invoke(this, System.EventArgs.Empty);
+            }
             return Task.CompletedTask;
         }
 

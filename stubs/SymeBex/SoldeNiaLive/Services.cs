@@ -137,15 +137,12 @@ namespace SymeBex.SoldeNiaLive.Services
 
     /// <summary>
     /// Keeps the video SDK's licence proxy for the streams that run under it. Licensing is not
-    /// rebuilt: the stand-in only holds the proxy.
+    /// rebuilt: the stand-in does nothing with the proxy.
     /// </summary>
     public class AutoMLProxyService
     {
         public AutoMLProxyService(MLPROXYLib.CoMLProxyClass proxy)
         {
-            Proxy = proxy;
         }
-
-        public MLPROXYLib.CoMLProxyClass Proxy { get; }
     }
 }

@@ -68,8 +68,6 @@ namespace SymeBex.SoldeNiaLive.ViewModels
         /// </summary>
         public event EventHandler<bool?> IsParameterSetFocusChanged;
 
-        public void SetParameterSetFocus(bool? isFocused) => IsParameterSetFocusChanged?.Invoke(this, isFocused);
-
         /// <summary>
         /// Grabs the current frame; the stand-in's frames are already encoded.
         /// </summary>
@@ -81,32 +79,34 @@ namespace SymeBex.SoldeNiaLive.ViewModels
     }
 
     /// <summary>
-    /// The outputs that can be picked, over the source groups.
+    /// The outputs that can be picked, over the source groups. The stand-in's source groups hold
+    /// no outputs, so it lists none.
     /// </summary>
     public class OutputSelector
     {
         public OutputSelector(SymeBex.SoldeNiaLive.Services.SourceGroupManagementService sources)
         {
-            OutputVMs = [new RTMPOutputVM()];
+            OutputVMs = [];
         }
 
         public IReadOnlyList<OutputSelectorItem> OutputVMs { get; }
     }
 
     /// <summary>
-    /// An output that can be picked; it is left with its exit action and loaded again.
+    /// An output that can be picked; it is left with its exit action and loaded again. The
+    /// stand-in shows nothing, so neither does anything.
     /// </summary>
     public class OutputSelectorItem
     {
-        public object OutputVM { get; init; } = new OutputVM();
+        public object OutputVM { get; init; }
 
-        public int Exits { get; private set; }
+        public void ExitAction(OutputSelectorItem item)
+        {
+        }
 
-        public bool IsLoaded { get; private set; }
-
-        public void ExitAction(OutputSelectorItem item) => item.Exits++;
-
-        public void Load() => IsLoaded = true;
+        public void Load()
+        {
+        }
     }
 
     /// <summary>

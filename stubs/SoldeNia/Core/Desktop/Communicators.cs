@@ -8,10 +8,7 @@ namespace SoldeNia.Core.Desktop.Communicators
     {
         public ObservableUDPBroadcaster(int port)
         {
-            Port = port;
         }
-
-        public int Port { get; }
     }
 
     public class SoldeNiaObservableSerial
