@@ -476,6 +476,52 @@ namespace com.wibu.cps.rt
         {
             PrimitiveMarshaller.Default = new PrimitiveMarshaller(2, 4, 8);
         }
+
+        /// <summary>
+        /// Reads each field of the boxed struct a from its offset in the layout c.
+        /// </summary>
+        private void TBVciZSJZu6cxS48BK1azzB(ref object a, IntPtr b, LayoutInfo c)
+        {
+            int index = 0;
+            foreach (var field in System.Reflection.RuntimeReflectionExtensions.GetRuntimeFields(a.GetType()).Where(f => !f.IsStatic))
+            {
+                var (layout, offset) = c.Members[index++];
+                object fieldValue = Activator.CreateInstance(field.FieldType);
+                this.ReadValue(ref fieldValue, b + (int)offset, layout);
+                field.SetValue(a, fieldValue);
+            }
+        }
+
+        /// <summary>
+        /// Writes each field of the struct a at its offset in the layout c.
+        /// </summary>
+        private void idb(object a, IntPtr b, LayoutInfo c)
+        {
+            int index = 0;
+            foreach (var field in System.Reflection.RuntimeReflectionExtensions.GetRuntimeFields(a.GetType()).Where(f => !f.IsStatic))
+            {
+                var (layout, offset) = c.Members[index++];
+                this.WriteValue(field.GetValue(a), b + (int)offset, layout);
+            }
+        }
+
+        /// <summary>
+        /// Hands f a zeroed buffer of T's padded size and frees it after.
+        /// </summary>
+        private TResult icr<T, TResult>(Func<IntPtr, int, TResult> f)
+        {
+            int size = (int)this.GetAlignedSize(typeof(T));
+            IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(Math.Max(size, 1));
+            try
+            {
+                System.Runtime.InteropServices.Marshal.Copy(new byte[size], 0, buffer, size);
+                return f(buffer, size);
+            }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+            }
+        }
     }
 
     internal static class CodeMeterRuntime

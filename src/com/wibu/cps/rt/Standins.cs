@@ -1,7 +1,6 @@
 // Stand-ins for the types of the protection runtime that these files name and do not hold. The
 // runtime itself is not here; these keep its names, decode nothing and make nothing readable.
 using System;
-using System.Linq;
 
 namespace com.wibu.cps.rt
 {
@@ -46,10 +45,10 @@ namespace com.wibu.cps.rt
     /// </summary>
     internal class Fw6n_K8fjH7U5
     {
-        private int maxDepth = 64;
-        private int maxTables = 1000000;
-        private bool stringEndCheck = true;
-        private bool alignmentCheck = true;
+        private int maxDepth;
+        private int maxTables;
+        private bool stringEndCheck;
+        private bool alignmentCheck;
 
         internal int jbe() => maxDepth;
         internal void jbf(int value) => maxDepth = value;
@@ -277,57 +276,5 @@ namespace com.wibu.cps.rt
         internal int iyu() => (int)PrimitiveMarshaller.Default.GetLayout(typeof(T)).AlignedSize;
 
         internal T i72ruz79IfKHvmuFR() => value;
-    }
-
-    /// <summary>
-    /// The marshaller's struct paths and its buffer, which the runtime's part of it held.
-    /// </summary>
-    internal partial struct PrimitiveMarshaller
-    {
-        /// <summary>
-        /// Reads each field of the boxed struct a from its offset in the layout c.
-        /// </summary>
-        private void TBVciZSJZu6cxS48BK1azzB(ref object a, IntPtr b, LayoutInfo c)
-        {
-            int index = 0;
-            foreach (var field in System.Reflection.RuntimeReflectionExtensions.GetRuntimeFields(a.GetType()).Where(f => !f.IsStatic))
-            {
-                var (layout, offset) = c.Members[index++];
-                object fieldValue = Activator.CreateInstance(field.FieldType);
-                this.ReadValue(ref fieldValue, b + (int)offset, layout);
-                field.SetValue(a, fieldValue);
-            }
-        }
-
-        /// <summary>
-        /// Writes each field of the struct a at its offset in the layout c.
-        /// </summary>
-        private void idb(object a, IntPtr b, LayoutInfo c)
-        {
-            int index = 0;
-            foreach (var field in System.Reflection.RuntimeReflectionExtensions.GetRuntimeFields(a.GetType()).Where(f => !f.IsStatic))
-            {
-                var (layout, offset) = c.Members[index++];
-                this.WriteValue(field.GetValue(a), b + (int)offset, layout);
-            }
-        }
-
-        /// <summary>
-        /// Hands f a zeroed buffer of T's padded size and frees it after.
-        /// </summary>
-        private TResult icr<T, TResult>(Func<IntPtr, int, TResult> f)
-        {
-            int size = (int)this.GetAlignedSize(typeof(T));
-            IntPtr buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(Math.Max(size, 1));
-            try
-            {
-                System.Runtime.InteropServices.Marshal.Copy(new byte[size], 0, buffer, size);
-                return f(buffer, size);
-            }
-            finally
-            {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
-            }
-        }
     }
 }
