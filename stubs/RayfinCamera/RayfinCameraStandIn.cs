@@ -78,6 +78,9 @@ namespace RayfinCamera
         private async Task HandleAsync(HttpListenerContext context)
         {
             using var response = context.Response;
+            // Each answer closes its connection: kept-alive connections were dropped now and then
+            // under concurrent requests.
+            response.KeepAlive = false;
             try
             {
                 var posted = context.Request.HttpMethod == "POST"
