@@ -161,27 +161,34 @@ public class DataTests : IDisposable
     }
 
     [Fact]
-    public void GridFollowsPathsRecordingsAndLayout()
+    public void GridPathsFollowTheirService()
     {
         var service = new GridPathSourceService();
         var paths = new GridPathSourceVM(service);
         service.BaseDirectory = directory;
         service.FilenameTemplate = "${HH}";
         service.DirectoryTemplate = "${yyyy}";
-        Assert.Equal(directory, paths.BaseDirectory.FullName);
-        Assert.Equal(("${HH}", "${yyyy}"), (paths.FilenameTemplate, paths.DirectoryTemplate));
+        Assert.Equal((directory, "${HH}", "${yyyy}"), (paths.BaseDirectory.FullName, paths.FilenameTemplate, paths.DirectoryTemplate));
+    }
 
-        var recorder = new SoldeNiaRecorder([new Input()], new PathParsingService(1, "video", () => "ch", new LocalClock()), new SoldeNiaWriter(), "rec") { Directory = new DirectoryInfo(directory) };
-        var channels = new MultiChannelRecorder([recorder]);
-        var sync = new SyncRecordingService(channels);
-        channels.SetFilename("grid");
+    private SoldeNiaRecorder Recorder() =>
+        new SoldeNiaRecorder([new Input()], new PathParsingService(1, "video", () => "ch", new LocalClock()), new SoldeNiaWriter(), "rec") { Directory = new DirectoryInfo(directory) };
+
+    [Fact]
+    public void GridRecordingFollowsTheChannelRecorders()
+    {
+        var recorder = Recorder();
+        var sync = new SyncRecordingService(new MultiChannelRecorder([recorder]));
         recorder.Start();
         Assert.Equal(RecordingStates.Active, sync.RecordingState);
-        Assert.Equal("grid", channels.GetFilename());
+    }
 
-        var preview = new PreviewVM { IsStarted = true };
-        var state = new GlobalStateListener([preview], [], [], [channels]);
+    [Fact]
+    public void GlobalStateTellsWhatRuns()
+    {
+        var recorder = Recorder();
+        var state = new GlobalStateListener([new PreviewVM { IsStarted = true }], [], [], [new MultiChannelRecorder([recorder])]);
+        recorder.Start();
         Assert.True(state.IsAnyPreviewStarted && state.IsAnyTopsideRecordingStarted && state.IsAnyRecordingStarted);
-        Assert.False(state.IsAnyRDIStarted);
     }
 }

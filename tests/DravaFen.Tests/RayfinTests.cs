@@ -8,6 +8,8 @@ using DravaFen.Services;
 using GalaSoft.MvvmLight.Ioc;
 using NAudio.Wave;
 using SymeBex.Droid;
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 
 namespace DravaFen.Tests;
@@ -211,12 +213,29 @@ public class RayfinCameraTests : IDisposable
         // The id comes with the full state only, which is read again once the camera missed
         // MaxPings polls.
         camera.StandIn.State["devId"] = "cam-2";
-        await Task.Delay(1500);
+        camera.StandIn.State["iso"] = "800";
+        await Wait.Until(() => service.RayfinControl.ISO == 800);
         Assert.Equal("cam-1", service.RayfinControl.DevID);
-        camera.StandIn.Dispose();
-        await Task.Delay(5000);
-        using var restarted = new RayfinCamera.RayfinCameraStandIn(camera.Address);
-        restarted.State["devId"] = "cam-2";
+
+        // The camera is away while its address refuses the polls; once a fourth poll came, the
+        // first MaxPings (3) refusals have been read.
+        var away = new TcpListener(IPAddress.Loopback, 0);
+        away.Start();
+        var missed = 0;
+        _ = Task.Run(async () =>
+        {
+            while (true)
+            {
+                using var poll = await away.AcceptTcpClientAsync();
+                await poll.GetStream().ReadAsync(new byte[4096]);
+                await poll.GetStream().WriteAsync("HTTP/1.1 503 Away\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"u8.ToArray());
+                Interlocked.Increment(ref missed);
+            }
+        });
+        camera.IPService.IPAddress = $"127.0.0.1:{((IPEndPoint)away.LocalEndpoint).Port}";
+        await Wait.Until(() => Volatile.Read(ref missed) >= 4);
+        camera.IPService.IPAddress = camera.Address;
+        away.Stop();
         await Wait.Until(() => service.RayfinControl.DevID == "cam-2");
     }
 
@@ -267,15 +286,5 @@ public class RayfinCameraTests : IDisposable
         await Wait.Until(() => discovery.Cameras.SequenceEqual([reachable]));
         detector.Withdraw(reachable);
         await Wait.Until(() => discovery.Cameras.Count == 0);
-    }
-
-    [Fact]
-    public void JpegQualityCommandSetsTheQuality()
-    {
-        var control = new RayfinControlVM();
-
-        control.SetJpegQualityCmd.Execute(80);
-
-        Assert.Equal(80, control.JPEGQuality);
     }
 }

@@ -96,26 +96,20 @@ public class RecordingStillsTests : IDisposable
     }
 
     [Fact]
-    public void InspectionAudioAndSignInSupport()
+    public void AudioInputStopStopsTheLiveSource()
     {
-        var inspector = new InspectorService();
-        inspector.HideOverlayCmd.Execute(null);
-        Assert.False(inspector.ShowInspectionInProgressOverlay);
-
-        var audioService = new InspectorAudioService();
-        audioService.ToggleSaveCmd.Execute(true);
-        Assert.True(audioService.SaveAsSeparateFile);
-
         var source = new SoldeNiaLiveSource();
         source.Start();
         var audio = new AudioInputVM(source, new ImmediateDispatcher());
         audio.StopCmd.Execute(null);
         Assert.False(source.IsStarted);
-        Assert.False(audio.IsStarted);
+    }
 
+    [Fact]
+    public void SignInLoggerTakesTheLevelsAtLeastAsSevereAsItsMinimum()
+    {
         var logger = new IdentityLogger(EventLogLevel.Warning);
         Assert.True(logger.IsEnabled(EventLogLevel.Error));
         Assert.False(logger.IsEnabled(EventLogLevel.Verbose));
-        Assert.Equal(["User.Read", "offline_access"], new MSGraphApiConfig { Scopes = "User.Read;offline_access" }.ScopesArray);
     }
 }

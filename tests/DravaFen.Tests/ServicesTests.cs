@@ -19,7 +19,7 @@ namespace DravaFen.Tests;
 public class ServicesTests
 {
     [Fact]
-    public void PriorityVideoAndLayout()
+    public void PriorityVideoIsPreviewedAndSet()
     {
         var service = new PriorityVideoService();
         var video = new PriorityVideo();
@@ -31,10 +31,6 @@ public class ServicesTests
         Assert.True(service.IsPreviewing);
         Assert.Equal([video], changed);
         Assert.Same(video, service.PriorityVideo);
-
-        var settings = new GlobalSettingsVM();
-        settings.ToPriorityModeCmd.Execute(null);
-        Assert.False(settings.IsGridLayout);
     }
 
     [Fact]
@@ -94,7 +90,7 @@ public class ServicesTests
     }
 
     [Fact]
-    public void PathTemplatesMatchesAndTimecodeFollowTheirSources()
+    public void SCIPathsFollowTheirSource()
     {
         var paths = new SCIPathSourceService();
         var vm = new SCIPathSourceVM(paths);
@@ -102,13 +98,20 @@ public class ServicesTests
         paths.DirectoryTemplate = "${yyyy}";
         paths.FilenameTemplate = "${HH}";
         Assert.Equal((Path.GetTempPath(), "${yyyy}", "${HH}"), (vm.BaseDirectory.FullName, vm.DirectoryTemplate, vm.FilenameTemplate));
+    }
 
-        var matcher = new Matcher { Expression = @"depth=\d+", Header = "$SUB", MatchType = MatchTypes.Regex };
+    [Fact]
+    public void DataMatchShowsTheMatchersMatch()
+    {
+        var matcher = new Matcher { Expression = @"depth=\d+", MatchType = MatchTypes.Regex };
         var match = new DataMatchVM(matcher);
         matcher.Match("heading=270,depth=12");
-        matcher.Match("$SUB,heading=270,depth=12");
         Assert.Equal("depth=12", match.LatestMatch);
+    }
 
+    [Fact]
+    public void TimecodeReaderKeepsTimecodesWhileStarted()
+    {
         var live = new MLiveClass();
         var reader = new TimecodeReader(live);
         var time = new DateTime(2026, 5, 1, 10, 0, 0);

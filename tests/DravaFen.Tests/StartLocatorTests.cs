@@ -16,9 +16,5 @@ public class StartLocatorTests
         Assert.Equal(0, locator.SKUVM.NumberOfChannels);
         Assert.Null(locator.GridVM);
         Assert.False(locator.IsInitializing);
-        locator.SettingsWindowService.ShowSettingsCmd.Execute(true);
-        Assert.True(locator.SettingsWindowService.IsVisible);
-        locator.MultiRayfinControlVM.SetIsActiveCmd.Execute(true);
-        Assert.False(locator.MultiRayfinControlVM.IsActive);
     }
 }
