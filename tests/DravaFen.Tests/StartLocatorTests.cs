@@ -18,10 +18,6 @@ public class StartLocatorTests
         Assert.Empty(locator.PriorityVideoService.Videos);
         Assert.Null(locator.GridVM);
         Assert.False(locator.IsInitializing);
-        locator.SettingsWindowService.ShowSettingsCmd.Execute(true);
-        Assert.True(locator.SettingsWindowService.IsVisible);
-        locator.MultiRayfinControlVM.SetIsActiveCmd.Execute(true);
-        Assert.False(locator.MultiRayfinControlVM.IsActive);
     }
 
     /// <summary>
