@@ -226,10 +226,20 @@ public class RayfinCameraTests : IDisposable
         {
             while (true)
             {
-                using var poll = await away.AcceptTcpClientAsync();
-                await poll.GetStream().ReadAsync(new byte[4096]);
-                await poll.GetStream().WriteAsync("HTTP/1.1 503 Away\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"u8.ToArray());
-                Interlocked.Increment(ref missed);
+                var poll = await away.AcceptTcpClientAsync();
+                _ = Task.Run(async () =>
+                {
+                    using (poll)
+                    {
+                        var request = new byte[4096];
+                        var read = await poll.GetStream().ReadAsync(request);
+                        await poll.GetStream().WriteAsync("HTTP/1.1 503 Away\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"u8.ToArray());
+                        if (System.Text.Encoding.ASCII.GetString(request, 0, read).Contains("/api/state "))
+                        {
+                            Interlocked.Increment(ref missed);
+                        }
+                    }
+                });
             }
         });
         camera.IPService.IPAddress = $"127.0.0.1:{((IPEndPoint)away.LocalEndpoint).Port}";
