@@ -96,7 +96,8 @@ public class FeatureTests
         Assert.False(rdi.IsRDIing);
 
         await rdi.ToggleInternalRDIAsync(true);
-        Assert.Equal(rdi.RDIRate.ToString(), camera.StandIn.InternalRDIRate);
+        // The camera is asked for the rate that the RDI runs at, the lowest while none was set.
+        Assert.Equal("0.5", camera.StandIn.InternalRDIRate);
         rdi.StopInternalRDICmd.Execute(null);
         await Wait.Until(() => camera.StandIn.InternalRDIRate == null && !rdi.IsInternalRDIing);
         Directory.Delete(directory, true);

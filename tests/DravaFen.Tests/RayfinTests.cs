@@ -48,13 +48,16 @@ public class MultiRayfinControlTests : IDisposable
         vm.ISODownCmd.Execute(null);
         vm.ExposureStopsUpCmd.Execute(null);
         vm.SetExposureCmd.Execute(true);
+        // The view model follows the cameras: above ISO 50 a step down lowers the ISO, and with
+        // stops above 0 a step up lengthens the shutter.
         vm.ExposureDownCmd.Execute(null);
+        vm.ExposureUpCmd.Execute(null);
         vm.ShutterUpCmd.Execute(null);
         vm.FocusFarCmd.Execute(null);
 
-        Assert.All(Controls, c => Assert.Equal(150, c.ISO));
+        Assert.All(Controls, c => Assert.Equal(100, c.ISO));
         Assert.All(Controls, c => Assert.Equal(1, c.ExposureStops));
-        Assert.All(Controls, c => Assert.Equal(1900000, c.ShutterSpeed));
+        Assert.All(Controls, c => Assert.Equal(2100000, c.ShutterSpeed));
         Assert.All(Controls, c => Assert.Equal(1, c.ShutterSpeedRaw));
         // Focus at its near end zooms out by the lens's speed: 40 - 2 * 5 and 40 - 1 * 5.
         Assert.Equal(30, first.RayfinControl.ZoomValue);

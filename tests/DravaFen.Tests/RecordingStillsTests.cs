@@ -81,7 +81,7 @@ public class RecordingStillsTests : IDisposable
         stills.OnPictureTaken += (s, e) => taken.Add(e);
         stills.PictureTaken += (s, e) => stored++;
 
-        stills.TakePictureCmd.Execute(null);
+        stills.TakePictureCmd.Execute(1);
         await Wait.Until(() => stored == 1);
         Assert.Equal([preview.Frame], taken);
         Assert.Equal(preview.Frame, File.ReadAllBytes(Directory.GetFiles(directory).Single()));

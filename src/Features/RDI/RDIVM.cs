@@ -153,7 +153,8 @@ namespace DravaFen.Features.RDI
         }
 
         /// <summary>
-        /// Starts or stops the camera taking repeated stills at RDIRate onto its own storage.
+        /// Starts or stops the camera taking repeated stills onto its own storage, at the rate that
+        /// the RDI runs at (RDIRate as RDIService.Start keeps it within its bounds).
         /// </summary>
         public async Task ToggleInternalRDIAsync(bool isOn)
         {
@@ -162,7 +163,7 @@ namespace DravaFen.Features.RDI
                 await StopInternalRDI();
                 return;
             }
-            if (await restHelper.PostAsync("api/rdi/start", new Dictionary<string, string> { ["rate"] = rdiRate.ToString(System.Globalization.CultureInfo.InvariantCulture) }))
+            if (await restHelper.PostAsync("api/rdi/start", new Dictionary<string, string> { ["rate"] = service.RDIRate.ToString(System.Globalization.CultureInfo.InvariantCulture) }))
             {
                 IsInternalRDIing = true;
                 RaisePropertyChanged(nameof(IsInternalRDIing));

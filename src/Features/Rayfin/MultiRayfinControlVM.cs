@@ -650,6 +650,11 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
 
         float expectedValue = orig.ExposureValue;
 
+        // The step commands read these, so they follow the camera that changed.
+        iso = orig.ISO;
+        exposureStops = orig.ExposureStops;
+        exposureValue = expectedValue;
+
         
 
         foreach (var r in rayfinControlVMs)

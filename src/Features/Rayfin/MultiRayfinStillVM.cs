@@ -115,6 +115,7 @@ public class MultiRayfinStillVM : ObservableObject
 
         StartRDICmd = new RelayCommand(() =>
         {
+            isMultiRDIing = true;
             foreach (RDIVM r in rDIVMs)
             {
                 // Only idle cameras get a start request.
@@ -149,6 +150,7 @@ public class MultiRayfinStillVM : ObservableObject
                     rDIVM.CurrentRDIType = RDIType.Stereo;
                     await rDIVM.ToggleInRDIAsync(false, false);
                 }
+                isMultiRDIing = false;
             });
         }, keepTargetAlive: true);
 

@@ -20,11 +20,15 @@ namespace DravaFen.Features.Rayfin
         }
 
         /// <summary>
-        /// Has the camera take a still and keep it on its own storage, so no image comes back.
+        /// Has the camera take a still and keep it on its own storage, so no image comes back;
+        /// fails with an IOException when the camera does not take it.
         /// </summary>
         public async Task<byte[]> TakePictureAsync()
         {
-            await restHelper.PostAsync("api/still/internal");
+            if (!await restHelper.PostAsync("api/still/internal"))
+            {
+                throw new System.IO.IOException("The camera did not take the still.");
+            }
             return null;
         }
     }

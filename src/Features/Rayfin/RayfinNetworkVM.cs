@@ -50,7 +50,11 @@ namespace DravaFen.Features.Rayfin
             IPChanged += (s, e) => RayfinNetworkVM_IPChanged();
         }
 
-        public string Gateway => gateway;
+        public string Gateway
+        {
+            get => gateway;
+            set => Set(ref gateway, value);
+        }
 
         public string IPAddress => ipAddress;
 
@@ -65,11 +69,23 @@ namespace DravaFen.Features.Rayfin
         /// </summary>
         private void RayfinNetworkVM_IPChanged() => EnableStaticIP();
 
-        public string DNS2 => dns2;
+        public string DNS2
+        {
+            get => dns2;
+            set => Set(ref dns2, value);
+        }
 
-        public string DNS1 => dns1;
+        public string DNS1
+        {
+            get => dns1;
+            set => Set(ref dns1, value);
+        }
 
-        public string SubnetMask => subnetMask;
+        public string SubnetMask
+        {
+            get => subnetMask;
+            set => Set(ref subnetMask, value);
+        }
 
         /// <summary>
         /// Recovery to DHCP can target a camera control or a serial identifier.

@@ -21,7 +21,8 @@ public class RayfinStillService : IAsyncPictureTaker
     }
 
     /// <summary>
-    /// Has the camera take a still and transfer it; null when the camera does not answer.
+    /// Has the camera take a still and transfer it; fails with an IOException when the camera
+    /// does not answer, as no still came.
     /// </summary>
-    public Task<byte[]> TakePictureAsync() => restHelper.GetBytesAsync("api/still");
+    public async Task<byte[]> TakePictureAsync() => await restHelper.GetBytesAsync("api/still") ?? throw new System.IO.IOException("The camera did not answer.");
 }

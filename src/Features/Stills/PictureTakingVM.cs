@@ -23,7 +23,7 @@ namespace DravaFen.Features.Stills
         /// </summary>
         private bool isTakingPicture;
 
-        private RelayCommand takePictureCmd;
+        private RelayCommand<int> takePictureCmd;
 
         private RelayCommand takeInternalPictureCmd;
 
@@ -37,7 +37,7 @@ namespace DravaFen.Features.Stills
         /// </summary>
         public event EventHandler InternalRayfinPictureSaved;
 
-        public RelayCommand TakePictureCmd  => takePictureCmd;
+        public RelayCommand<int> TakePictureCmd  => takePictureCmd;
 
         public RelayCommand TakeInternalPictureCmd => takeInternalPictureCmd;
 
@@ -47,7 +47,14 @@ namespace DravaFen.Features.Stills
         {
             this.pictureTaker = pictureTaker;
             this.pictureSaver = pictureSaver;
-            takePictureCmd = new RelayCommand(async () => await TakePictureAsync());
+            // Takes as many stills, one after another, as the command's parameter asks for.
+            takePictureCmd = new RelayCommand<int>(async count =>
+            {
+                for (var i = 0; i < count; i++)
+                {
+                    await TakePictureAsync();
+                }
+            });
         }
 
         /// <summary>
