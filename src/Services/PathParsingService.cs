@@ -32,7 +32,7 @@ namespace DravaFen.Services
         }
 
         /// <summary>
-        /// Replaces each ${token} of the template: ${channel}, ${id} and ${type} by the channel's
+        /// Replaces each ${token} of the template: ${channelname}, ${id} and ${type} by the channel's
         /// name, id and type, and any other token by the time source's time in that format, so
         /// ${HH}${mm} gives 1425 at 14:25.
         /// </summary>
@@ -41,7 +41,7 @@ namespace DravaFen.Services
             var now = timeSource.Now();
             return System.Text.RegularExpressions.Regex.Replace(template, @"\$\{([^}]*)\}", m => m.Groups[1].Value switch
             {
-                "channel" => getChannelName(),
+                "channelname" => getChannelName(),
                 "id" => id.ToString(),
                 "type" => type,
                 var format => now.ToString(format),

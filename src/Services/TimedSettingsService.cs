@@ -73,7 +73,7 @@ namespace DravaFen.Services
         {
             foreach (var setting in this.settings.Settings)
             {
-                var stored = this.settingsCrud.Read(setting.GetType().FullName);
+                var stored = this.settingsCrud.Read(Key(setting));
                 if (stored == null)
                 {
                     continue;
@@ -102,10 +102,21 @@ namespace DravaFen.Services
             {
                 foreach (var setting in this.settings.Settings)
                 {
-                    this.settingsCrud.Write(setting.GetType().FullName, JsonConvert.SerializeObject(setting));
+                    this.settingsCrud.Write(Key(setting), JsonConvert.SerializeObject(setting));
                 }
             }
         }
+
+        /// <summary>
+        /// The key a setting is stored under: its type and its primary key (its IId's Id), so that
+        /// the settings of one type that each channel has do not overwrite each other.
+        /// </summary>
+        private static string Key(ISetting setting)
+        {
+            var primaryKey = setting.GetType().GetProperties().FirstOrDefault(p => p.IsDefined(typeof(SymeBex.Attributes.PrimaryKeyAttribute), true));
+            return $"{setting.GetType().FullName}.{primaryKey?.GetValue(setting)}";
+        }
+
         /// <summary>
         /// Runs on a timer thread rather than the UI thread, so Save must tolerate being called off
         /// the dispatcher.

@@ -115,4 +115,74 @@ public class FaultTests : IDisposable
         await Wait.Until(() => network.IsStaticIP);
         Assert.Equal(["255.255.255.0", "192.0.2.1", "192.0.2.53", "192.0.2.54"], new[] { "subnetMask", "gateway", "dns1", "dns2" }.Select(k => camera.StandIn.StaticNetwork[k]));
     }
+
+    [Fact]
+    public async Task RDIWaitsBetweenStillsAtItsHighestRate()
+    {
+        var rdi = new RDIService(new RayfinStillService(camera.Rest), Saver());
+        var saved = 0;
+        rdi.RDIPictureSaved += (s, e) => saved++;
+        var started = DateTime.Now;
+
+        rdi.Start(10, false);
+        await Wait.Until(() => saved >= 10);
+        rdi.Stop();
+
+        // Ten stills at ten a second span nine waits of about a tenth of a second.
+        Assert.True(DateTime.Now - started > TimeSpan.FromMilliseconds(600));
+    }
+
+    [Fact]
+    public void ChannelsSettingsOfOneTypeAreKeptApart()
+    {
+        var store = new FileCRUD(directory);
+        var saved = new SettingsService();
+        saved.Add(new ChannelNameVM { Id = 0, StartChannelOnStartup = true });
+        saved.Add(new ChannelNameVM { Id = 1 });
+        saved.Add(new VideoOutputVM(new SoldeNiaPreview()) { Id = 1, Output = "SDI 2" });
+        new TimedSettingsService(store, saved).Save();
+
+        var first = new ChannelNameVM { Id = 0 };
+        var second = new ChannelNameVM { Id = 1 };
+        var output = new VideoOutputVM(new SoldeNiaPreview()) { Id = 1 };
+        var loaded = new SettingsService();
+        loaded.Add(first);
+        loaded.Add(second);
+        loaded.Add(output);
+        new TimedSettingsService(store, loaded).Load();
+
+        Assert.Equal((true, false), (first.StartChannelOnStartup, second.StartChannelOnStartup));
+        Assert.Equal("SDI 2", output.Output);
+    }
+
+    [Fact]
+    public void UsersStopHoldsUntilTheInputConnectsAgain()
+    {
+        var stream = new StoppingInput();
+        var reconnection = new InputReconnectionService(new PresentationInputVM(stream, "presentation.invalid"));
+
+        reconnection.Input.StopCmd.Execute(null);
+        Assert.False(reconnection.IsReconnecting);
+
+        stream.Connect();
+        stream.Disconnect();
+        Assert.True(reconnection.IsReconnecting);
+        reconnection.StopCmd.Execute(null);
+    }
+
+    [Fact]
+    public async Task OutputsAndInputsUseTheChosenValues()
+    {
+        var writer = new MWriterClass();
+        var rtsp = new RTSPOutputVM([new Input("cam1")], new VideoScalingService(), writer, IPAddress.Loopback) { Resolution = new Size(1280, 720), Framerate = 25, Encoder = "h264" };
+        rtsp.StartCmd.Execute(null);
+        Assert.Equal(("cam1#1280x720@25", "h264"), (writer.Path, writer.Encoder));
+        rtsp.StopCmd.Execute(null);
+
+        var live = new MLiveClass();
+        var ndi = new NDIInputVM(live, new SoldeNiaPreview()) { SelectedSource = "NDI 1" };
+        ndi.StartCmd.Execute(null);
+        await Wait.Until(() => live.IsStarted);
+        Assert.Equal("NDI 1", live.DeviceName);
+    }
 }

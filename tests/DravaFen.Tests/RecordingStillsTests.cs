@@ -54,7 +54,7 @@ public class RecordingStillsTests : IDisposable
     [Fact]
     public void RecorderSettingsShapeTheRecording()
     {
-        var recorder = Recorder("${channel}-dive");
+        var recorder = Recorder("${channelname}-dive");
 
         recorder.EnableTemplating();
         recorder.EnableSplitting();
@@ -66,9 +66,9 @@ public class RecordingStillsTests : IDisposable
         recorder.DisableSplitting();
         recorder.ClearDirectory();
         recorder.Start();
-        Assert.Equal("${channel}-dive", writer.Path);
+        Assert.Equal("${channelname}-dive", writer.Path);
         Assert.Null(writer.SplitTime);
-        Assert.Equal("${channel}-dive", recorder.GetFilename());
+        Assert.Equal("${channelname}-dive", recorder.GetFilename());
     }
 
     [Fact]

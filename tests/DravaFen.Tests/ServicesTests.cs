@@ -73,7 +73,7 @@ public class ServicesTests
         Assert.True(channel.StartChannelOnStartup);
         Assert.Equal(1, loadedEvents);
 
-        store.Write(typeof(ChannelNameVM).FullName, "{ not json");
+        store.Write(typeof(ChannelNameVM).FullName + ".0", "{ not json");
         service.Load();
         Assert.Single(errors);
         Assert.Equal(2, loadedEvents);

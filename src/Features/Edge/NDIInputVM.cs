@@ -30,7 +30,11 @@ namespace DravaFen.Features.Edge
 
         public RelayCommand StopCmd { get; }
 
-        public string SelectedSource => selectedSource;
+        public string SelectedSource
+        {
+            get => selectedSource;
+            set => Set(ref selectedSource, value);
+        }
 
         public ObservableCollection<string> Sources { get; }
 

@@ -149,8 +149,8 @@ namespace DravaFen.Features.RDI
         }
 
         /// <summary>
-        /// Takes and saves a still every 1/RDIRate seconds, less the time the still took and the
-        /// drift compensation, until cancelled or a still fails.
+        /// Takes and saves a still every 1/RDIRate seconds, less the time the still took and each
+        /// still's share of the drift compensation, until cancelled or a still fails.
         /// </summary>
         private async Task CaptureAsync(CancellationToken token)
         {
@@ -175,7 +175,9 @@ namespace DravaFen.Features.RDI
                 pictureCount++;
                 RDIPictureSaved?.Invoke(this, EventArgs.Empty);
                 MeasureRate(DateTime.Now);
-                var wait = interval - (DateTime.Now - started) - rdiDriftCompensation;
+                // The compensation is the drift over the whole window, so each still of the
+                // window takes its share.
+                var wait = interval - (DateTime.Now - started) - rdiDriftCompensation / (RDIRate * QueueMaxSeconds);
                 if (wait > TimeSpan.Zero)
                 {
                     try

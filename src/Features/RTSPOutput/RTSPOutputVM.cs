@@ -87,10 +87,18 @@ namespace DravaFen.Features.RTSPOutput
         }));
 
         [JsonIgnore]
-        public Size Resolution => resolution;
+        public Size Resolution
+        {
+            get => resolution;
+            set => Set(ref resolution, value);
+        }
 
         [JsonIgnore]
-        public string Encoder => encoder;
+        public string Encoder
+        {
+            get => encoder;
+            set => Set(ref encoder, value);
+        }
 
         public bool? IsStarted => isStarted;
 
@@ -117,7 +125,11 @@ namespace DravaFen.Features.RTSPOutput
         }));
 
         [JsonIgnore]
-        public double Framerate => framerate;
+        public double Framerate
+        {
+            get => framerate;
+            set => Set(ref framerate, value);
+        }
 
         [JsonIgnore]
         public IEnumerable<string> Encoders { get; }

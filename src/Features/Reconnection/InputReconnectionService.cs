@@ -99,11 +99,13 @@ namespace DravaFen.Features.Reconnection
             }
         }
         /// <summary>
-        /// Only records that the user stopped the input; nothing here clears the flag again.
+        /// Records that the user stopped the input, until it connects again, and ends the retries
+        /// that the disconnect of the stop started.
         /// </summary>
         void Input_UserStopped(object? sender, EventArgs e)
         {
             userStopped = true;
+            StopReconnection();
         }
         /// <summary>
         /// A disconnect starts reconnection, and a later connect stops it, so the two handlers keep
@@ -116,6 +118,7 @@ namespace DravaFen.Features.Reconnection
 
         void Input_Connected(object? sender, EventArgs e)
         {
+            userStopped = false;
             StopReconnection();
         }
     }

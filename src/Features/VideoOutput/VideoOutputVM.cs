@@ -77,12 +77,16 @@ namespace DravaFen.Features.VideoOutput
                                       ??= new RelayCommand(this.Stop);
 
         /// <summary>
-        /// Gets the output.
+        /// Gets or sets the output.
         /// </summary>
         /// <value>
         /// The output.
         /// </value>
-        public string Output => this.output;
+        public string Output
+        {
+            get => this.output;
+            set => this.Set(ref this.output, value);
+        }
 
         /// <summary>
         /// Gets the selectable outputs.
