@@ -54,7 +54,7 @@ public class RecordingStillsTests : IDisposable
     [Fact]
     public void RecorderSettingsShapeTheRecording()
     {
-        var recorder = Recorder("${channel}-dive");
+        var recorder = Recorder("${channelname}-dive");
 
         recorder.EnableTemplating();
         recorder.EnableSplitting();
@@ -66,9 +66,9 @@ public class RecordingStillsTests : IDisposable
         recorder.DisableSplitting();
         recorder.ClearDirectory();
         recorder.Start();
-        Assert.Equal("${channel}-dive", writer.Path);
+        Assert.Equal("${channelname}-dive", writer.Path);
         Assert.Null(writer.SplitTime);
-        Assert.Equal("${channel}-dive", recorder.GetFilename());
+        Assert.Equal("${channelname}-dive", recorder.GetFilename());
     }
 
     [Fact]
@@ -81,7 +81,7 @@ public class RecordingStillsTests : IDisposable
         stills.OnPictureTaken += (s, e) => taken.Add(e);
         stills.PictureTaken += (s, e) => stored++;
 
-        stills.TakePictureCmd.Execute(null);
+        stills.TakePictureCmd.Execute(1);
         await Wait.Until(() => stored == 1);
         Assert.Equal([preview.Frame], taken);
         Assert.Equal(preview.Frame, File.ReadAllBytes(Directory.GetFiles(directory).Single()));
