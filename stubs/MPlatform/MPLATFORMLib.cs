@@ -118,6 +118,8 @@ namespace MPLATFORMLib
     {
         public string Path { get; private set; }
 
+        public string Encoder { get; private set; }
+
         public string RTSPPort { get; private set; }
 
         public bool IsWriting { get; private set; }
@@ -125,6 +127,7 @@ namespace MPLATFORMLib
         public void Init(string path, string encoder, int flags)
         {
             Path = path;
+            Encoder = encoder;
         }
 
         public void AddRTSPStreaming(string port)

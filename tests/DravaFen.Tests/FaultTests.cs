@@ -183,6 +183,6 @@ public class FaultTests : IDisposable
         var ndi = new NDIInputVM(live, new SoldeNiaPreview()) { SelectedSource = "NDI 1" };
         ndi.StartCmd.Execute(null);
         await Wait.Until(() => live.IsStarted);
-        Assert.Equal("NDI 1", live.DeviceName);
+        Assert.Equal("NDI 1", live.Device.Name);
     }
 }
