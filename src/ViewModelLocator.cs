@@ -1,5 +1,6 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Ioc;
+using Microsoft.AspNetCore.SignalR.Client;
 using SoldeNia.Core;
 using SoldeNia.Core.Communicators;
 using SoldeNia.Core.Desktop.Services;
@@ -352,6 +353,29 @@ namespace DravaFen
         private readonly List<PresentationInputVM> cloudSources = new List<PresentationInputVM>();
         private readonly List<DravaFen.Features.Reconnection.InputReconnectionService> reconnections = new List<DravaFen.Features.Reconnection.InputReconnectionService>();
 
+        // The program-wide parts that have no holder of their own, and the channels' parts that
+        // they are made over.
+        internal readonly List<DravaFen.Features.DataSync.EmbeddedDataInput> dataInputs = new List<DravaFen.Features.DataSync.EmbeddedDataInput>();
+        internal readonly List<DravaFen.Features.DataSync.DataMixer> dataMixers = new List<DravaFen.Features.DataSync.DataMixer>();
+        internal readonly List<DravaFen.Features.DataSync.TimecodeMixer> timecodeMixers = new List<DravaFen.Features.DataSync.TimecodeMixer>();
+        internal readonly List<(FrameGrabService, IPathParsingService)> frameGrabServices = new List<(FrameGrabService, IPathParsingService)>();
+        private readonly List<(DravaFen.API.Interfaces.IInspectionFramegrabService, PreviewVM)> inspectionFramegrabServices = new List<(DravaFen.API.Interfaces.IInspectionFramegrabService, PreviewVM)>();
+        private readonly List<SoldeNiaPreview> soldeNiaPreviews = new List<SoldeNiaPreview>();
+        private readonly List<EdgeOutputService> edgeOutputServices = new List<EdgeOutputService>();
+        private readonly List<SignalRSendingService> signalRSendingServices = new List<SignalRSendingService>();
+        internal readonly List<SoldeNia.WebRTC.Viewer.TimecodeReader> timecodeReaders = new List<SoldeNia.WebRTC.Viewer.TimecodeReader>();
+        private readonly List<DravaFen.Features.Nexus.NexusOverlayer> nexusOverlayers = new List<DravaFen.Features.Nexus.NexusOverlayer>();
+        internal readonly SymeBex.Droid.ZeroConfDetector zeroConfDetector = new SymeBex.Droid.ZeroConfDetector();
+        internal DravaFen.Features.Rayfin.RayfinZeroConfDetectionService rayfinZeroConfDetectionService;
+        internal DataTimeSource dataTimeSource;
+        internal DravaFen.Features.Grid.MultiChannelRecorder multiChannelRecorder;
+        internal DravaFen.Features.Grid.SyncRecordingService syncRecordingService;
+        internal MultiFramegrabService multiFramegrabService;
+        internal DravaFen.Features.VideoSync.StreamSyncVM streamSyncVM;
+        internal SymeBex.Overlay.ViewModels.Overlays.DataMatchVM dataMatchVM;
+        private Microsoft.AspNetCore.SignalR.Client.HubConnection hubConnection;
+        private DirectoryService directoryService;
+
         /// <summary>
         /// Each channel's media capture for its stills: the one that has the camera keep them
         /// while the camera stores locally, the one that brings them topside otherwise.
@@ -376,8 +400,8 @@ namespace DravaFen
             dataOutput = new DataRelayService();
             compositeNexusTimeSource = new CompositeNexusTimeSource([]);
             timeSource = compositeNexusTimeSource;
-            dataTimeSourceVM = new DataTimeSourceVM(new DataTimeSource());
-            timecodeInput = new DravaFen.Features.DataSync.EmbeddedTimecodeInput(new SoldeNiaStreamInput(), timeSource);
+            dataTimeSource = new DataTimeSource(dataInputs);
+            dataTimeSourceVM = new DataTimeSourceVM(dataTimeSource);
             audioInputVM = new AudioInputVM(new SoldeNiaLiveSource(), dispatcher);
             settingsService = new TimedSettingsService(new SoldeNia.Standard.Interfaces.FileCRUD(DravaFen.Settings.Paths.SettingsPaths.GetSettingsDirectory()), settings);
             onvifCameraService = new FilteredOnvifCameraService("SeaVision");
@@ -387,6 +411,24 @@ namespace DravaFen
             recorders = new ConcurrentBag<SoldeNiaRecorder>();
             rdiServices = new ConcurrentBag<RDIService>();
             picturePathServices = new ConcurrentBag<PathService>();
+            pathSourceServices = new ConcurrentBag<SCIPathSourceService>();
+            sources = new ConcurrentBag<EdgeSource>();
+            hubConnection = new HubConnectionBuilder().WithUrl($"http://{System.Net.IPAddress.Loopback}").WithAutomaticReconnect(new DravaFen.Models.ForeverRetryPolicy()).Build();
+            clientHubConnectionService = new ClientHubConnectionService(hubConnection);
+            dataLoggingService = new DataLoggingService(timeSource, dataInputs);
+            dataLoggingVM = new DataLoggingVM(dataLoggingService);
+            multiChannelRecorder = new DravaFen.Features.Grid.MultiChannelRecorder(recorders);
+            syncRecordingService = new DravaFen.Features.Grid.SyncRecordingService(multiChannelRecorder, new DravaFen.Features.Grid.MultiChannelFramegrabber(frameGrabServices), dataLoggingService);
+            gridService = new GridService(new DravaFen.Features.Grid.GlobalStateListener(priorityVideos.Select(v => v.PreviewVM), rdiServices, priorityVideos.Select(v => v.RecordingSelectionService), recorders), new DravaFen.Features.Grid.GridRecordingVM(syncRecordingService));
+            audioService = new InspectorAudioService();
+            inspectorService = new InspectorService(audioService, syncRecordingService);
+            multiFramegrabService = new MultiFramegrabService(inspectionFramegrabServices);
+            rayfinZeroConfDetectionService = new DravaFen.Features.Rayfin.RayfinZeroConfDetectionService(zeroConfDetector, dispatcher);
+            rayfinDetectionService = new RayfinDetectionService(rayfinZeroConfDetectionService);
+            multiChannelEdgeOutputVM = new MultiChannelEdgeOutputVM(priorityVideos.Select(v => v.EdgeOutputVM));
+            streamSyncVM = new DravaFen.Features.VideoSync.StreamSyncVM(soldeNiaPreviews, priorityVideos.SelectMany(v => v.SoldeNiaStreamingVM.Streamers));
+            dataMatchVM = new SymeBex.Overlay.ViewModels.Overlays.DataMatchVM(new SymeBex.Communicators.Matcher());
+            directoryService = new DirectoryService();
 
             var channels = skuVM.NumberOfChannels;
             for (var i = 0; i < channels; i++)
@@ -400,8 +442,8 @@ namespace DravaFen
             multiRayfinRecordingVM = new MultiRayfinRecordingVM(priorityVideos.Select(v => v.RecordingSelectionService));
             multiInputReconnectionService = new MultiInputReconnectionService(dispatcher, reconnections);
             accessCodeServicemyVar = new AccessCodeService(dispatcher, cloudSources, priorityVideos.Select(v => v.InputMonitorService), priorityVideos, null);
-            dataLoggingService = new DataLoggingService(timeSource, []);
-            dataLoggingVM = new DataLoggingVM(dataLoggingService);
+            edgeSourcesService = new EdgeSourcesService(dispatcher, edgeOutputServices.Select(o => (o, (Func<string>)(() => o.Address))).ToArray(), sources);
+            edgeServerVM = new EdgeServerVM(dispatcher, edgeSourcesService, edgeServerModel);
             // The grid and the channels' start-up are made only when there are channels.
             if (channels > 0)
             {
@@ -443,6 +485,17 @@ namespace DravaFen
             var preview = new PreviewVM();
             var soldeNiaPreview = new SoldeNiaPreview();
             var scaler = new VideoScalingService();
+            var live = new MPLATFORMLib.MLiveClass();
+            var mixer = new MPLATFORMLib.MMixerClass();
+            dataInputs.Add(input);
+            dataLoggingService.Add(input);
+            dataMixers.Add(new DravaFen.Features.DataSync.DataMixer(mixer, dataOutput));
+            timecodeMixers.Add(new DravaFen.Features.DataSync.TimecodeMixer(mixer, timeSource));
+            soldeNiaPreviews.Add(soldeNiaPreview);
+            frameGrabServices.Add((new FrameGrabService(preview), new PathParsingService(id, "still", () => name.ChannelName, timeSource)));
+            signalRSendingServices.Add(new SignalRSendingService(hubConnection, input));
+            timecodeReaders.Add(new SoldeNia.WebRTC.Viewer.TimecodeReader(live));
+            nexusOverlayers.Add(new DravaFen.Features.Nexus.NexusOverlayer(preview));
 
             var picturePath = new PathService(id, new PathParsingService(id, "still", () => name.ChannelName, timeSource));
             picturePathServices.Add(picturePath);
@@ -451,6 +504,7 @@ namespace DravaFen
             var taker = new RayfinStillService(rest);
             var stills = new PictureTakingVM(taker, saver);
             pictureVMs.Add((picturePathVM, stills, preview));
+            inspectionFramegrabServices.Add((new InspectionFramegrabService(stills), preview));
             var rdi = new RDIService(taker, saver);
             rdiServices.Add(rdi);
             var rdiVM = new RDIVM(rdi, rest);
@@ -458,14 +512,19 @@ namespace DravaFen
             var recorder = new SoldeNiaRecorder([input], new PathParsingService(id, "video", () => name.ChannelName, timeSource), new SoldeNiaWriter(), "${yyyyMMdd_HHmmss}_${id}") { Directory = videos };
             recorder.EnableTemplating();
             recorders.Add(recorder);
+            multiChannelRecorder.Add(recorder);
             var recordingVM = new SoldeNiaRecorderVM(recorder) { Id = id };
             recordingVMs.Add(recordingVM);
-            var capture = new DravaFen.MediaCaptureWizard.MediaCaptureService(dispatcher, null, () => globalSettings, stills, rdiVM, recordingVM) { Id = id };
+            var pathSource = new SCIPathSourceService();
+            pathSourceServices.Add(pathSource);
+            var capture = new DravaFen.MediaCaptureWizard.MediaCaptureService(dispatcher, null, () => globalSettings, stills, rdiVM, recordingVM) { Id = id, PathSourceVM = new SCIPathSourceVM(pathSource) };
             var internalCapture = new DravaFen.MediaCaptureWizard.MediaCaptureService(dispatcher, null, () => globalSettings, new PictureTakingVM(new RayfinInternalStillService(rest), saver), rdiVM, recordingVM) { Id = id };
             stillCaptures.Add(() => storage.UseLocalRayfin ? internalCapture : capture);
             cloudSources.Add(cloudSource);
             reconnections.Add(new DravaFen.Features.Reconnection.InputReconnectionService(cloudSource));
 
+            var edgeOutput = new EdgeOutputService(edgeServerModel, [input], scaler, () => hubConnection, null, new EdgeDataOutputService());
+            edgeOutputServices.Add(edgeOutput);
             var video = new PriorityVideo
             {
                 ID = id,
@@ -479,9 +538,9 @@ namespace DravaFen
                 RecordingSelectionService = new RecordingSelectionService(recorder, new RayfinInternalRecorder(rest), true),
                 SoldeNiaStreamingVM = DravaFen.Factories.CloudStreamingFactory.GetCloudStreamingVM([input], name),
                 RTSPOutputVM = new DravaFen.Features.RTSPOutput.RTSPOutputVM([input], scaler, new MPLATFORMLib.MWriterClass(), System.Net.IPAddress.Loopback) { Id = id },
-                NDIInputVM = new NDIInputVM(new MPLATFORMLib.MLiveClass(), soldeNiaPreview),
+                NDIInputVM = new NDIInputVM(live, soldeNiaPreview),
                 NDIOutputVM = new NDIOutputVM(id, soldeNiaPreview),
-                EdgeOutputVM = new EdgeWebRTCOutputVM(new EdgeOutputService(edgeServerModel, [input], scaler, null, null, new EdgeDataOutputService())) { Id = id },
+                EdgeOutputVM = new EdgeWebRTCOutputVM(edgeOutput) { Id = id },
                 EdgeInputVM = new EdgeWebRTCInputVM(input) { Id = id },
                 OrphieInputVM = new DravaFen.Features.Orphie.OrphieInputVM(id),
                 EthernetInputVM = new DravaFen.Features.STR.STRSeaViewInputVM(id, (FilteredOnvifCameraService)onvifCameraService),

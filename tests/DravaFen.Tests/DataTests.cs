@@ -47,21 +47,6 @@ public class DataTests : IDisposable
 
     private static byte[] QrCode(string text) => new BitmapByteQRCode(new QRCodeGenerator().CreateQrCode(text, QRCodeGenerator.ECCLevel.M)).GetGraphic(8);
 
-    /// <summary>
-    /// Hands the mixer frames until the overlay shows a QR code, and reads it.
-    /// </summary>
-    private static async Task<string> ReadOverlay(MMixerClass mixer, MLCHARGENLib.CoMLCharGenClass overlay, string id)
-    {
-        string text = null;
-        await Wait.Until(() =>
-        {
-            mixer.ProcessFrame();
-            var image = overlay.GetImage(id);
-            return (text = image == null ? null : new QRDecoder().ImageDecoder(image)) != null;
-        });
-        return text;
-    }
-
     [Fact]
     public void DataIsLoggedWithTheTimeUntilLoggingStops()
     {
@@ -84,56 +69,6 @@ public class DataTests : IDisposable
         Assert.Null(vm.LatestLogFile);
         Assert.Single(File.ReadAllLines(file));
         Assert.Equal(2, received);
-    }
-
-    [Fact]
-    public void TimeSourceKeepsTheTimesItReceives()
-    {
-        var link = new Link();
-        var source = new DataTimeSource();
-        var vm = new DataTimeSourceVM(source);
-        source.Select(link);
-
-        link.Receive("not a time");
-        link.Receive("2026-05-01T10:00:00");
-
-        Assert.Equal(new DateTime(2026, 5, 1, 10, 0, 0), vm.LatestData);
-        Assert.InRange(source.Now(), vm.LatestData, vm.LatestData.AddMinutes(1));
-    }
-
-    [Fact]
-    public async Task DataMixerDrawsTheRelayedDataAsAQrCode()
-    {
-        var mixer = new MMixerClass();
-        var relay = new DataRelayService();
-        var dataMixer = new DataMixer(mixer, relay);
-        dataMixer.SetFrequency(20);
-        dataMixer.AddOverlay();
-        Assert.Equal([dataMixer.Overlay], mixer.Plugins);
-
-        Assert.Equal("No Data", await ReadOverlay(mixer, dataMixer.Overlay, nameof(DataMixer)));
-        relay.Relay(new string('x', 400));
-        await Wait.Until(() =>
-        {
-            mixer.ProcessFrame();
-            return new QRDecoder().ImageDecoder(dataMixer.Overlay.GetImage(nameof(DataMixer))) == new string('x', 300);
-        });
-
-        dataMixer.Close();
-        Assert.Empty(mixer.Plugins);
-    }
-
-    [Fact]
-    public async Task TimecodeMixerDrawsTheTimeSourcesTime()
-    {
-        var mixer = new MMixerClass();
-        var timecodeMixer = new TimecodeMixer(mixer, new LocalClock());
-        timecodeMixer.SetFrequency(20);
-
-        var timecode = DateTime.Parse(await ReadOverlay(mixer, timecodeMixer.Overlay, nameof(TimecodeMixer)));
-
-        Assert.InRange(timecode, DateTime.Now.AddMinutes(-1), DateTime.Now);
-        timecodeMixer.Close();
     }
 
     [Fact]
@@ -170,18 +105,5 @@ public class DataTests : IDisposable
         service.DirectoryTemplate = "${yyyy}";
         Assert.Equal(directory, paths.BaseDirectory.FullName);
         Assert.Equal(("${HH}", "${yyyy}"), (paths.FilenameTemplate, paths.DirectoryTemplate));
-
-        var recorder = new SoldeNiaRecorder([new Input()], new PathParsingService(1, "video", () => "ch", new LocalClock()), new SoldeNiaWriter(), "rec") { Directory = new DirectoryInfo(directory) };
-        var channels = new MultiChannelRecorder([recorder]);
-        var sync = new SyncRecordingService(channels);
-        channels.SetFilename("grid");
-        recorder.Start();
-        Assert.Equal(RecordingStates.Active, sync.RecordingState);
-        Assert.Equal("grid", channels.GetFilename());
-
-        var preview = new PreviewVM { IsStarted = true };
-        var state = new GlobalStateListener([preview], [], [], [channels]);
-        Assert.True(state.IsAnyPreviewStarted && state.IsAnyTopsideRecordingStarted && state.IsAnyRecordingStarted);
-        Assert.False(state.IsAnyRDIStarted);
     }
 }

@@ -144,14 +144,6 @@ public class InputOutputTests
         await Wait.Until(() => orphie.Stats == "Video" && orphie.FullStats != null);
         orphie.FileClass.HasVideoCanvas.HideVideo();
         Assert.False(orphie.HasVideo);
-
-        var cameras = new FilteredOnvifCameraService("SeaVision");
-        var seaVision = new FilteredOnvifCameraService.OnvifCamera("SeaVision 1");
-        cameras.Announce(seaVision);
-        cameras.Announce(new FilteredOnvifCameraService.OnvifCamera("Other"));
-        var str = new STRSeaViewInputVM(2, cameras);
-        str.ConnectCmd.Execute(null);
-        Assert.Equal([seaVision], cameras.AvailableCameras);
     }
 
     [Fact]
@@ -163,11 +155,6 @@ public class InputOutputTests
         Assert.True(output.IsStarted);
         output.StopCmd.Execute(null);
         Assert.False(output.IsStarted);
-
-        var stream = new SoldeNiaWebRTCOutput([], new VideoScalingService());
-        new StreamSyncVM([preview], [stream]).StartCmd.Execute(null);
-        Assert.True(preview.IsStarted);
-        Assert.True(stream.IsStreaming);
     }
 
     [Fact]

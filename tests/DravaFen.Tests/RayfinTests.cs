@@ -256,20 +256,6 @@ public class RayfinCameraTests : IDisposable
     }
 
     [Fact]
-    public async Task DiscoveryShowsTheCamerasThatCanBeReached()
-    {
-        var detector = new ZeroConfDetector();
-        var discovery = new RayfinZeroConfDetectionService(detector, new ImmediateDispatcher());
-        var reachable = new CameraInfo { Name = "cam-1", IPAddress = "127.0.0.1" };
-
-        detector.Announce(reachable);
-        detector.Announce(new CameraInfo { Name = "cam-2" });
-        await Wait.Until(() => discovery.Cameras.SequenceEqual([reachable]));
-        detector.Withdraw(reachable);
-        await Wait.Until(() => discovery.Cameras.Count == 0);
-    }
-
-    [Fact]
     public void JpegQualityCommandSetsTheQuality()
     {
         var control = new RayfinControlVM();

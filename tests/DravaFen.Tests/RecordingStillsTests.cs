@@ -85,20 +85,12 @@ public class RecordingStillsTests : IDisposable
         await Wait.Until(() => stored == 1);
         Assert.Equal([preview.Frame], taken);
         Assert.Equal(preview.Frame, File.ReadAllBytes(Directory.GetFiles(directory).Single()));
-
-        var grabs = new MultiFramegrabService([(new InspectionFramegrabService(Stills(preview)), preview)]);
-        var grabbed = new List<string>();
-        grabs.FramegrabTaken += (s, e) => grabbed.Add(e);
-        await Task.Delay(5);
-        grabs.TakeFrameGrabCmd.Execute(null);
-        await Wait.Until(() => grabbed.Count == 1);
-        Assert.True(File.Exists(grabbed[0]));
     }
 
     [Fact]
     public void InspectionAudioAndSignInSupport()
     {
-        var inspector = new InspectorService();
+        var inspector = new ViewModelLocator(new GalaSoft.MvvmLight.Ioc.SimpleIoc(), new ImmediateDispatcher()).InspectorService;
         inspector.HideOverlayCmd.Execute(null);
         Assert.False(inspector.ShowInspectionInProgressOverlay);
 

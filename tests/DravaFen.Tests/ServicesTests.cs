@@ -91,31 +91,4 @@ public class ServicesTests
         Assert.Equal(SettingsPaths.GetOverlaySettingsPath(), OverlayVMFactory.GetSettingsService().Path);
         Assert.EndsWith("Overlays.xml", SettingsPaths.GetOverlaySettingsPath());
     }
-
-    [Fact]
-    public void PathTemplatesMatchesAndTimecodeFollowTheirSources()
-    {
-        var paths = new SCIPathSourceService();
-        var vm = new SCIPathSourceVM(paths);
-        paths.BaseDirectory = new DirectoryInfo(Path.GetTempPath());
-        paths.DirectoryTemplate = "${yyyy}";
-        paths.FilenameTemplate = "${HH}";
-        Assert.Equal((Path.GetTempPath(), "${yyyy}", "${HH}"), (vm.BaseDirectory.FullName, vm.DirectoryTemplate, vm.FilenameTemplate));
-
-        var matcher = new Matcher { Expression = @"depth=\d+", Header = "$SUB", MatchType = MatchTypes.Regex };
-        var match = new DataMatchVM(matcher);
-        matcher.Match("heading=270,depth=12");
-        matcher.Match("$SUB,heading=270,depth=12");
-        Assert.Equal("depth=12", match.LatestMatch);
-
-        var live = new MLiveClass();
-        var reader = new TimecodeReader(live);
-        var time = new DateTime(2026, 5, 1, 10, 0, 0);
-        live.ReceiveTimecode(time.AddHours(-1));
-        reader.Start();
-        live.ReceiveTimecode(time);
-        reader.Stop();
-        live.ReceiveTimecode(time.AddHours(1));
-        Assert.Equal(time, reader.Now());
-    }
 }

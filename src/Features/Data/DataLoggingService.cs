@@ -56,8 +56,16 @@ namespace DravaFen.Features.Data
             this.timeSourceService = timeSourceService;
             foreach (var input in inputs)
             {
-                input.DataReceived += (s, data) => Log(data);
+                Add(input);
             }
+        }
+
+        /// <summary>
+        /// Logs the data that this input sends too.
+        /// </summary>
+        public void Add(ISenderReceiver<CommunicationData> input)
+        {
+            input.DataReceived += (s, data) => Log(data);
         }
 
         /// <summary>

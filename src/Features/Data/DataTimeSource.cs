@@ -16,6 +16,19 @@ public class DataTimeSource : ITimeSourceService
     private DateTime receivedAt;
 
     /// <summary>
+    /// Keeps the times of the input selected from these.
+    /// </summary>
+    public DataTimeSource(IEnumerable<ISenderReceiver<CommunicationData>> inputs)
+    {
+        Inputs = inputs;
+    }
+
+    /// <summary>
+    /// The inputs that the times can be taken from.
+    /// </summary>
+    public IEnumerable<ISenderReceiver<CommunicationData>> Inputs { get; }
+
+    /// <summary>
     /// Raised with each time received from the input.
     /// </summary>
     public event EventHandler<DateTime> TimeReceived;

@@ -40,6 +40,16 @@ namespace DravaFen.Features.Edge
         private RelayCommand refreshCmd;
 
         /// <summary>
+        /// Configures the edge server of the model, whose sources the sources service follows.
+        /// </summary>
+        public EdgeServerVM(IDispatcher dispatcher, EdgeSourcesService edgeSourcesService, EdgeServerModel model)
+        {
+            this.dispatcher = dispatcher;
+            this.edgeSourcesService = edgeSourcesService;
+            this.model = model;
+        }
+
+        /// <summary>
         /// Not serialized; it is null until a network stats service is attached.
         /// </summary>
         [JsonIgnore]

@@ -27,6 +27,16 @@ namespace DravaFen.Features.Edge
         private bool isConnected;
         private PeerService peerService;
 
+        /// <summary>
+        /// Follows the sources of the edge server for the outputs, each with its address.
+        /// </summary>
+        public EdgeSourcesService(IDispatcher dispatcher, (EdgeOutputService output, Func<string?> address)[] outputs, IEnumerable<EdgeSource> sourceRepo)
+        {
+            this.dispatcher = dispatcher;
+            this.outputs = outputs;
+            this.sourceRepo = sourceRepo;
+        }
+
         public event EventHandler<IEnumerable<EdgeSource>>? EdgeSourcesChanged;
 
         public bool IsConnected => isConnected;

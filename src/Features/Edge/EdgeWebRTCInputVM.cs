@@ -66,11 +66,16 @@ namespace DravaFen.Features.Edge
         public int Id { get; set; }
 
         /// <summary>
-        /// Receives from the edge server through the source.
+        /// Receives from the edge server through the source, and passes on the changes of the
+        /// source's properties.
         /// </summary>
         public EdgeWebRTCInputVM(IDataStreamInput source)
         {
             this.source = source;
+            if (source is System.ComponentModel.INotifyPropertyChanged notifying)
+            {
+                notifying.PropertyChanged += PropertChanged;
+            }
         }
 
         /// <summary>

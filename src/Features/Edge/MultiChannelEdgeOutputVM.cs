@@ -36,6 +36,14 @@ namespace DravaFen.Features.Edge
         private RelayCommand stopCmd;
 
         /// <summary>
+        /// Groups the channels' edge outputs.
+        /// </summary>
+        public MultiChannelEdgeOutputVM(IEnumerable<EdgeWebRTCOutputVM> outputVMs)
+        {
+            this.outputVMs = outputVMs;
+        }
+
+        /// <summary>
         /// A single flag for the whole group, not one per channel.
         /// </summary>
         public bool IsStreaming => isStreaming;

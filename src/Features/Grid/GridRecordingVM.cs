@@ -39,6 +39,14 @@ namespace DravaFen.Features.Grid
         private RelayCommand stopRDICmd;
         private RelayCommand takeFramegrabsCmd;
 
+        /// <summary>
+        /// Records all channels in step through the synchronised recording.
+        /// </summary>
+        public GridRecordingVM(SyncRecordingService syncRecordingService)
+        {
+            this.syncRecordingService = syncRecordingService;
+        }
+
         [PrimaryKey]
         public int Id { get; set; }
         /// <summary>

@@ -10,6 +10,15 @@ namespace DravaFen.Features.Grid
     /// </summary>
     public class GridService
     {
+        /// <summary>
+        /// Holds the grid's state listener and its recording.
+        /// </summary>
+        public GridService(GlobalStateListener globalStateListener, GridRecordingVM gridRecordingVM)
+        {
+            GlobalStateListener = globalStateListener;
+            GridRecordingVM = gridRecordingVM;
+        }
+
         public GridRecordingVM GridRecordingVM { get; }
         public GridMixerService GridMixerService { get; }
         public GridRecordingVM ClipRecordingVM { get; }

@@ -22,6 +22,14 @@ public class MultiChannelFramegrabber
     private readonly IEnumerable<RDIVM> rdiVMs;
     private readonly ITimeSourceService timeSource;
     /// <summary>
+    /// Grabs through each channel's frame grabber, named by its path parser.
+    /// </summary>
+    public MultiChannelFramegrabber(IEnumerable<(FrameGrabService frameGrabService, IPathParsingService pathService)> frameGrabServices)
+    {
+        this.frameGrabServices = frameGrabServices;
+    }
+
+    /// <summary>
     /// Template used to name the stills taken.
     /// </summary>
     public string PathTemplate { get; set; }

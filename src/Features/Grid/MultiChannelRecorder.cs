@@ -34,9 +34,18 @@ public class MultiChannelRecorder : IRecorder
         this.recorders = recorders;
         foreach (var recorder in recorders)
         {
-            recorder.RecordingStateChanged += Recorder_RecordingStateChanged;
-            recorder.RecordingDurationChanged += Recorder_RecordingDurationChanged;
+            Add(recorder);
         }
+    }
+
+    /// <summary>
+    /// Follows a channel recorder: its state, its duration and the files it starts.
+    /// </summary>
+    public void Add(SoldeNiaRecorder recorder)
+    {
+        recorder.RecordingStateChanged += Recorder_RecordingStateChanged;
+        recorder.RecordingDurationChanged += Recorder_RecordingDurationChanged;
+        recorder.FileStarted += (s, path) => OnFileEvent?.Invoke(this, path);
     }
 
     private void Recorder_RecordingStateChanged(object sender, RecordingStates e)

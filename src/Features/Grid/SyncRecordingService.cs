@@ -35,13 +35,17 @@ public class SyncRecordingService
     public int SplitTimeMinutes => splitTimeMinutes;
 
     /// <summary>
-    /// Follows the recorder's state and duration.
+    /// Follows the recorder's state and duration, and logs the data beside each recording file
+    /// that the recorder starts.
     /// </summary>
-    public SyncRecordingService(MultiChannelRecorder recorder)
+    public SyncRecordingService(MultiChannelRecorder recorder, MultiChannelFramegrabber framegrabber, DataLoggingService dataLoggingService)
     {
         this.recorder = recorder;
+        this.framegrabber = framegrabber;
+        this.dataLoggingService = dataLoggingService;
         recorder.RecordingStateChanged += Recorder_RecordingStateChanged;
         recorder.RecordingDurationChanged += Recorder_RecordingDurationChanged;
+        recorder.OnFileEvent += (s, path) => dataLoggingService.StartLogging(System.IO.Path.ChangeExtension(path, ".log"));
     }
     /// <summary>
     /// Each change is passed on at once through RecordingDurationChanged.

@@ -14,6 +14,14 @@ public class ClientHubConnectionService : ObservableObject, IConnectionService
     private readonly HubConnection connection;
     private bool isConnected;
 
+    /// <summary>
+    /// Holds the connection to the hub.
+    /// </summary>
+    public ClientHubConnectionService(HubConnection connection)
+    {
+        this.connection = connection;
+    }
+
     public event EventHandler<bool> IsConnectedChanged;
     public bool IsConnected => isConnected;
 }

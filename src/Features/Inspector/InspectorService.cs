@@ -64,6 +64,15 @@ namespace DravaFen.Features.Inspector
         private bool showInspectionInProgressOverlay;
 
         /// <summary>
+        /// Holds the inspection's audio and the grid's synchronised recording.
+        /// </summary>
+        public InspectorService(InspectorAudioService audioService, SyncRecordingService gridRecordingVM)
+        {
+            this.audioService = audioService;
+            this.gridRecordingVM = gridRecordingVM;
+        }
+
+        /// <summary>
         /// Only this class sets it, but HideOverlayCmd lets the user clear it.
         /// </summary>
         public bool ShowInspectionInProgressOverlay

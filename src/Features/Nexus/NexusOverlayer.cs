@@ -31,6 +31,14 @@ namespace DravaFen.Features.Nexus
         private Guid selectedLayout;
 
         /// <summary>
+        /// Draws the overlay over the channel's preview.
+        /// </summary>
+        public NexusOverlayer(PreviewVM preview)
+        {
+            this.preview = preview;
+        }
+
+        /// <summary>
         /// Stores the sequence as given, without copying it, so any later change the caller makes
         /// to it is seen here.
         /// </summary>

@@ -70,6 +70,10 @@ namespace DravaFen.Features.Recording
         private Size resolution;
         private bool restartOnFailure;
         private int splitTime;
+        /// <summary>
+        /// Advances the recording's duration once a second while recording.
+        /// </summary>
+        private readonly System.Timers.Timer durationTimer;
         #endregion
 
         public string DirectoryTemplate => directoryTemplate;
@@ -85,6 +89,12 @@ namespace DravaFen.Features.Recording
             this.filenameTemplate = filenameTemplate;
             splitTime = DefaultSplitTime;
             writer.FileStarted += Writer_FileStarted;
+            durationTimer = new System.Timers.Timer(1000);
+            durationTimer.Elapsed += (s, e) =>
+            {
+                recordingDuration += TimeSpan.FromSeconds(1);
+                RecordingDurationChanged?.Invoke(this, recordingDuration);
+            };
         }
         [JsonIgnore]
         public IEnumerable<IPreviewInput> Inputs => inputs;
@@ -214,6 +224,8 @@ namespace DravaFen.Features.Recording
             filename = System.IO.Path.Combine(directory?.FullName ?? string.Empty, name);
             writer.Start(inputs.First(), filename, encoderValue, isSplittingEnabled ? TimeSpan.FromMinutes(splitTime) : null);
             isRecording = true;
+            recordingDuration = TimeSpan.Zero;
+            durationTimer.Start();
             recordingState = RecordingStates.Active;
             IsRecordingChanged?.Invoke(this, true);
             RecordingStateChanged?.Invoke(this, recordingState);

@@ -38,6 +38,14 @@ namespace SymeBex.SoldeNiaLive.ViewModels
         List<RayfinCameraControlVM> zeroConfCameras;
 
         /// <summary>
+        /// Detects the cameras that announce themselves through the zero-configuration detector.
+        /// </summary>
+        public RayfinDetectionService(RayfinZeroConfDetectionService zcDetector = null)
+        {
+            this.zcDetector = zcDetector;
+        }
+
+        /// <summary>
         /// Gets a value indicating whether the rayfin cameras detected are connected
         /// </summary>
         public bool? IsConnected => isConnected;
