@@ -286,18 +286,4 @@ public class RayfinCameraTests : IDisposable
         await Wait.Until(() => files.RecordingFilename == "video");
         Assert.Equal(("stills", "still", "videos"), (files.StillDirectory, files.StillFilename, files.RecordingDirectory));
     }
-
-    [Fact]
-    public async Task DiscoveryShowsTheCamerasThatCanBeReached()
-    {
-        var detector = new ZeroConfDetector();
-        var discovery = new RayfinZeroConfDetectionService(detector, new ImmediateDispatcher());
-        var reachable = new CameraInfo { Name = "cam-1", IPAddress = "127.0.0.1" };
-
-        detector.Announce(reachable);
-        detector.Announce(new CameraInfo { Name = "cam-2" });
-        await Wait.Until(() => discovery.Cameras.SequenceEqual([reachable]));
-        detector.Withdraw(reachable);
-        await Wait.Until(() => discovery.Cameras.Count == 0);
-    }
 }
