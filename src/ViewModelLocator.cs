@@ -444,6 +444,9 @@ namespace DravaFen
             accessCodeServicemyVar = new AccessCodeService(dispatcher, cloudSources, priorityVideos.Select(v => v.InputMonitorService), priorityVideos, null);
             edgeSourcesService = new EdgeSourcesService(dispatcher, edgeOutputServices.Select(o => (o, (Func<string>)(() => o.Address))).ToArray(), sources);
             edgeServerVM = new EdgeServerVM(dispatcher, edgeSourcesService, edgeServerModel);
+            // The settings are loaded before the channels start up, so that the stored input
+            // addresses are the ones that they start with.
+            settingsService.Load();
             // The grid and the channels' start-up are made only when there are channels.
             if (channels > 0)
             {
@@ -451,7 +454,6 @@ namespace DravaFen
                 channelService = new DravaFen.Features.Clients.ChannelService(channels, cloudSources.ToArray(), priorityVideos.Select(v => v.ChannelNameVM).ToArray(), cloudSources.Select(c => c.LiveSourceVM).ToArray(), priorityVideos.Select(v => v.SoldeNiaStreamingVM).ToArray(), priorityVideos.Select(v => v.NetworkStatsService).ToArray(), new SoldeNiaRTSPGrabber(), new ProgressService(), dispatcher);
             }
 
-            settingsService.Load();
             isInitializing = false;
 
             void CreateGrid()

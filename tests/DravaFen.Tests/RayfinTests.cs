@@ -112,13 +112,8 @@ public class MultiRayfinControlTests : IDisposable
 public class RayfinCameraTests : IDisposable
 {
     private readonly Camera camera = new Camera();
-    private readonly string directory = Directory.CreateTempSubdirectory().FullName;
 
-    public void Dispose()
-    {
-        camera.Dispose();
-        Directory.Delete(directory, true);
-    }
+    public void Dispose() => camera.Dispose();
 
     private class Player : IWavePlayer
     {
@@ -147,14 +142,6 @@ public class RayfinCameraTests : IDisposable
         }
     }
 
-    private MediaCaptureService Capture(DravaFen.API.Interfaces.IAsyncPictureTaker taker)
-    {
-        var clock = new LocalClock();
-        var path = new PathService(1, new PathParsingService(1, "still", () => "channel", clock)) { PathTemplate = Path.Combine(directory, "${HHmmssfff}") };
-        var saver = new PictureSavingService(path, clock);
-        return new MediaCaptureService(null, null, null, new PictureTakingVM(taker, saver), new RDIVM(new RDIService(taker, saver), camera.Rest));
-    }
-
     [Fact]
     public async Task MultiCameraStillsAndRDI()
     {
@@ -163,19 +150,24 @@ public class RayfinCameraTests : IDisposable
         SimpleIoc.Default.Register(() => new AudioFeedbackService(() => player));
         ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
         camera.StandIn.Still = [0xFF, 0xD8, 0xFF, 0xD9];
-        var topside = Capture(new RayfinStillService(camera.Rest));
-        var onCamera = Capture(new RayfinInternalStillService(camera.Rest));
-        var vm = new MultiRayfinStillVM([topside, onCamera], new ImmediateDispatcher());
+        var locator = new ViewModelLocator(new SimpleIoc(), new ImmediateDispatcher());
+        var topside = StartLocatorTests.Channel(locator, 0, camera);
+        var onCamera = StartLocatorTests.Channel(locator, 1, camera);
+        onCamera.RayfinStorageService.UseLocalRayfin = true;
+        var vm = locator.MultiRayfinStillVM;
+        var files = new List<string>();
+        topside.MediaCaptureService.PictureTakingVM.FramegrabTaken += (s, p) => files.Add(p);
         var stills = 0;
         vm.StillTaken += (s, e) => stills++;
 
         vm.TakePictureCmd.Execute(null);
-        await Wait.Until(() => stills == 1 && Directory.GetFiles(directory).Length == 1);
-        Assert.Equal(camera.StandIn.Still, File.ReadAllBytes(Directory.GetFiles(directory)[0]));
+        await Wait.Until(() => stills == 1 && files.Count == 1);
+        Assert.Equal(camera.StandIn.Still, File.ReadAllBytes(files[0]));
         Assert.Equal(1, player.Played);
 
         vm.TakeInternalPictureCmd.Execute(null);
         await Wait.Until(() => camera.StandIn.InternalStills == 1);
+        Assert.Single(files);
 
         vm.StartInternalRDICmd.Execute(null);
         await Wait.Until(() => camera.StandIn.InternalRDIRate != null && onCamera.RDIVM.IsInternalRDIing);
@@ -184,10 +176,15 @@ public class RayfinCameraTests : IDisposable
 
         vm.StartRDICmd.Execute(null);
         await Wait.Until(() => topside.RDIVM.IsRDIing);
-        await Wait.Until(() => Directory.GetFiles(directory).Length > 1);
+        await Wait.Until(() => Directory.GetFiles(Path.GetDirectoryName(files[0])).Length > 1);
         vm.StopRDICmd.Execute(null);
         Assert.False(topside.RDIVM.IsRDIing);
         Assert.Equal(RDIType.Stereo, topside.RDIVM.CurrentRDIType);
+        var pictures = Path.GetDirectoryName(Path.GetDirectoryName(files[0]));
+        foreach (var still in Directory.GetDirectories(pictures).Where(d => Path.GetFileName(d) is "0" or "1"))
+        {
+            Directory.Delete(still, true);
+        }
 
         vm.MultiSelectCmd.Execute(null);
         Assert.True(vm.IsMultiRDI);
@@ -253,17 +250,6 @@ public class RayfinCameraTests : IDisposable
     }
 
     [Fact]
-    public async Task NewStaticAddressIsSentToTheCamera()
-    {
-        var network = new RayfinNetworkVM(camera.Rest);
-
-        network.StaticIPAddress = "192.0.2.10";
-
-        await Wait.Until(() => network.IsStaticIP);
-        Assert.Equal("192.0.2.10", camera.StandIn.StaticNetwork["ipAddress"]);
-    }
-
-    [Fact]
     public async Task ClockAndFileTemplatesFollowTheCamera()
     {
         camera.StandIn.Time["systemDateTime"] = "2026-01-02T03:04:05";
@@ -277,8 +263,8 @@ public class RayfinCameraTests : IDisposable
         camera.StandIn.Files["recordingDirectory"] = "videos";
         camera.StandIn.Files["recordingFilename"] = "video";
 
-        var clock = new RayfinTimeVM(new RayfinTimeService(camera.Rest));
-        var files = new RayfinFileVM(new RayfinFileService(camera.Rest));
+        var service = StartLocatorTests.Channel(new ViewModelLocator(new SimpleIoc(), new ImmediateDispatcher()), 0, camera).RayfinService;
+        var (clock, files) = (service.RayfinTimeVM, service.RayfinfileVM);
 
         await Wait.Until(() => clock.NtpClockDriftThreshold == 2 && clock.NtpClockDrift == 0.5 && clock.ClockMode == RayfinClockMode.NTP);
         Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), clock.SystemDateTime);

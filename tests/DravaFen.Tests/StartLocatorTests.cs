@@ -36,7 +36,6 @@ public class StartLocatorTests
     public async Task ChannelIsHeldAndItsCameraPartsTalkToItsCamera()
     {
         using var camera = new Camera();
-        camera.StandIn.Files["recordingFilename"] = "video";
         var locator = new ViewModelLocator(new SimpleIoc(), new ImmediateDispatcher());
 
         var channel = Channel(locator, 0, camera);
@@ -44,7 +43,6 @@ public class StartLocatorTests
 
         Assert.Equal([channel, noCamera], locator.PriorityVideoService.Videos);
         Assert.Equal([channel, noCamera], locator.PriorityVideoService.ActiveVideos);
-        await Wait.Until(() => channel.RayfinService.RayfinfileVM.RecordingFilename == "video");
         channel.RayfinService.Network.StaticIPAddress = "192.0.2.10";
         await Wait.Until(() => channel.RayfinService.Network.IsStaticIP);
         // With no address nothing is sent, and the camera is taken as not answering.
