@@ -119,10 +119,16 @@ public class InputOutputTests
         await Wait.Until(() => !live.IsStarted);
     }
 
+    /// <summary>
+    /// A channel as the locator makes it.
+    /// </summary>
+    private static DravaFen.Services.PriorityVideo Channel() =>
+        StartLocatorTests.Channel(new ViewModelLocator(new GalaSoft.MvvmLight.Ioc.SimpleIoc(), new ImmediateDispatcher()), 0, null);
+
     [Fact]
     public async Task EdgeOutputForwardsStreamingStateAndAddress()
     {
-        var service = new EdgeOutputService(new EdgeServerModel(), [], new VideoScalingService(), null, "h264", new EdgeDataOutputService());
+        var service = Channel().EdgeOutputVM.EdgeOutput;
         var output = (SoldeNiaWebRTCOutput)service.SelectedStreamer;
         var streaming = new List<bool?>();
         service.IsStreamingChanged += (s, e) => streaming.Add(e);
@@ -138,7 +144,7 @@ public class InputOutputTests
     [Fact]
     public async Task CameraInputsFollowTheirVideoAndFindCameras()
     {
-        var orphie = new OrphieInputVM(1);
+        var orphie = Channel().OrphieInputVM;
         orphie.FileClass.HasVideoCanvas.ShowVideo();
         Assert.True(orphie.HasVideo);
         await Wait.Until(() => orphie.Stats != null && orphie.FullStats != null);
@@ -149,8 +155,7 @@ public class InputOutputTests
     [Fact]
     public void VideoOutputAndVideoSyncStartTheirVideos()
     {
-        var preview = new SoldeNiaPreview();
-        var output = new VideoOutputVM(preview);
+        var output = Channel().SoldeNiaOutputVM;
         output.StartCmd.Execute(null);
         Assert.True(output.IsStarted);
         output.StopCmd.Execute(null);
