@@ -48,6 +48,8 @@ public class ProgramPartsTests : IDisposable
         Receive(locator.dataInputs.Single(), "depth=12");
         Assert.Equal("depth=12", File.ReadAllText(Path.ChangeExtension(Field<SymeBex.DVR.Features.Encoding.SoldeNiaWriter>(recorder, "writer").Path, ".log")).Split('\t')[1].Trim());
         Assert.Equal(TimeSpan.FromSeconds(1), durations[0]);
+        // The recording is named from the channel's template, which holds its channel.
+        Assert.Matches(@"\d{8}_\d{6}_0$", Field<SymeBex.DVR.Features.Encoding.SoldeNiaWriter>(recorder, "writer").Path);
     }
 
     [Fact]
