@@ -193,8 +193,9 @@ public class RayfinCameraTests : IDisposable
     [Fact]
     public async Task MultiCameraRecordingRecordsOnTheCamera()
     {
-        var recorder = new RayfinInternalRecorder(camera.Rest);
-        var vm = new MultiRayfinRecordingVM([new RecordingSelectionService(null, recorder, true)]);
+        var locator = new ViewModelLocator(new SimpleIoc(), new ImmediateDispatcher());
+        var recorder = StartLocatorTests.Channel(locator, 0, camera).RecordingSelectionService.RayfinInternalRecorder;
+        var vm = locator.MultiRayfinRecordingVM;
 
         vm.StartRecordingCmd.Execute(null);
         await Wait.Until(() => camera.StandIn.IsRecording && recorder.RecordingState == SymeBex.Enums.RecordingStates.Active);

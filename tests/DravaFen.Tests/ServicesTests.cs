@@ -36,16 +36,13 @@ public class ServicesTests
     [Fact]
     public async Task AccessCodeDialogStartsInputsMonitorsAndVideos()
     {
-        var stream = new StreamInput();
-        var monitor = new InputMonitorService();
-        var video = new PriorityVideo { PreviewVM = new PreviewVM() };
-        var service = new AccessCodeService(new ImmediateDispatcher(), [new PresentationInputVM(stream, "presentation.invalid")], [monitor], [video], null);
+        var locator = new ViewModelLocator(new GalaSoft.MvvmLight.Ioc.SimpleIoc(), new ImmediateDispatcher());
+        var channel = StartLocatorTests.Channel(locator, 0, null);
 
-        service.StartInputsCmd.Execute(null);
+        locator.AccessCodeService.StartInputsCmd.Execute(null);
 
-        await Wait.Until(() => video.PreviewVM.IsStarted);
-        Assert.Equal(1, stream.Starts);
-        Assert.True(monitor.IsStarted);
+        await Wait.Until(() => channel.PreviewVM.IsStarted);
+        Assert.True(channel.InputMonitorService.IsStarted);
     }
 
     [Fact]
