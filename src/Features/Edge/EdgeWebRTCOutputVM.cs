@@ -87,6 +87,7 @@ namespace DravaFen.Features.Edge
         {
             this.edgeOutput = edgeOutput;
         }
+
         /// <summary>
         /// Lists the same bitrates as EdgeOutputService, from 2000 to 15000000.
         /// </summary>
