@@ -494,13 +494,13 @@ namespace DravaFen
             dataMixers.Add(new DravaFen.Features.DataSync.DataMixer(mixer, dataOutput));
             timecodeMixers.Add(new DravaFen.Features.DataSync.TimecodeMixer(mixer, timeSource));
             soldeNiaPreviews.Add(soldeNiaPreview);
-            frameGrabServices.Add((new FrameGrabService(preview), new PathParsingService(id, "still", () => name.ChannelName, timeSource)));
             signalRSendingServices.Add(new SignalRSendingService(hubConnection, input));
             timecodeReaders.Add(new SoldeNia.WebRTC.Viewer.TimecodeReader(live));
             nexusOverlayers.Add(new DravaFen.Features.Nexus.NexusOverlayer(preview));
 
             var picturePath = new PathService(id, new PathParsingService(id, "still", () => name.ChannelName, timeSource));
             picturePathServices.Add(picturePath);
+            frameGrabServices.Add((new FrameGrabService(preview), picturePath.PathParsingService));
             var picturePathVM = new PicturePathVM(picturePath, pictures, id);
             var saver = new PictureSavingService(picturePath, timeSource);
             var taker = new RayfinStillService(rest);
