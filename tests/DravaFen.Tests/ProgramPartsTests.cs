@@ -82,7 +82,7 @@ public class ProgramPartsTests : IDisposable
             var image = dataMixer.Overlay.GetImage(nameof(DataMixer));
             return image != null && new QRDecoder().ImageDecoder(image) == "heading=270";
         });
-        await Wait.Until(() => timecodeMixer.Overlay.GetImage(nameof(TimecodeMixer)) is { } image && DateTime.Parse(new QRDecoder().ImageDecoder(image)) > DateTime.Now.AddMinutes(-1));
+        await Wait.Until(() => timecodeMixer.Overlay.GetImage(nameof(TimecodeMixer)) is { } image && DateTime.TryParse(new QRDecoder().ImageDecoder(image), out var time) && time > DateTime.Now.AddMinutes(-1));
 
         locator.dataTimeSource.Select(locator.dataTimeSource.Inputs.Single());
         var received = 0;
