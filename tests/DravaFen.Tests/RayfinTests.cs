@@ -67,6 +67,24 @@ public class MultiRayfinControlTests : IDisposable
     }
 
     [Fact]
+    public void ExposureUpRaisesTheExposureValueOnceTheStopsWereRaised()
+    {
+        first.RayfinControl.ISO = 150;
+        second.RayfinControl.ISO = 250;
+        foreach (var control in Controls)
+        {
+            control.ExposureValue = 0.5f;
+        }
+
+        vm.ExposureStopsUpCmd.Execute(null);
+        vm.ExposureStopsUpCmd.Execute(null);
+        vm.ExposureUpCmd.Execute(null);
+
+        Assert.Equal([150, 250], Controls.Select(c => c.ISO));
+        Assert.All(Controls, c => Assert.Equal(0.52f, c.ExposureValue, 0.001f));
+    }
+
+    [Fact]
     public void SwitchCommandsActOnEveryCamera()
     {
         vm.SetLampCmd.Execute(false);
@@ -142,13 +160,22 @@ public class RayfinCameraTests : IDisposable
         }
     }
 
-    [Fact]
-    public async Task MultiCameraStillsAndRDI()
+    /// <summary>
+    /// The camera sound that the stills play, counted.
+    /// </summary>
+    private static Player Clicks()
     {
         var player = new Player();
         SimpleIoc.Default.Unregister<AudioFeedbackService>();
         SimpleIoc.Default.Register(() => new AudioFeedbackService(() => player));
         ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+        return player;
+    }
+
+    [Fact]
+    public async Task MultiCameraStillsAndRDI()
+    {
+        var player = Clicks();
         camera.StandIn.Still = [0xFF, 0xD8, 0xFF, 0xD9];
         var locator = new ViewModelLocator(new SimpleIoc(), new ImmediateDispatcher());
         var topside = StartLocatorTests.Channel(locator, 0, camera);
@@ -188,6 +215,30 @@ public class RayfinCameraTests : IDisposable
 
         vm.MultiSelectCmd.Execute(null);
         Assert.True(vm.IsMultiRDI);
+    }
+
+    [Fact]
+    public async Task EachMultiCameraStillIsReportedOnceAndACameraAwayTakesNone()
+    {
+        var player = Clicks();
+        using var away = new Camera();
+        away.StandIn.Dispose();
+        camera.StandIn.Still = [0xFF, 0xD8, 0xFF, 0xD9];
+        var locator = new ViewModelLocator(new SimpleIoc(), new ImmediateDispatcher());
+        var stills = StartLocatorTests.Channel(locator, 0, camera).MediaCaptureService.PictureTakingVM;
+        var awayStills = StartLocatorTests.Channel(locator, 1, away).MediaCaptureService.PictureTakingVM;
+        var files = new List<string>();
+        stills.FramegrabTaken += (s, p) => files.Add(p);
+        var taken = 0;
+        locator.MultiRayfinStillVM.StillTaken += (s, e) => taken++;
+
+        for (var press = 1; press <= 2; press++)
+        {
+            locator.MultiRayfinStillVM.TakePictureCmd.Execute(null);
+            await Wait.Until(() => files.Count == press && !stills.IsTakingPicture && !awayStills.IsTakingPicture);
+        }
+        files.ForEach(File.Delete);
+        Assert.Equal((2, 2), (taken, player.Played));
     }
 
     [Fact]

@@ -166,14 +166,22 @@ public class MultiRayfinStillVM : ObservableObject
     {
         _ = dispatcher.DispatchAsync(() =>
         {
-            pictureTaking.PictureTaken += (s, e) =>
-            {
-                GlobalCommonServiceLocator.Resolve<AudioFeedbackService>().PlayCameraSound();
-                this.StillTaken?.Invoke(this, new EventArgs());
-            };
+            // Unsubscribing before subscribing keeps one copy of the handler per camera, however
+            // often the command is pressed.
+            pictureTaking.PictureTaken -= PictureTaking_PictureTaken;
+            pictureTaking.PictureTaken += PictureTaking_PictureTaken;
             // Multi mode asks for 10 pictures per camera, otherwise 1.
             pictureTaking.TakePictureCmd.Execute(isMultiRDI ? 10 : 1);
         });
+    }
+
+    /// <summary>
+    /// Plays the camera sound and passes each still on as StillTaken.
+    /// </summary>
+    private void PictureTaking_PictureTaken(object sender, EventArgs e)
+    {
+        GlobalCommonServiceLocator.Resolve<AudioFeedbackService>().PlayCameraSound();
+        this.StillTaken?.Invoke(this, new EventArgs());
     }
 
     private async Task StopInRDIAsync(PictureTakingVM source)

@@ -170,7 +170,13 @@ namespace DravaFen.Features.Rayfin
         public int ExposureStops
         {
             get => exposureStops;
-            set => Set(ref exposureStops, value);
+            set
+            {
+                if (Set(ref exposureStops, value))
+                {
+                    ISOAndExposureChanged?.Invoke(this, lensMount);
+                }
+            }
         }
 
         /// <summary>
@@ -436,7 +442,7 @@ namespace DravaFen.Features.Rayfin
         public event EventHandler<bool> IsActiveChanged;
 
         /// <summary>
-        /// Raised with the lens when the ISO or the exposure value changes.
+        /// Raised with the lens when the ISO, the exposure value or the exposure stops change.
         /// </summary>
         public event EventHandler<LensMountVM> ISOAndExposureChanged;
 

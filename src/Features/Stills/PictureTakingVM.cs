@@ -47,12 +47,19 @@ namespace DravaFen.Features.Stills
         {
             this.pictureTaker = pictureTaker;
             this.pictureSaver = pictureSaver;
-            // Takes as many stills, one after another, as the command's parameter asks for.
+            // Takes as many stills, one after another, as the command's parameter asks for; a
+            // camera that does not answer ends the press, with no still reported as taken.
             takePictureCmd = new RelayCommand<int>(async count =>
             {
-                for (var i = 0; i < count; i++)
+                try
                 {
-                    await TakePictureAsync();
+                    for (var i = 0; i < count; i++)
+                    {
+                        await TakePictureAsync();
+                    }
+                }
+                catch (System.IO.IOException)
+                {
                 }
             });
         }
