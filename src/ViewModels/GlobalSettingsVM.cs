@@ -93,6 +93,7 @@ public partial class GlobalSettingsVM : ObservableObject, ISetting, IId
 
 	public GlobalSettingsVM()
 	{
+		ToGridModeCmd = toGridModeCmd = new RelayCommand(() => SetIsGridLayout(true));
 		ToPriorityModeCmd = toPriorityModeCmd = new RelayCommand(ToPriorityMode);
 	}
 

@@ -140,19 +140,23 @@ public class FaultTests : IDisposable
         saved.Add(new ChannelNameVM { Id = 0, StartChannelOnStartup = true });
         saved.Add(new ChannelNameVM { Id = 1 });
         saved.Add(new VideoOutputVM(new SoldeNiaPreview()) { Id = 1, Output = "SDI 2" });
+        saved.Add(new RayfinStorageService { Id = 0, UseLocalRayfin = true });
         new TimedSettingsService(store, saved).Save();
 
         var first = new ChannelNameVM { Id = 0 };
         var second = new ChannelNameVM { Id = 1 };
         var output = new VideoOutputVM(new SoldeNiaPreview()) { Id = 1 };
+        var storage = new RayfinStorageService { Id = 0 };
         var loaded = new SettingsService();
         loaded.Add(first);
         loaded.Add(second);
         loaded.Add(output);
+        loaded.Add(storage);
         new TimedSettingsService(store, loaded).Load();
 
         Assert.Equal((true, false), (first.StartChannelOnStartup, second.StartChannelOnStartup));
         Assert.Equal("SDI 2", output.Output);
+        Assert.True(storage.UseLocalRayfin);
     }
 
     [Fact]

@@ -47,6 +47,17 @@ public class FeatureTests
     }
 
     [Fact]
+    public void LayoutIsChosenBetweenGridAndPriority()
+    {
+        var settings = new ViewModelLocator(new GalaSoft.MvvmLight.Ioc.SimpleIoc(), new ImmediateDispatcher()).GlobalSettingsVM;
+
+        settings.ToGridModeCmd.Execute(null);
+        Assert.True(settings.IsGridLayout);
+        settings.ToPriorityModeCmd.Execute(null);
+        Assert.False(settings.IsGridLayout);
+    }
+
+    [Fact]
     public async Task ChannelsInitialiseUseTheGrabberAndStartOnStartup()
     {
         var stream = new StreamInput();

@@ -35,8 +35,9 @@ public class SyncRecordingService
     public int SplitTimeMinutes => splitTimeMinutes;
 
     /// <summary>
-    /// Follows the recorder's state and duration, and logs the data beside each recording file
-    /// that the recorder starts.
+    /// Follows the recorder's state and duration, and logs the data beside the recording file
+    /// that the recorder started last: the data logger keeps one path, so one log is written
+    /// however many channels record.
     /// </summary>
     public SyncRecordingService(MultiChannelRecorder recorder, MultiChannelFramegrabber framegrabber, DataLoggingService dataLoggingService)
     {

@@ -31,13 +31,20 @@ namespace DravaFen.Features.Inspector
         }
 
         /// <summary>
-        /// Grabs a frame of each preview in turn, raising FramegrabTaken with each one's path.
+        /// Grabs a frame of each preview in turn, raising FramegrabTaken with each one's path; a
+        /// grab that fails because its camera did not answer is passed over.
         /// </summary>
         private async Task TakeFramegrabAsync()
         {
             foreach (var (framegrabService, _) in framegrabServices)
             {
-                FramegrabTaken?.Invoke(this, await framegrabService.TakeFramegrabAsync());
+                try
+                {
+                    FramegrabTaken?.Invoke(this, await framegrabService.TakeFramegrabAsync());
+                }
+                catch (System.IO.IOException)
+                {
+                }
             }
         }
     }

@@ -38,7 +38,8 @@ namespace DravaFen.Features.Rayfin
         [SymeBex.Attributes.PrimaryKey]
         public int Id { get; set; }
 
-        public bool IsInternal => isInternal;
+        [Newtonsoft.Json.JsonProperty]
+        public bool IsInternal { get => isInternal; private set => isInternal = value; }
 
         /// <summary>
         /// Whether recordings and stills are stored on the camera itself; the same state as
