@@ -491,11 +491,17 @@ namespace DravaFen
             var mixer = new MPLATFORMLib.MMixerClass();
             dataInputs.Add(input);
             dataLoggingService.Add(input);
-            dataMixers.Add(new DravaFen.Features.DataSync.DataMixer(mixer, dataOutput));
-            timecodeMixers.Add(new DravaFen.Features.DataSync.TimecodeMixer(mixer, timeSource));
+            var dataMixer = new DravaFen.Features.DataSync.DataMixer(mixer, dataOutput);
+            dataMixer.AddOverlay();
+            dataMixers.Add(dataMixer);
+            var timecodeMixer = new DravaFen.Features.DataSync.TimecodeMixer(mixer, timeSource);
+            timecodeMixer.AddOverlay();
+            timecodeMixers.Add(timecodeMixer);
             soldeNiaPreviews.Add(soldeNiaPreview);
             signalRSendingServices.Add(new SignalRSendingService(hubConnection, input));
-            timecodeReaders.Add(new SoldeNia.WebRTC.Viewer.TimecodeReader(live));
+            var timecodeReader = new SoldeNia.WebRTC.Viewer.TimecodeReader(live);
+            timecodeReader.Start();
+            timecodeReaders.Add(timecodeReader);
             nexusOverlayers.Add(new DravaFen.Features.Nexus.NexusOverlayer(preview));
 
             var picturePath = new PathService(id, new PathParsingService(id, "still", () => name.ChannelName, timeSource));

@@ -56,12 +56,16 @@ public class ProgramPartsTests : IDisposable
     public async Task InspectionGrabsAFrameOfEveryChannel()
     {
         using var camera = new Camera();
+        using var away = new Camera();
+        away.StandIn.Dispose();
         camera.StandIn.Still = [0xFF, 0xD8, 0xFF, 0xD9];
-        StartLocatorTests.Channel(locator, 0, camera);
+        StartLocatorTests.Channel(locator, 0, away);
         StartLocatorTests.Channel(locator, 1, camera);
+        StartLocatorTests.Channel(locator, 2, camera);
         var grabbed = new List<string>();
         locator.multiFramegrabService.FramegrabTaken += (s, e) => grabbed.Add(e);
 
+        // A camera that does not answer is passed over, and the others are grabbed.
         locator.multiFramegrabService.TakeFrameGrabCmd.Execute(null);
         await Wait.Until(() => grabbed.Count == 2);
         grabbed.ForEach(File.Delete);
@@ -73,6 +77,7 @@ public class ProgramPartsTests : IDisposable
         StartLocatorTests.Channel(locator, 0, null);
         var dataMixer = locator.dataMixers.Single();
         var timecodeMixer = locator.timecodeMixers.Single();
+        Assert.Equal([timecodeMixer.Overlay, dataMixer.Overlay], ((MMixerClass)dataMixer.Mixer).Plugins);
         dataMixer.SetFrequency(20);
         timecodeMixer.SetFrequency(20);
         Field<SymeBex.Services.DataRelayService>(locator, "dataOutput").Relay("heading=270");
@@ -134,7 +139,6 @@ public class ProgramPartsTests : IDisposable
 
         var reader = locator.timecodeReaders.Single();
         var time = new DateTime(2026, 5, 1, 10, 0, 0);
-        reader.Start();
         Field<MLiveClass>(reader, "mLiveClass").ReceiveTimecode(time);
         Assert.Equal(time, reader.Now());
     }
