@@ -59,9 +59,11 @@ public class ProgramPartsTests : IDisposable
         using var away = new Camera();
         away.StandIn.Dispose();
         camera.StandIn.Still = [0xFF, 0xD8, 0xFF, 0xD9];
+        // Channels 2 and 3 save into folders that the stills tests, running beside this one, do
+        // not clear.
         StartLocatorTests.Channel(locator, 0, away);
-        StartLocatorTests.Channel(locator, 1, camera);
         StartLocatorTests.Channel(locator, 2, camera);
+        StartLocatorTests.Channel(locator, 3, camera);
         var grabbed = new List<string>();
         locator.multiFramegrabService.FramegrabTaken += (s, e) => grabbed.Add(e);
 
