@@ -61,14 +61,15 @@ public class FeatureTests
     public async Task ChannelsInitialiseUseTheGrabberAndStartOnStartup()
     {
         var stream = new StreamInput();
-        var cloudSources = new[] { new PresentationInputVM(stream, "presentation.invalid"), new PresentationInputVM(new StreamInput(), null) };
+        var second = new StreamInput();
+        var cloudSources = new[] { new PresentationInputVM(stream, "presentation.invalid"), new PresentationInputVM(second, "presentation.invalid") };
         var liveSources = new[] { new LiveSourceVM(), new LiveSourceVM() };
         var output = new SoldeNiaWebRTCOutput([], new VideoScalingService()) { IsStreaming = true };
         var stats = new[] { new NetworkStatsService(), new NetworkStatsService() };
         var grabber = new SoldeNiaRTSPGrabber();
         var progress = new ProgressService();
         var dispatcher = new ClosingDispatcher();
-        var names = new[] { new ChannelNameVM { StartChannelOnStartup = true }, new ChannelNameVM() };
+        var names = new[] { new ChannelNameVM { StartChannelOnStartup = true }, new ChannelNameVM { StartChannelOnStartup = true } };
         var channels = new ChannelService(2, cloudSources, names, liveSources, [null, new SoldeNiaMultiStreamingVM([output])], stats, grabber, progress, dispatcher);
 
         await Wait.Until(() => liveSources[1].RtspGrabber == grabber);
@@ -86,6 +87,9 @@ public class FeatureTests
         await Wait.Until(() => cloudSources[0].LiveSourceVM.IsStreaming);
         stream.Disconnect();
         await Wait.Until(() => !cloudSources[0].LiveSourceVM.IsStreaming);
+        // The next channel that starts on start-up is watched as well.
+        second.Connect();
+        await Wait.Until(() => cloudSources[1].LiveSourceVM.IsStreaming);
         dispatcher.IsClosing = true;
     }
 

@@ -141,33 +141,36 @@ public partial class ChannelService
                 continue;
             }
 
-            // Runs until dispatcher shutdown starts and never leaves for the next channel, so at
-            // most the first qualifying channel is watched.
-            while (!dispatcher.HasShutdownStarted)
+            // Each qualifying channel is watched in a loop of its own, which runs until dispatcher
+            // shutdown starts while the next channels are taken up.
+            _ = Task.Run(async () =>
             {
-                // The starting and stopping flags make each start or stop call run once per change
-                // of IsStarted, not on every poll.
-                if (cloudSource.IsStarted == true)
+                while (!dispatcher.HasShutdownStarted)
                 {
-                    if (!starting)
+                    // The starting and stopping flags make each start or stop call run once per
+                    // change of IsStarted, not on every poll.
+                    if (cloudSource.IsStarted == true)
                     {
-                        stopping = false;
-                        starting = true;
-                        await cloudSource.StartStreaming();
+                        if (!starting)
+                        {
+                            stopping = false;
+                            starting = true;
+                            await cloudSource.StartStreaming();
+                        }
                     }
-                }
-                else
-                {
-                    if (!stopping)
+                    else
                     {
-                        starting = false;
-                        stopping = true;
-                        await cloudSource.StopStreaming();
+                        if (!stopping)
+                        {
+                            starting = false;
+                            stopping = true;
+                            await cloudSource.StopStreaming();
+                        }
                     }
+                    // Polls every 1.5 seconds.
+                    await Task.Delay(1500);
                 }
-                // Polls every 1.5 seconds.
-                await Task.Delay(1500);
-            }
+            });
         }
     }
 
