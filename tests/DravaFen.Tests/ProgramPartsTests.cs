@@ -24,7 +24,7 @@ public class ProgramPartsTests : IDisposable
 
     public void Dispose() => Directory.Delete(directory, true);
 
-    private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    internal static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
     /// <summary>
     /// The channel's video carries the data as a QR code, which its data input reads.

@@ -87,7 +87,9 @@ public class MultiRayfinControlTests : IDisposable
     [Fact]
     public void SwitchCommandsActOnEveryCamera()
     {
+        vm.SetLampCmd.Execute(true);
         vm.SetLampCmd.Execute(false);
+        vm.ToggleLaserCmd.Execute(true);
         vm.ToggleLaserCmd.Execute(false);
         vm.SetStrobeCmd.Execute(true);
         vm.SetMultiStorageCmd.Execute(true);
@@ -100,6 +102,25 @@ public class MultiRayfinControlTests : IDisposable
         Assert.True(storage.IsInternal);
         Assert.All(Controls, c => Assert.True(c.IsActive));
         Assert.True(vm.IsActive);
+        // However often they are pressed, each lamp and laser keeps one listener, which follows it.
+        Assert.All([first.LEDSettings.LampVM, second.LEDSettings.LampVM, first.LaserSettings.LaserVM, second.LaserSettings.LaserVM],
+            s => Assert.Single(ProgramPartsTests.Field<Action<bool>>(s, "IsActiveChanged").GetInvocationList()));
+        first.LaserSettings.LaserVM.IsActive = false;
+        Assert.False(vm.IsMultiLaserOn);
+    }
+
+    [Fact]
+    public async Task ManualFocusGoesOnForEveryCameraAndTheLensPlacesThoseNearZero()
+    {
+        first.AuxDevicesVM0.ZoomLensFF.Backfocus = 0.42;
+        first.AuxDevicesVM0.ZoomLensFF.SensorOffset = 0.03;
+        second.RayfinControl.FocusValue = 50;
+
+        vm.SetFocusCmd.Execute(true);
+
+        await Wait.Until(() => Controls.All(c => c.IsManualFocus));
+        Assert.Equal(45, first.RayfinControl.FocusValue, 0.01f);
+        Assert.Equal(50, second.RayfinControl.FocusValue);
     }
 
     [Fact]
@@ -114,9 +135,11 @@ public class MultiRayfinControlTests : IDisposable
         first.RayfinControl.ShutterSpeed = 4000;
         Assert.Equal(4000, second.RayfinControl.ShutterSpeed);
 
+        var changes = new List<string>();
+        vm.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
         first.AuxDevicesVM0.StrobeSettingsVM.IsActive = true;
-        first.AuxDevicesVM1.StrobeSettingsVM.IsActive = true;
         Assert.True(vm.IsMultiStrobeEnabled);
+        Assert.Contains(nameof(vm.IsMultiStrobeEnabled), changes);
 
         second.RayfinControl.IsActive = false;
         Assert.True(vm.IsActive);
@@ -242,16 +265,19 @@ public class RayfinCameraTests : IDisposable
     }
 
     [Fact]
-    public async Task MultiCameraRecordingRecordsOnTheCamera()
+    public async Task MultiCameraRecordingRecordsOnEveryCamera()
     {
+        using var other = new Camera();
         var locator = new ViewModelLocator(new SimpleIoc(), new ImmediateDispatcher());
+        // The commands are there before any channel is.
+        var (start, stop) = (locator.MultiRayfinRecordingVM.StartRecordingCmd, locator.MultiRayfinRecordingVM.StopRecordingCmd);
         var recorder = StartLocatorTests.Channel(locator, 0, camera).RecordingSelectionService.RayfinInternalRecorder;
-        var vm = locator.MultiRayfinRecordingVM;
+        StartLocatorTests.Channel(locator, 1, other);
 
-        vm.StartRecordingCmd.Execute(null);
-        await Wait.Until(() => camera.StandIn.IsRecording && recorder.RecordingState == SymeBex.Enums.RecordingStates.Active);
-        vm.StopRecordingCmd.Execute(null);
-        await Wait.Until(() => !camera.StandIn.IsRecording && recorder.RecordingState == SymeBex.Enums.RecordingStates.Stopped);
+        start.Execute(null);
+        await Wait.Until(() => camera.StandIn.IsRecording && other.StandIn.IsRecording && recorder.RecordingState == SymeBex.Enums.RecordingStates.Active);
+        stop.Execute(null);
+        await Wait.Until(() => !camera.StandIn.IsRecording && !other.StandIn.IsRecording && recorder.RecordingState == SymeBex.Enums.RecordingStates.Stopped);
     }
 
     [Fact]

@@ -80,9 +80,9 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
         this.recordingVMs = recordingVMs;
         this.storageServices = storageServices;
 
-        // Strobe activity is watched through AuxDevicesVM1, while SetStrobeCmd and the strobe
-        // state check read AuxDevicesVM0.
-        var auxDevicesVMs = rayfinControlServices.Select(r => r.AuxDevicesVM1);
+        // Strobe activity is watched through AuxDevicesVM0, which SetStrobeCmd and the strobe
+        // state check read.
+        var auxDevicesVMs = rayfinControlServices.Select(r => r.AuxDevicesVM0);
 
         foreach (var auxDevicesVM in auxDevicesVMs)
         {
@@ -365,11 +365,10 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
 
         foreach (var l in rayfinControlServices.Select(r => r.LEDSettings))
         {
-            // Detaching a lambda only works for the same delegate instance, so this removal does
-            // nothing. Each press adds one more handler to every lamp.
-            l.LampVM.IsActiveChanged -= e => IsMultiLampOn = e;
+            // Detaching before attaching keeps one handler on every lamp, however often this runs.
+            l.LampVM.IsActiveChanged -= LampVM_IsActiveChanged;
             l.LampVM.IsActive = IsMultiLampOn;
-            l.LampVM.IsActiveChanged += e => IsMultiLampOn = e;
+            l.LampVM.IsActiveChanged += LampVM_IsActiveChanged;
 
             l.LampIsOn = IsMultiLampOn;
         }
@@ -452,14 +451,14 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
     [JsonIgnore]
     public RelayCommand<bool> ToggleLaserCmd => toggleLaserCmd ??= new RelayCommand<bool>(async e =>
     {
-        // Same toggle pattern as SetLampCmd, including a handler that accumulates on every press.
+        // Same toggle pattern as SetLampCmd, with one handler on every laser.
         IsMultiLaserOn = !e;
 
         foreach (var l in rayfinControlServices.Select(r => r.LaserSettings))
         {
-            l.LaserVM.IsActiveChanged -= e => IsMultiLaserOn = e;
+            l.LaserVM.IsActiveChanged -= LaserVM_IsActiveChanged;
             l.LaserVM.IsActive = IsMultiLaserOn;
-            l.LaserVM.IsActiveChanged += e => IsMultiLaserOn = e;
+            l.LaserVM.IsActiveChanged += LaserVM_IsActiveChanged;
         }
     });
 
@@ -571,9 +570,8 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
     {
         if (!e)
         {
-            // Turning manual focus off applies to every camera. Turning it on applies only to
-            // cameras whose focus is near zero, and those first get a position derived from the
-            // lens.
+            // Manual focus is turned off or on for every camera. When it is turned on, cameras
+            // whose focus is near zero first get a position derived from the lens.
             rayfinControlServices.Select(r => r.RayfinControl).ToList().ForEach(r => r.IsManualFocus = e);
             return;
         }
@@ -591,9 +589,9 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
                 // Backfocus plus sensor offset is scaled by 100. For example, 0.42 + 0.03 gives a
                 // focus value of 45.
                 r.FocusValue = (float)(value + rayfinControlServices.ToList()[idx].AuxDevicesVM0.ZoomLensFF.SensorOffset) * 100.0f;
-
-                r.IsManualFocus = e;
             }
+
+            r.IsManualFocus = e;
 
             idx++;
         }
@@ -669,7 +667,7 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
     private async void StrobeSettingsVM_IsActiveChanged(object? sender, bool b)
     {
         // Strobe state is true if any camera's strobe is active. The backing field is written
-        // directly, so no change notification is raised.
+        // directly, and the change notification is raised once the state is known.
         isMultiStrobeEnabled = false;
 
         var strobeSettingsVMs = rayfinControlServices.Select(r => r.AuxDevicesVM0.StrobeSettingsVM).ToList();
@@ -683,6 +681,7 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
                 break;
             }
         }
+        RaisePropertyChanged(nameof(IsMultiStrobeEnabled));
 
     }
     private async void AllRayfinsActiveChanged(object? sender, bool e)
@@ -701,6 +700,10 @@ public class MultiRayfinControlVM : ObservableObject, ISetting, IId, IGridModeTr
         }
         
     }
+
+    private void LampVM_IsActiveChanged(bool e) => IsMultiLampOn = e;
+
+    private void LaserVM_IsActiveChanged(bool e) => IsMultiLaserOn = e;
 
     private async void FocusValue_ValueChanged(object? sender, float e)
     {

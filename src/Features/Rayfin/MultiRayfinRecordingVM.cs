@@ -28,12 +28,23 @@ namespace DravaFen.Features.Rayfin
         #region Public Properties
 
         /// <summary>
-        /// The first service with UseRayfin set supplies the command. If none has it set, First
-        /// throws when the property is read.
+        /// Starts recording on the camera of every service with UseRayfin set.
         /// </summary>
-        public RelayCommand StartRecordingCmd => recordings.Where(r => r.UseRayfin).Select(r => r.RayfinInternalRecorder).First().StartRecordingCmd;
+        public RelayCommand StartRecordingCmd => startRecordingCmd ??= new RelayCommand(() =>
+        {
+            foreach (var r in recordings.Where(r => r.UseRayfin).Select(r => r.RayfinInternalRecorder))
+            {
+                r.StartRecordingCmd.Execute(null);
+            }
+        });
 
-        public RelayCommand StopRecordingCmd => recordings.Where(r => r.UseRayfin).Select(r => r.RayfinInternalRecorder).First().StopRecordingCmd;
+        public RelayCommand StopRecordingCmd => stoptRecordingCmd ??= new RelayCommand(() =>
+        {
+            foreach (var r in recordings.Where(r => r.UseRayfin).Select(r => r.RayfinInternalRecorder))
+            {
+                r.StopRecordingCmd.Execute(null);
+            }
+        });
 
         #endregion Public Properties
     }
