@@ -54,8 +54,18 @@ public class DataTimeSourceVM : ObservableObject, ISetting, IId
     }
     [PrimaryKey]
     public int Id { get; set; }
+    /// <summary>
+    /// The first chosen data input becomes Selected, and the time source takes its times from it.
+    /// </summary>
     [JsonIgnore]
-    public RelayCommand<SelectionChangedEventArgs> SelectionChangedCmd { get; }
+    public RelayCommand<SelectionChangedEventArgs> SelectionChangedCmd => selectionChangedCmd ??= new RelayCommand<SelectionChangedEventArgs>(e =>
+    {
+        if (e.AddedItems.OfType<ISenderReceiver<CommunicationData>>().FirstOrDefault() is { } input)
+        {
+            Set(nameof(Selected), ref selected, input);
+            timeSource.Select(input);
+        }
+    });
     public ISenderReceiver<CommunicationData> Selected => selected;
 
     /// <summary>

@@ -36,10 +36,6 @@ namespace SymeBex.Overlay.ViewModels.Overlays
 
         ISenderReceiver<CommunicationData> selected;
 
-        /// <summary>
-        /// This backing field is never used by the getter-only command property, so the two are not
-        /// linked.
-        /// </summary>
         RelayCommand<SelectionChangedEventArgs> selectionChangedCmd;
 
         /// <summary>
@@ -69,10 +65,22 @@ namespace SymeBex.Overlay.ViewModels.Overlays
         public event EventHandler<string> MatchUpdated;
 
         /// <summary>
-        /// Gets the selection-changed command.
+        /// Gets the selection-changed command. The first chosen data input becomes Selected, and
+        /// its data goes to the matcher from then on.
         /// </summary>
         [JsonIgnore]
-        public RelayCommand<SelectionChangedEventArgs> SelectionChangedCmd { get; }
+        public RelayCommand<SelectionChangedEventArgs> SelectionChangedCmd => selectionChangedCmd ??= new RelayCommand<SelectionChangedEventArgs>(e =>
+        {
+            if (e.AddedItems.OfType<ISenderReceiver<CommunicationData>>().FirstOrDefault() is { } input)
+            {
+                if (selected != null)
+                {
+                    selected.DataReceived -= Selected_DataReceived;
+                }
+                Set(nameof(Selected), ref selected, input);
+                input.DataReceived += Selected_DataReceived;
+            }
+        });
 
         /// <summary>
         /// Gets the latest match
@@ -116,6 +124,8 @@ namespace SymeBex.Overlay.ViewModels.Overlays
         {
             LatestMatch = e;
         }
+
+        private void Selected_DataReceived(object sender, string e) => matcher.Match(e);
 
         /// <summary>
         /// Gets or sets the id of the data match
