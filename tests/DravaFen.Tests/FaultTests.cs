@@ -33,7 +33,19 @@ public class FaultTests : IDisposable
     public void Dispose()
     {
         camera.Dispose();
-        Directory.Delete(directory, true);
+        // A still that a stopped RDI was already saving can still land while the folder goes.
+        for (var i = 0; ; i++)
+        {
+            try
+            {
+                Directory.Delete(directory, true);
+                return;
+            }
+            catch (IOException) when (i < 20)
+            {
+                Thread.Sleep(100);
+            }
+        }
     }
 
     private PictureSavingService Saver()
