@@ -74,7 +74,8 @@ public class FeatureTests
 
         await Wait.Until(() => liveSources[1].RtspGrabber == grabber);
         Assert.True(cloudSources[0].LiveSourceVM.IsDisposed);
-        Assert.Equal(1, stream.Starts);
+        // Every disposed source is started again, not only the first.
+        Assert.Equal((1, 1), (stream.Starts, second.Starts));
         grabber.Connect();
         grabber.ReceiveFrame([1, 2, 3]);
         Assert.True(liveSources[1].IsStreaming);

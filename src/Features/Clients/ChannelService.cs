@@ -175,7 +175,7 @@ public partial class ChannelService
     }
 
     /// <summary>
-    /// Disposes every source, initializes only the first, hooks the RTSP grabber, then raises
+    /// Disposes every source, initializes each again, hooks the RTSP grabber, then raises
     /// Initialized.
     /// </summary>
     private async Task InitializeChannelsAsync()
@@ -187,8 +187,8 @@ public partial class ChannelService
         }
         // Throws if the array is empty or its first element is null.
         await cloudSources[0].LiveSourceVM.Dispose();
-        // Loops only once, so only index 0 is initialized.
-        for (var i = 0; i < 1; i++)
+        // Every disposed source is initialized again.
+        for (var i = 0; i < cloudSources.Length; i++)
         {
             if (i < cloudSources.Length)
             {

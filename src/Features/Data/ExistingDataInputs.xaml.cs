@@ -22,17 +22,16 @@ public partial class ExistingDataInputs : UserControl
         = DependencyProperty.Register(nameof(ShowTitle), typeof(bool),
             typeof(ExistingDataInputs));
     /// <summary>
-    /// Auto-property; it does not read or write IOProperty, so bindings to IO and code setting IO
-    /// do not see each other.
+    /// Reads and writes IOProperty, so bindings to IO and code setting IO see each other.
     /// </summary>
     public string IO
     {
-        get;
-        set;
+        get => (string)GetValue(IOProperty);
+        set => SetValue(IOProperty, value);
     }
     public bool ShowTitle
     {
-        get;
-        set;
+        get => (bool)GetValue(ShowTitleProperty);
+        set => SetValue(ShowTitleProperty, value);
     }
 }

@@ -40,18 +40,17 @@ namespace DravaFen.Features.MediaCaptureWizard
             DependencyProperty.Register(nameof(Transitioner), typeof(TransitionerService), typeof(MediaCaptureWizard));
 
          /// <summary>
-         /// This CLR property keeps its own backing field rather than calling GetValue or SetValue,
-         /// so a value bound in XAML never reaches it.
+         /// This CLR property calls GetValue and SetValue, so a value bound in XAML reaches it.
          /// </summary>
          public FrameGrabService FrameGrabService 
-         { get; set; }
+         { get => (FrameGrabService)GetValue(FrameGrabServiceProperty); set => SetValue(FrameGrabServiceProperty, value); }
 
         public BlackboxService BlackboxService 
-        { get; set; }
+        { get => (BlackboxService)GetValue(BlackboxServiceProperty); set => SetValue(BlackboxServiceProperty, value); }
 
         public SoldeNiaRecorderVM SoldeNiaRecordingVM 
-        { get; set; }
+        { get => (SoldeNiaRecorderVM)GetValue(SoldeNiaRecordingVMProperty); set => SetValue(SoldeNiaRecordingVMProperty, value); }
 
-        public TransitionerService Transitioner { get; set; }
+        public TransitionerService Transitioner { get => (TransitionerService)GetValue(TransitionerProperty); set => SetValue(TransitionerProperty, value); }
     }
 }

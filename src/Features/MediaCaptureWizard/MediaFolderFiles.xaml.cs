@@ -58,32 +58,32 @@ namespace DravaFen.Features.MediaCaptureWizard
                 && filenameTemplate.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0);
         }
 
-        public bool CanChangeRecord { get; set; }
+        public bool CanChangeRecord { get => (bool)GetValue(CanChangeRecordProperty); set => SetValue(CanChangeRecordProperty, value); }
 
         /// <summary>
-        /// A plain auto-property, so a change to it does not reach IsValidProperty or its bindings.
+        /// Reads and writes IsValidProperty, so a change to it reaches its bindings.
         /// </summary>
-        public bool IsValid { get; set; }
+        public bool IsValid { get => (bool)GetValue(IsValidProperty); set => SetValue(IsValidProperty, value); }
 
         private void Setting_Changed(object sender, RoutedEventArgs e)
         {
             SetIsValidAsync();
         }
 
-        public bool ShowStills { get; set; }
+        public bool ShowStills { get => (bool)GetValue(ShowStillsProperty); set => SetValue(ShowStillsProperty, value); }
 
         private void TxtDirectoryTemplate_TextChanged(object sender, TextChangedEventArgs e)
         {
             SetIsValidAsync();
         }
 
-        public bool ShowData { get; set; }
+        public bool ShowData { get => (bool)GetValue(ShowDataProperty); set => SetValue(ShowDataProperty, value); }
 
         private void TxtFilenameTemplate_TextChanged(object sender, TextChangedEventArgs e)
         {
             SetIsValidAsync();
         }
 
-        public bool ShowRecording { get; set; }
+        public bool ShowRecording { get => (bool)GetValue(ShowRecordingProperty); set => SetValue(ShowRecordingProperty, value); }
     }
 }

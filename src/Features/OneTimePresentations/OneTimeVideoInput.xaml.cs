@@ -18,11 +18,11 @@ namespace DravaFen.Features.OneTimePresentations
             InitializeComponent();
         }
 
-        public ICommand StartCommand { get; set; }
+        public ICommand StartCommand { get => (ICommand)GetValue(StartCommandProperty); set => SetValue(StartCommandProperty, value); }
 
         /// <summary>
-        /// Registered under the name "StartCommand" so XAML can bind it, but the CLR property above
-        /// keeps its own backing field and never reads or writes this property.
+        /// Registered under the name "StartCommand" so XAML can bind it; the CLR property above
+        /// reads and writes this property.
         /// </summary>
         public static readonly DependencyProperty StartCommandProperty =
             DependencyProperty.Register("StartCommand", typeof(ICommand), typeof(OneTimeVideoInput));

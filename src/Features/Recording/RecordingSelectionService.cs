@@ -55,13 +55,16 @@ namespace DravaFen.Features.Recording
             RecordingState = RecordingStates.Starting;
 
             topsideRecorder.Start();
-            // The handler is added after Start and anew on every press, so one started file can
-            // run it several times.
-            topsideRecorder.FileStarted += (e, a) =>
-            {
-                RecordingState = RecordingStates.Active;
-            };
+            // The handler is added after Start; it is removed first, so one started file runs it
+            // once however often the command is pressed.
+            topsideRecorder.FileStarted -= TopsideRecorder_FileStarted;
+            topsideRecorder.FileStarted += TopsideRecorder_FileStarted;
         }, canConfigureSettings));
+
+        private void TopsideRecorder_FileStarted(object sender, string path)
+        {
+            RecordingState = RecordingStates.Active;
+        }
 
         private bool canConfigureSettings()
         {

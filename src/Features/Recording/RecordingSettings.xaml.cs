@@ -9,20 +9,19 @@ namespace DravaFen.Features.Recording
     public partial class RecordingSettings : UserControl
     {
         /// <summary>
-        /// Registered dependency properties; the CLR wrappers below are plain auto-properties and
-        /// do not read or write them.
+        /// Registered dependency properties; the CLR wrappers below read and write them.
         /// </summary>
         public static readonly DependencyProperty IsAudioEnabledProperty = DependencyProperty.Register(nameof(IsAudioEnabled), typeof(bool), typeof(RecordingSettings));
         public static readonly DependencyProperty SaveAsSeparateProperty = DependencyProperty.Register(nameof(SaveAsSeparate), typeof(bool), typeof(RecordingSettings));
 
         public bool SaveAsSeparate
         {
-            get; set;
+            get => (bool)GetValue(SaveAsSeparateProperty); set => SetValue(SaveAsSeparateProperty, value);
         }
 
         public bool IsAudioEnabled
         {
-            get; set;
+            get => (bool)GetValue(IsAudioEnabledProperty); set => SetValue(IsAudioEnabledProperty, value);
         }
     }
 }
