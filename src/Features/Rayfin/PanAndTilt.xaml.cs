@@ -26,6 +26,6 @@ public partial class PanAndTilt : UserControl
     /// <summary>
     /// Lets the view show keyboard controls alongside the pan and tilt buttons.
     /// </summary>
-    public bool ShowKeyboard { get; set; }
-    public bool ShowButtonsOnly { get; set; }
+    public bool ShowKeyboard { get => (bool)GetValue(ShowKeyboardProperty); set => SetValue(ShowKeyboardProperty, value); }
+    public bool ShowButtonsOnly { get => (bool)GetValue(ShowButtonsOnlyProperty); set => SetValue(ShowButtonsOnlyProperty, value); }
 }

@@ -25,7 +25,7 @@ public partial class RayfinConnection : UserControl, INotifyPropertyChanged
     /// </summary>
     private bool hasRayfins;
 
-    public RayfinConnectionVM RayfinConnectionVM { get; set; }
+    public RayfinConnectionVM RayfinConnectionVM { get => (RayfinConnectionVM)GetValue(RayfinConnectionVMProperty); set => SetValue(RayfinConnectionVMProperty, value); }
 
     /// <summary>
     /// Implemented on the control itself so it can raise change notices for plain properties such
@@ -34,5 +34,5 @@ public partial class RayfinConnection : UserControl, INotifyPropertyChanged
     public event PropertyChangedEventHandler PropertyChanged;
 
     public bool HasRayfins => hasRayfins;
-    public ObservableCollection<RayfinCameraControlVM> Rayfins { get; set; }
+    public ObservableCollection<RayfinCameraControlVM> Rayfins { get => (ObservableCollection<RayfinCameraControlVM>)GetValue(RayfinsProperty); set => SetValue(RayfinsProperty, value); }
 }

@@ -69,38 +69,38 @@ public partial class RayfinControls : UserControl
     /// Each name here must match the nameof used in its registration above, since the registration
     /// ties the XAML binding name to the member.
     /// </summary>
-    public ICommand ShutterDownCmd { get; set; }
-    public ICommand ExposureDownCmd { get; set; }
-    public ICommand ZoomInCmd { get; set; }
-    public ICommand FocusFarFasterCmd { get; set; }
-    public ICommand ShutterUpCmd { get; set; }
-    public ICommand ZoomOutCmd { get; set; }
-    public ICommand SetFocusCmd { get; set; }
-    public ICommand ShutterLimitDownCmd { get; set; }
-    public ICommand SetShutterLimitCmd { get; set; }
-    public ICommand SetExposureValueCmd { get; set; }
-    public ICommand SetLampCmd { get; set; }
-    public ICommand SetExposureCmd { get; set; }
-    public int ExposureStops { get; set; }
-    public float FocusValue { get; set; }
-    public ICommand ExposureStopsUpCmd { get; set; }
-    public ICommand ShutterLimitUpCmd { get; set; }
-    public int ISO { get; set; }
-    public ICommand TakeStillCmd { get; set; }
-    public ICommand ExposureUpCmd { get; set; }
-    public bool IsSynced { get; set; }
-    public ICommand ISODownCmd { get; set; }
-    public float ExposureValue { get; set; }
-    public ICommand StartRDICmd { get; set; }
-    public ICommand SetStrobeCmd { get; set; }
-    public ICommand ISOUpCmd { get; set; }
-    public ICommand AFLimitCmd { get; set; }
-    public ICommand FocusFarCmd { get; set; }
-    public long ShutterSpeed { get; set; }
-    public ICommand ResetShutterLimitCmd { get; set; }
-    public ICommand FocusNearCmd { get; set; }
-    public ICommand StopRDICmd { get; set; }
-    public ICommand ExposureStopsDownCmd { get; set; }
-    public ICommand FocusNearFasterCmd { get; set; }
-    public ICommand ToggleLaserCmd { get; set; }
+    public ICommand ShutterDownCmd { get => (ICommand)GetValue(ShutterDownCmdProperty); set => SetValue(ShutterDownCmdProperty, value); }
+    public ICommand ExposureDownCmd { get => (ICommand)GetValue(ExposureDownCmdProperty); set => SetValue(ExposureDownCmdProperty, value); }
+    public ICommand ZoomInCmd { get => (ICommand)GetValue(ZoomInCmdProperty); set => SetValue(ZoomInCmdProperty, value); }
+    public ICommand FocusFarFasterCmd { get => (ICommand)GetValue(FocusFarFasterCmdProperty); set => SetValue(FocusFarFasterCmdProperty, value); }
+    public ICommand ShutterUpCmd { get => (ICommand)GetValue(ShutterUpCmdProperty); set => SetValue(ShutterUpCmdProperty, value); }
+    public ICommand ZoomOutCmd { get => (ICommand)GetValue(ZoomOutCmdProperty); set => SetValue(ZoomOutCmdProperty, value); }
+    public ICommand SetFocusCmd { get => (ICommand)GetValue(SetFocusCmdProperty); set => SetValue(SetFocusCmdProperty, value); }
+    public ICommand ShutterLimitDownCmd { get => (ICommand)GetValue(ShutterLimitDownCmdProperty); set => SetValue(ShutterLimitDownCmdProperty, value); }
+    public ICommand SetShutterLimitCmd { get => (ICommand)GetValue(SetShutterLimitCmdProperty); set => SetValue(SetShutterLimitCmdProperty, value); }
+    public ICommand SetExposureValueCmd { get => (ICommand)GetValue(SetExposureValueCmdProperty); set => SetValue(SetExposureValueCmdProperty, value); }
+    public ICommand SetLampCmd { get => (ICommand)GetValue(SetLampCmdProperty); set => SetValue(SetLampCmdProperty, value); }
+    public ICommand SetExposureCmd { get => (ICommand)GetValue(SetExposureCmdProperty); set => SetValue(SetExposureCmdProperty, value); }
+    public int ExposureStops { get => (int)GetValue(ExposureStopsProperty); set => SetValue(ExposureStopsProperty, value); }
+    public float FocusValue { get => (float)GetValue(FocusValueProperty); set => SetValue(FocusValueProperty, value); }
+    public ICommand ExposureStopsUpCmd { get => (ICommand)GetValue(ExposureStopsUpCmdProperty); set => SetValue(ExposureStopsUpCmdProperty, value); }
+    public ICommand ShutterLimitUpCmd { get => (ICommand)GetValue(ShutterLimitUpCmdProperty); set => SetValue(ShutterLimitUpCmdProperty, value); }
+    public int ISO { get => (int)GetValue(ISOProperty); set => SetValue(ISOProperty, value); }
+    public ICommand TakeStillCmd { get => (ICommand)GetValue(TakeStillCmdProperty); set => SetValue(TakeStillCmdProperty, value); }
+    public ICommand ExposureUpCmd { get => (ICommand)GetValue(ExposureUpCmdProperty); set => SetValue(ExposureUpCmdProperty, value); }
+    public bool IsSynced { get => (bool)GetValue(IsSyncedProperty); set => SetValue(IsSyncedProperty, value); }
+    public ICommand ISODownCmd { get => (ICommand)GetValue(ISODownCmdProperty); set => SetValue(ISODownCmdProperty, value); }
+    public float ExposureValue { get => (float)GetValue(ExposureValueProperty); set => SetValue(ExposureValueProperty, value); }
+    public ICommand StartRDICmd { get => (ICommand)GetValue(StartRDICmdProperty); set => SetValue(StartRDICmdProperty, value); }
+    public ICommand SetStrobeCmd { get => (ICommand)GetValue(SetStrobeCmdProperty); set => SetValue(SetStrobeCmdProperty, value); }
+    public ICommand ISOUpCmd { get => (ICommand)GetValue(ISOUpCmdProperty); set => SetValue(ISOUpCmdProperty, value); }
+    public ICommand AFLimitCmd { get => (ICommand)GetValue(AFLimitCmdProperty); set => SetValue(AFLimitCmdProperty, value); }
+    public ICommand FocusFarCmd { get => (ICommand)GetValue(FocusFarCmdProperty); set => SetValue(FocusFarCmdProperty, value); }
+    public long ShutterSpeed { get => (long)GetValue(ShutterSpeedProperty); set => SetValue(ShutterSpeedProperty, value); }
+    public ICommand ResetShutterLimitCmd { get => (ICommand)GetValue(ResetShutterLimitCmdProperty); set => SetValue(ResetShutterLimitCmdProperty, value); }
+    public ICommand FocusNearCmd { get => (ICommand)GetValue(FocusNearCmdProperty); set => SetValue(FocusNearCmdProperty, value); }
+    public ICommand StopRDICmd { get => (ICommand)GetValue(StopRDICmdProperty); set => SetValue(StopRDICmdProperty, value); }
+    public ICommand ExposureStopsDownCmd { get => (ICommand)GetValue(ExposureStopsDownCmdProperty); set => SetValue(ExposureStopsDownCmdProperty, value); }
+    public ICommand FocusNearFasterCmd { get => (ICommand)GetValue(FocusNearFasterCmdProperty); set => SetValue(FocusNearFasterCmdProperty, value); }
+    public ICommand ToggleLaserCmd { get => (ICommand)GetValue(ToggleLaserCmdProperty); set => SetValue(ToggleLaserCmdProperty, value); }
 }

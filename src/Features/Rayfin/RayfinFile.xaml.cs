@@ -9,11 +9,11 @@ namespace DravaFen.Features.Rayfin
     public partial class RayfinFile : UserControl
     {
         /// <summary>
-        /// Registered for binding, but the CLR wrapper below keeps its own value and bypasses it.
+        /// Registered for binding; the CLR wrapper below reads and writes it.
         /// </summary>
         public static readonly DependencyProperty CanChangeRecordProperty = DependencyProperty
             .Register(nameof(CanChangeRecord), typeof(bool), typeof(RayfinFile));
 
-        public bool CanChangeRecord { get; set; }
+        public bool CanChangeRecord { get => (bool)GetValue(CanChangeRecordProperty); set => SetValue(CanChangeRecordProperty, value); }
     }
 }
