@@ -160,7 +160,7 @@ namespace com.wibu.cps.rt
 			short entry = default;
 			try
 			{
-				var vtablePos = Convert.ToInt16(tablePos - ReadSOffset(buffer, tablePos));
+				var vtablePos = tablePos - ReadSOffset(buffer, tablePos);
 				if (vOffset < ReadVOffset(buffer, vtablePos))
 					entry = ReadVOffset(buffer, vtablePos + vOffset);
 				else
@@ -278,8 +278,8 @@ namespace com.wibu.cps.rt
 				return !required;
 			if (!CheckAlignment(fieldPos, 1) || !CheckBufferBounds(fieldPos, 1))
 				return false;
-			fieldPos = GetFieldPosition(tablePos, valueVOffset);
 			var unionType = buffer.ZfDLiTw9Z(Convert.ToInt32(fieldPos));
+			fieldPos = GetFieldPosition(tablePos, valueVOffset);
 			if (fieldPos == default)
 				return verifyAction(this, unionType, Convert.ToUInt32(buffer.pXQ0t85PbUvn4Tmg()));
 			if (!CheckOffset(fieldPos))
@@ -332,7 +332,7 @@ namespace com.wibu.cps.rt
 			var valuesStart = valuesPos + 4U;
 			for (var index = 0U; index < typeCount; index++)
 			{
-				var unionType = buffer.ZfDLiTw9Z(Convert.ToInt32(typesStart + index * 4U));
+				var unionType = buffer.ZfDLiTw9Z(Convert.ToInt32(typesStart + index));
 				var elementPos = valuesStart + index * 4U;
 				if (!CheckOffset(elementPos))
 					return false;
@@ -436,13 +436,15 @@ namespace com.wibu.cps.rt
 		/// <summary>
 		/// The vector's bytes are verified as a separate buffer with its own verifier and shared
 		/// options, positions restarting at 0 and no identifier check. Without a verifyAction only
-		/// the vector bounds are checked.
+		/// the offset and the vector bounds are checked.
 		/// </summary>
 		public bool VerifyNestedBuffer(uint tablePos, short vOffset, d3TFKSQ9p_4TbGz_npg3EWA verifyAction, bool required)
 		{
 			var fieldPos = GetFieldPosition(tablePos, vOffset);
 			if (fieldPos == default)
 				return !required;
+			if (!CheckOffset(fieldPos))
+				return false;
 			var vectorPos = GetIndirectPosition(fieldPos);
 			if (!CheckVectorValid(vectorPos, 1))
 				return false;

@@ -633,8 +633,9 @@ namespace com.wibu.cps.rt
         }
 
         /// <summary>
-        /// Writes a 4-byte length prefix, then the UTF-16 characters directly after it. dest must
-        /// hold at least 4 + capacity * 2 bytes. A null src leaves dest untouched.
+        /// Writes a 4-byte length prefix, the number of characters copied (at most capacity), then
+        /// the UTF-16 characters directly after it. dest must hold at least 4 + capacity * 2 bytes.
+        /// A null src leaves dest untouched.
         /// </summary>
         public static unsafe void CopyString(void* dest, string src, int capacity)
         {
@@ -642,10 +643,10 @@ namespace com.wibu.cps.rt
                 return;
 
             int length = src.Length;
+            length = Math.Min(length, capacity);
             *(int*)dest = length;
 
             byte* pString = (byte*)dest + 4;
-            length = Math.Min(length, capacity);
             fixed (void* pSource = src)
                 System.Buffer.MemoryCopy(pSource, pString, capacity * 2, length * 2);
         }
