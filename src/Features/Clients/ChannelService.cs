@@ -190,10 +190,7 @@ public partial class ChannelService
         // Every disposed source is initialized again.
         for (var i = 0; i < cloudSources.Length; i++)
         {
-            if (i < cloudSources.Length)
-            {
-                await cloudSources[i].Initialize();
-            }
+            await cloudSources[i].Initialize();
         }
         // Channel 0 is skipped; the later channels get the shared grabber and restart if they had
         // already started.

@@ -642,8 +642,7 @@ namespace com.wibu.cps.rt
             if (src == null)
                 return;
 
-            int length = src.Length;
-            length = Math.Min(length, capacity);
+            int length = Math.Min(src.Length, capacity);
             *(int*)dest = length;
 
             byte* pString = (byte*)dest + 4;
