@@ -63,7 +63,7 @@ namespace DravaFen
         /// </summary>
         private ConcurrentBag<SoldeNiaWriter> blackboxWriters;
         private ClientHubConnectionService clientHubConnectionService;
-        private AccessCodeService accessCodeServicemyVar;
+        private AccessCodeService accessCodeService;
         private ActivationService activationService;
         private SoldeNiaRecorder anomaly;
         private AudioInputVM audioInputVM;
@@ -95,7 +95,7 @@ namespace DravaFen
         private EventsVM eventsVM;
         private FolderPickingService folderPickingService;
         private GlobalSettingsVM globalSettings;
-        private bool hasStartedLogginIn;
+        private bool hasStartedLoggingIn;
         private DataRelayService inputRelay;
         private LocationService locationService;
         private bool isInitializing;
@@ -255,7 +255,7 @@ namespace DravaFen
         }
 
         public LicenseService LicenseService { get => licenseService; }
-        public AccessCodeService AccessCodeService { get => accessCodeServicemyVar; }
+        public AccessCodeService AccessCodeService { get => accessCodeService; }
         /// <summary>
         /// This is a getter-only auto-property, so it can be assigned only in a constructor or an
         /// initializer. It is a different member from the proxyVM field.
@@ -276,10 +276,9 @@ namespace DravaFen
         public MAPIService ManagementService { get; private set; }
 
         /// <summary>
-        /// The public name differs in spelling from the backing field hasStartedLogginIn. Only this
-        /// class can change the value.
+        /// Only this class can change the value.
         /// </summary>
-        public bool HasStartedLoggingIn { get { return hasStartedLogginIn; } }
+        public bool HasStartedLoggingIn { get { return hasStartedLoggingIn; } }
 
         public DataLoggingVM DataLoggingVM { get => dataLoggingVM; }
         public SKUVM SKUVM => skuVM;
@@ -441,7 +440,7 @@ namespace DravaFen
             multiRayfinStillVM = new MultiRayfinStillVM(stillCaptures.Select(c => c()), dispatcher);
             multiRayfinRecordingVM = new MultiRayfinRecordingVM(priorityVideos.Select(v => v.RecordingSelectionService));
             multiInputReconnectionService = new MultiInputReconnectionService(dispatcher, reconnections);
-            accessCodeServicemyVar = new AccessCodeService(dispatcher, cloudSources, priorityVideos.Select(v => v.InputMonitorService), priorityVideos, null);
+            accessCodeService = new AccessCodeService(dispatcher, cloudSources, priorityVideos.Select(v => v.InputMonitorService), priorityVideos, null);
             edgeSourcesService = new EdgeSourcesService(dispatcher, edgeOutputServices.Select(o => (o, (Func<string>)(() => o.Address))).ToArray(), sources);
             edgeServerVM = new EdgeServerVM(dispatcher, edgeSourcesService, edgeServerModel);
             // The settings are loaded before the channels start up, so that the stored input
