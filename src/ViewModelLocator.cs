@@ -363,16 +363,16 @@ namespace DravaFen
         private readonly List<EdgeOutputService> edgeOutputServices = new List<EdgeOutputService>();
         private readonly List<SignalRSendingService> signalRSendingServices = new List<SignalRSendingService>();
         internal readonly List<SoldeNia.WebRTC.Viewer.TimecodeReader> timecodeReaders = new List<SoldeNia.WebRTC.Viewer.TimecodeReader>();
-        private readonly List<DravaFen.Features.Nexus.NexusOverlayer> nexusOverlayers = new List<DravaFen.Features.Nexus.NexusOverlayer>();
+        private readonly List<NexusOverlayer> nexusOverlayers = new List<NexusOverlayer>();
         internal readonly SymeBex.Droid.ZeroConfDetector zeroConfDetector = new SymeBex.Droid.ZeroConfDetector();
-        internal DravaFen.Features.Rayfin.RayfinZeroConfDetectionService rayfinZeroConfDetectionService;
+        internal RayfinZeroConfDetectionService rayfinZeroConfDetectionService;
         internal DataTimeSource dataTimeSource;
-        internal DravaFen.Features.Grid.MultiChannelRecorder multiChannelRecorder;
-        internal DravaFen.Features.Grid.SyncRecordingService syncRecordingService;
+        internal MultiChannelRecorder multiChannelRecorder;
+        internal SyncRecordingService syncRecordingService;
         internal MultiFramegrabService multiFramegrabService;
         internal DravaFen.Features.VideoSync.StreamSyncVM streamSyncVM;
         internal SymeBex.Overlay.ViewModels.Overlays.DataMatchVM dataMatchVM;
-        private Microsoft.AspNetCore.SignalR.Client.HubConnection hubConnection;
+        private HubConnection hubConnection;
         private DirectoryService directoryService;
 
         /// <summary>
@@ -416,13 +416,13 @@ namespace DravaFen
             clientHubConnectionService = new ClientHubConnectionService(hubConnection);
             dataLoggingService = new DataLoggingService(timeSource, dataInputs);
             dataLoggingVM = new DataLoggingVM(dataLoggingService);
-            multiChannelRecorder = new DravaFen.Features.Grid.MultiChannelRecorder(recorders);
-            syncRecordingService = new DravaFen.Features.Grid.SyncRecordingService(multiChannelRecorder, new DravaFen.Features.Grid.MultiChannelFramegrabber(frameGrabServices), dataLoggingService);
-            gridService = new GridService(new DravaFen.Features.Grid.GlobalStateListener(priorityVideos.Select(v => v.PreviewVM), rdiServices, priorityVideos.Select(v => v.RecordingSelectionService), recorders), new DravaFen.Features.Grid.GridRecordingVM(syncRecordingService));
+            multiChannelRecorder = new MultiChannelRecorder(recorders);
+            syncRecordingService = new SyncRecordingService(multiChannelRecorder, new MultiChannelFramegrabber(frameGrabServices), dataLoggingService);
+            gridService = new GridService(new GlobalStateListener(priorityVideos.Select(v => v.PreviewVM), rdiServices, priorityVideos.Select(v => v.RecordingSelectionService), recorders), new GridRecordingVM(syncRecordingService));
             audioService = new InspectorAudioService();
             inspectorService = new InspectorService(audioService, syncRecordingService);
             multiFramegrabService = new MultiFramegrabService(inspectionFramegrabServices);
-            rayfinZeroConfDetectionService = new DravaFen.Features.Rayfin.RayfinZeroConfDetectionService(zeroConfDetector, dispatcher);
+            rayfinZeroConfDetectionService = new RayfinZeroConfDetectionService(zeroConfDetector, dispatcher);
             rayfinDetectionService = new RayfinDetectionService(rayfinZeroConfDetectionService);
             multiChannelEdgeOutputVM = new MultiChannelEdgeOutputVM(priorityVideos.Select(v => v.EdgeOutputVM));
             streamSyncVM = new DravaFen.Features.VideoSync.StreamSyncVM(soldeNiaPreviews, priorityVideos.SelectMany(v => v.SoldeNiaStreamingVM.Streamers));
@@ -501,7 +501,7 @@ namespace DravaFen
             var timecodeReader = new SoldeNia.WebRTC.Viewer.TimecodeReader(live);
             timecodeReader.Start();
             timecodeReaders.Add(timecodeReader);
-            nexusOverlayers.Add(new DravaFen.Features.Nexus.NexusOverlayer(preview));
+            nexusOverlayers.Add(new NexusOverlayer(preview));
 
             var picturePath = new PathService(id, new PathParsingService(id, "still", () => name.ChannelName, timeSource));
             picturePathServices.Add(picturePath);

@@ -31,7 +31,7 @@ public static class CloudStreamingFactory
         var settingsService = OverlayVMFactory.GetSettingsService();
 
         var outputSelector = OutputSelectorFactory.GetOutputSelector(new SourceGroupManagementService(settingsService));
-        var service = SymeBex.Factories.DataOutputServiceFactory.GetDataOutputService();
+        var service = DataOutputServiceFactory.GetDataOutputService();
         var taskBarService = TaskBarFactory.GetTaskBarService();
         var multiVM = SoldeNiaMultiStreamingFactory.GetSoldeNiaMultiStreamingVM(settingsService, inputs, channelNameVM);
         // The lambda uses only its names and server parameters; channel, inputs and streamers are

@@ -20,7 +20,7 @@ public static class InputFactory
         {
             var input = new EmbeddedDataInput(new SoldeNiaStreamInput());
             input.SetName(name);
-            return (IPreviewInput)input;
+            return input;
         }).ToList();
     }
 }

@@ -16,10 +16,8 @@ using SymeBex.SoldeNiaLive.ViewModels;
 using SymeBex.SubCUI;
 using SymeBex.ViewModels;
 using System.Reflection;
-using SymeBex.Services;
 using DravaFen.Features.Data;
 using SymeBex.SoldeNiaLive.Services;
-using SymeBex;
 
 namespace DravaFen.Factories;
 
@@ -28,7 +26,6 @@ public static class OverlayVMFactory
     [Obfuscation()]
     public static ISettingsService GetSettingsService()
     {
-        var oSettings = new SubCXDoc(Settings.Paths.SettingsPaths.GetOverlaySettingsPath());
-        return oSettings;
+        return new SubCXDoc(Settings.Paths.SettingsPaths.GetOverlaySettingsPath());
     }
 }
