@@ -471,7 +471,7 @@ namespace DravaFen
         /// Makes a channel whole: its camera, input, stills, RDI, recording, streams, inputs and
         /// outputs, each kept in the locator's lists and its settings stored under the channel's
         /// id. The camera's service is made by the caller over the camera's address, since the
-        /// start's holds the pan and tilt unit, a WPF type.
+        /// one that the program makes holds the pan and tilt unit, a WPF type.
         /// </summary>
         internal PriorityVideo AddChannel(int id, Func<RayfinIPService, RayfinService> rayfinService)
         {

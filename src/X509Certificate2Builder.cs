@@ -18,8 +18,7 @@ using BouncyCastleAsymmetricCipherKeyPair = Org.BouncyCastle.Crypto.AsymmetricCi
 namespace DravaFen
 {
     /// <summary>
-    /// Settings for building an X509Certificate2; only the properties and the key size are declared
-    /// here, so any signing logic must read these values.
+    /// Settings for building an X509Certificate2: its issuer, subject, validity and key size.
     /// </summary>
     public class X509Certificate2Builder
     {

@@ -5,7 +5,7 @@ using SoldeNia.Core.Desktop.Messaging.Interfaces;
 namespace DravaFen.Services
 {
     /// <summary>
-    /// Holds no state or members in this part.
+    /// Holds no state or members.
     /// </summary>
     public class OverlaySettingsService
     {

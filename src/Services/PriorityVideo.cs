@@ -38,8 +38,7 @@ namespace DravaFen.Services
     public class PriorityVideo : ObservableObject
     {
         /// <summary>
-        /// Backing field for IsActive; nothing shown writes it, so it stays false unless set
-        /// elsewhere in the class.
+        /// Backing field for IsActive; nothing writes it, so it stays false.
         /// </summary>
         private bool isActive;
 

@@ -19,7 +19,7 @@ namespace DravaFen.Services
 {
     /// <summary>
     /// A service that saves the page system and object
-    /// settings on a repating timer and soon after applying a
+    /// settings on a repeating timer and soon after applying a
     /// new settings to the application
     /// </summary>
     public partial class TimedSettingsService
