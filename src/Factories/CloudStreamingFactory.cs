@@ -83,13 +83,13 @@ public static class CloudStreamingFactory
     /// </summary>
     private static void MultiVM_StreamsAvailable(object sender, VideoStreamEventArgs e)
     {
-        if (sender is not SoldeNiaMultiStreamingVM multiVM || e is not { Streamers: { Length: > 0 } streamers, MLProxy: var MLProxy })
+        if (sender is not SoldeNiaMultiStreamingVM multiVM || e is not { Streamers: { Length: > 0 } streamers, MLProxy: var proxy })
         {
             return;
         }
 
         // Created and discarded; it stays alive only if the proxy holds a reference to it.
-        _ = new AutoMLProxyService(MLProxy);
+        _ = new AutoMLProxyService(proxy);
         if (e.HasExtra<int>("AudioGain") is { Flag: true, Data: var gain })
         {
             // Applies the gain to the first streamer after 300 ms, on a thread-pool thread.

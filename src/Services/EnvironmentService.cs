@@ -13,7 +13,7 @@ namespace DravaFen.Services
         /// <summary>
         /// Backing field for DeploymentEnvironment; DisplayEnvironment is the text shown for it.
         /// </summary>
-        private DeploymentEnvironments deploymentEnvironments;
+        private DeploymentEnvironments deploymentEnvironment;
 
         /// <summary>
         /// Gets the display environment.
@@ -29,6 +29,6 @@ namespace DravaFen.Services
         /// <value>
         /// The environment configuration.
         /// </value>
-        public DeploymentEnvironments DeploymentEnvironment => this.deploymentEnvironments;
+        public DeploymentEnvironments DeploymentEnvironment => this.deploymentEnvironment;
     }
 }
