@@ -20,7 +20,7 @@ namespace DravaFen.Features.MSAL
     /// </summary>
     public class SignInVM : ObservableObject
     {
-        private readonly SoldeNia.Core.Features.MAPI.MAPIService service;
+        private readonly MAPIService managementService;
         private readonly StreamLogInService streamLogInService;
         private readonly IDispatcher dispatcher;
         private readonly SignInService signInService;
