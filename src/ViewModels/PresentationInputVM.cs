@@ -42,8 +42,7 @@ public class PresentationInputVM : ObservableObject, IPreviewInputVM, ISetting, 
 	/// </summary>
 	private bool? isStarted;
 	/// <summary>
-	/// Kept alongside the live instance, which suggests a snapshot used to compare or restore
-	/// edits.
+	/// A copy of this input, kept alongside the live instance.
 	/// </summary>
 	private PresentationInputVM pClone;
 	private RelayCommand refreshCmd;

@@ -18,8 +18,8 @@ namespace DravaFen.Views;
 public partial class Video : UserControl
 {
 	/// <summary>
-	/// Dependency property fields are declared without registration here, so binding to them needs
-	/// a registered backing property elsewhere.
+	/// The dependency property fields are not registered, so they stay null and no binding can
+	/// reach the properties below.
 	/// </summary>
 	public static readonly DependencyProperty EnhancementButtonMarginProperty;
 	public static readonly DependencyProperty OverallButtonMarginProperty;

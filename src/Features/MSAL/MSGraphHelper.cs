@@ -19,7 +19,7 @@ namespace DravaFen.Features.MSAL
         private readonly string MSGraphBaseUrl;
 
         /// <summary>
-        /// Starts as null and is expected to be created on first use.
+        /// The Graph client; it starts as null.
         /// </summary>
         private GraphServiceClient _graphServiceClient = null;
     }
