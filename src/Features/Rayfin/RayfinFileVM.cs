@@ -43,8 +43,8 @@ namespace DravaFen.Features.Rayfin
         /// <summary>
         /// Copies the service flag so the view can prompt for a refresh.
         /// </summary>
-        private void RayfinFileService_IsRefreshRequiredChanged(object arg1, bool arg2) =>
-            IsRefreshRequired = arg2;
+        private void RayfinFileService_IsRefreshRequiredChanged(object sender, bool e) =>
+            IsRefreshRequired = e;
 
         public string RecordingFilename
         {
@@ -65,11 +65,11 @@ namespace DravaFen.Features.Rayfin
         /// <summary>
         /// Each handler sets the property rather than the field so the view gets notified.
         /// </summary>
-        private void RayfinFileService_RecordingDirectoryTemplateChanged(object arg1, string arg2) =>
-            RecordingDirectory = arg2;
+        private void RayfinFileService_RecordingDirectoryTemplateChanged(object sender, string e) =>
+            RecordingDirectory = e;
 
-        private void RayfinFileService_StillFilenameTemplateChanged(object arg1, string arg2) =>
-            StillFilename = arg2;
+        private void RayfinFileService_StillFilenameTemplateChanged(object sender, string e) =>
+            StillFilename = e;
 
         public string StillDirectory
         {
@@ -77,8 +77,8 @@ namespace DravaFen.Features.Rayfin
             set => Set(ref stilldirectory, value);
         }
 
-        private void RayfinFileService_RecordingFilenameTemplateChanged(object arg1, string arg2) =>
-            RecordingFilename = arg2;
+        private void RayfinFileService_RecordingFilenameTemplateChanged(object sender, string e) =>
+            RecordingFilename = e;
 
         public string RecordingDirectory
         {
@@ -86,8 +86,8 @@ namespace DravaFen.Features.Rayfin
             set => Set(ref recordingdirectory, value);
         }
 
-        private void RayfinFileService_StillDirectoryTemplateChanged(object arg1, string arg2) =>
-            StillDirectory = arg2;
+        private void RayfinFileService_StillDirectoryTemplateChanged(object sender, string e) =>
+            StillDirectory = e;
 
         public RayfinFileService RayfinFileService => rayfinFileService;
 
