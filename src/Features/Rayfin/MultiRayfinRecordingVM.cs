@@ -16,7 +16,7 @@ namespace DravaFen.Features.Rayfin
 
         private RelayCommand startRecordingCmd;
 
-        private RelayCommand stoptRecordingCmd;
+        private RelayCommand stopRecordingCmd;
 
         #endregion Private Fields
 
@@ -38,7 +38,7 @@ namespace DravaFen.Features.Rayfin
             }
         });
 
-        public RelayCommand StopRecordingCmd => stoptRecordingCmd ??= new RelayCommand(() =>
+        public RelayCommand StopRecordingCmd => stopRecordingCmd ??= new RelayCommand(() =>
         {
             foreach (var r in recordings.Where(r => r.UseRayfin).Select(r => r.RayfinInternalRecorder))
             {

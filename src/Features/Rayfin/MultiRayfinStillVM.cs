@@ -62,7 +62,7 @@ public class MultiRayfinStillVM : ObservableObject
         // Both sequences are deferred LINQ queries, so each enumeration reads mediaCaptureServices
         // again rather than a fixed snapshot.
         IEnumerable<PictureTakingVM> pictureTakingVMs = mediaCaptureServices.Select(m => m.PictureTakingVM);
-        IEnumerable<RDIVM> rDIVMs = mediaCaptureServices.Select(m => m.RDIVM);
+        IEnumerable<RDIVM> rdiVMs = mediaCaptureServices.Select(m => m.RDIVM);
         foreach (PictureTakingVM pictureTaking in pictureTakingVMs)
         {
             // When a picture arrives during a multi-camera capture run, the camera that produced
@@ -92,7 +92,7 @@ public class MultiRayfinStillVM : ObservableObject
 
         StartInternalRDICmd = new RelayCommand(() =>
         {
-            foreach (RDIVM r in rDIVMs)
+            foreach (RDIVM r in rdiVMs)
             {
                 // Cameras already capturing internally are skipped so the toggle is not sent to
                 // them twice.
@@ -107,7 +107,7 @@ public class MultiRayfinStillVM : ObservableObject
 
         StopInternalRDICmd = new RelayCommand(() =>
         {
-            foreach (RDIVM r in rDIVMs)
+            foreach (RDIVM r in rdiVMs)
             {
                 _ = r.ToggleInternalRDIAsync(false);
             }
@@ -116,7 +116,7 @@ public class MultiRayfinStillVM : ObservableObject
         StartRDICmd = new RelayCommand(() =>
         {
             isMultiRDIing = true;
-            foreach (RDIVM r in rDIVMs)
+            foreach (RDIVM r in rdiVMs)
             {
                 // Only idle cameras get a start request.
                 if (!r.IsRDIing)
@@ -141,14 +141,12 @@ public class MultiRayfinStillVM : ObservableObject
             // the next.
             _ = dispatcher.DispatchAsync(async () =>
             {
-                IEnumerable<RDIVM> rdiVMs = rDIVMs.Where(r => r.IsRDIing);
-
-                foreach (RDIVM rDIVM in rdiVMs)
+                foreach (RDIVM rdiVM in rdiVMs.Where(r => r.IsRDIing))
                 {
                     // The capture type is set to Stereo before each stop, so every stopped camera
                     // is left in Stereo mode.
-                    rDIVM.CurrentRDIType = RDIType.Stereo;
-                    await rDIVM.ToggleInRDIAsync(false, false);
+                    rdiVM.CurrentRDIType = RDIType.Stereo;
+                    await rdiVM.ToggleInRDIAsync(false, false);
                 }
                 isMultiRDIing = false;
             });

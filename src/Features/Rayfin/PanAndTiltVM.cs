@@ -19,7 +19,7 @@ public partial class PanAndTiltVM(RestHelper restHelper) : ObservableObject, ISe
     private RelayCommand enableEndstopsCmd;
     private System.Windows.Point force;
     private bool invertTilt;
-    private RelayCommand @moveCmd;
+    private RelayCommand moveCmd;
     private int pan;
     private System.Timers.Timer pollTimer;
     private string rotationSelected;

@@ -18,7 +18,7 @@ namespace DravaFen.Features.Rayfin
     {
         private readonly string ipAddress;
 
-        private readonly SubCUDPListener updListener;
+        private readonly SubCUDPListener udpListener;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="RayfinDataListener"/> class.
@@ -43,7 +43,7 @@ namespace DravaFen.Features.Rayfin
         /// </summary>
         public void Dispose()
         {
-            updListener?.Dispose();
+            udpListener?.Dispose();
         }
     }
 }

@@ -5,5 +5,5 @@ public class RayfinPathService
     /// <summary>
     /// Single readonly file service reference used for path work.
     /// </summary>
-    private readonly RayfinFileService rayfinfile;
+    private readonly RayfinFileService rayfinFileService;
 }

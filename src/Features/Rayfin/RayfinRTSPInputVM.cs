@@ -24,8 +24,8 @@ namespace DravaFen.Features.Rayfin
         private RelayCommand lowCmd;
         private RelayCommand mediumCmd;
         private RelayCommand restartRtspCmd;
-        private int rTSPBitrate;
-        private string rTSPEncoder;
+        private int rtspBitrate;
+        private string rtspEncoder;
         private string rtspResolution;
         private string selectedEncoder;
         private RelayCommand setQualityCmd;
@@ -44,7 +44,7 @@ namespace DravaFen.Features.Rayfin
         /// encoder choice and buffer bounds are persisted.
         /// </summary>
         [JsonIgnore]
-        public string RTSPEncoder => rTSPEncoder;
+        public string RTSPEncoder => rtspEncoder;
 
         /// <summary>
         /// Persisted with the settings, unlike the live RTSPEncoder value.
@@ -84,7 +84,7 @@ namespace DravaFen.Features.Rayfin
         }
         #endregion
 
-        [JsonIgnoreAttribute]
+        [JsonIgnore]
         public RelayCommand RestartRtspCmd { get; }
 
         public double BufferMax => bufferMax;
@@ -97,7 +97,7 @@ namespace DravaFen.Features.Rayfin
 
         #endregion
         [JsonIgnore]
-        public int RTSPBitrate => rTSPBitrate;
+        public int RTSPBitrate => rtspBitrate;
 
         [JsonIgnore]
         public RelayCommand LowCmd { get; }

@@ -16,6 +16,6 @@ namespace DravaFen.Services.Rayfin
         /// One picture taker per entry, so a request can name which one takes the still; the index
         /// must stay within the array bounds.
         /// </summary>
-        readonly PictureTakingVM[] takePicture;
+        readonly PictureTakingVM[] pictureTakingVMs;
     }
 }
