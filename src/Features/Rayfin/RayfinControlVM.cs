@@ -32,7 +32,7 @@ namespace DravaFen.Features.Rayfin
         private readonly IDispatcher dispatcher;
 
         /// <summary>
-        /// Read through IsScriptRunning; nothing shown here ever sets it, so it stays false.
+        /// Read through IsScriptRunning; nothing sets it, so it stays false.
         /// </summary>
         private bool isScriptRunning = false;
 

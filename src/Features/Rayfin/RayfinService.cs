@@ -148,10 +148,6 @@ namespace DravaFen.Features.Rayfin
             hasFullState = true;
         }
 
-        #region udp
-
-        #endregion
-
         #region methods
 
         public RelayCommand ScriptBuilderCmd { get; }

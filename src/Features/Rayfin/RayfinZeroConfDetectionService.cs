@@ -12,9 +12,12 @@ namespace DravaFen.Features.Rayfin
     public partial class RayfinZeroConfDetectionService
     {
         /// <summary>
-        /// Supplied dispatcher used to marshal work onto the UI thread.
+        /// Finds the cameras that announce themselves on the network.
         /// </summary>
         private readonly IZeroConfDetector detector;
+        /// <summary>
+        /// Supplied dispatcher used to marshal work onto the UI thread.
+        /// </summary>
         private readonly IDispatcher dispatcher;
 
         /// <summary>

@@ -14,10 +14,6 @@ namespace DravaFen.Features.Rayfin
     /// </summary>
     public class SystemInfoVM : ObservableObject
     {
-        #region private
-
-        #endregion private
-
         private double ambientTemp;
 
         private double cpuTemp;

@@ -61,9 +61,6 @@ namespace DravaFen.Features.Rayfin
 
         #endregion private
 
-        #region methods
-        #endregion methods
-
         #region public
 
         #region properties
