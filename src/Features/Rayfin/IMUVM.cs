@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using DravaFen.Features.Rayfin;
 
 namespace DravaFen.Features.Rayfin
 {

@@ -1,7 +1,6 @@
 using System.Text.Json.Serialization;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using DravaFen.Features.Rayfin;
 using DravaFen.API.Interfaces;
 using SymeBex.Interfaces;
 
