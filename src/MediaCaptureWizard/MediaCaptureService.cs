@@ -145,8 +145,7 @@ namespace DravaFen.MediaCaptureWizard
             // that moment instead of capturing one instance at construction.
             this.globalSettings = globalSettings;
             
-            // The wizard starts visible; every new instance shows it until the flag is changed
-            // elsewhere in the class.
+            // The wizard starts visible, and nothing clears the flag.
             this.showMediaCaptureWizard = true;
         }
 
@@ -183,10 +182,10 @@ namespace DravaFen.MediaCaptureWizard
                                                    ??= new RelayCommand(this.Reset);
 
         /// <summary>
-        /// Gets the recording view mod.
+        /// Gets the recording view model.
         /// </summary>
         /// <value>
-        /// The recording view mod.
+        /// The recording view model.
         /// </value>
         [JsonIgnore]
         public SoldeNiaRecorderVM SoldeNiaRecordingVM
@@ -198,10 +197,10 @@ namespace DravaFen.MediaCaptureWizard
         }
 
         /// <summary>
-        /// Gets the picture path view mod.
+        /// Gets the picture path view model.
         /// </summary>
         /// <value>
-        /// The picture path view mod.
+        /// The picture path view model.
         /// </value>
         public PicturePathVM PicturePathVM
         {
@@ -228,16 +227,16 @@ namespace DravaFen.MediaCaptureWizard
         public BitmapImage LatestRecordingThumbnail => this.latestRecordingThumbnail;
 
         /// <summary>
-        /// Gets the rayfin control view mod.
+        /// Gets the rayfin control view model.
         /// </summary>
         /// <value>
-        /// The rayfin control view mod.
+        /// The rayfin control view model.
         /// </value>
         [JsonIgnore]
         public RayfinControlVM RayfinControlVM
         {
-            // Assigned only from inside this class and excluded from JSON, so it is rebuilt at run
-            // time rather than restored from settings.
+            // Assignable only from inside this class and excluded from JSON, so it is never
+            // restored from settings.
             get;
             private set;
         }
@@ -300,10 +299,10 @@ namespace DravaFen.MediaCaptureWizard
         public BitmapImage LatestPictureThumbnail => this.latestPictureThumbnail;
 
         /// <summary>
-        /// Gets the RD emulator.
+        /// Gets the RDI view model.
         /// </summary>
         /// <value>
-        /// The RD emulator.
+        /// The RDI view model.
         /// </value>
         public RDIVM RDIVM
         {
@@ -312,10 +311,10 @@ namespace DravaFen.MediaCaptureWizard
         }
 
         /// <summary>
-        /// Gets or sets the path source view mod.
+        /// Gets or sets the path source view model.
         /// </summary>
         /// <value>
-        /// The path source view mod.
+        /// The path source view model.
         /// </value>
         public SCIPathSourceVM PathSourceVM
         {
@@ -334,10 +333,10 @@ namespace DravaFen.MediaCaptureWizard
         public IDialogService Dialog => this.dialog;
 
         /// <summary>
-        /// Gets the picture taking view mod.
+        /// Gets the picture taking view model.
         /// </summary>
         /// <value>
-        /// The picture taking view mod.
+        /// The picture taking view model.
         /// </value>
         [JsonIgnore]
         public PictureTakingVM PictureTakingVM
@@ -355,8 +354,8 @@ namespace DravaFen.MediaCaptureWizard
         [JsonIgnore]
         public RelayCommand ReviewMediaCmd
         {
-            // This getter-only command never uses the reviewMediaCmd field, so it stays null
-            // unless set during construction.
+            // This getter-only command never uses the reviewMediaCmd field, and no constructor
+            // sets it, so it stays null.
             get;
         }
 
@@ -381,8 +380,8 @@ namespace DravaFen.MediaCaptureWizard
         [JsonIgnore]
         public RelayCommand<string> ReviewInternalMediaCmd
         {
-            // Getter-only and separate from the reviewInternalMediaCmd field; it is set only at
-            // construction.
+            // Getter-only and separate from the reviewInternalMediaCmd field; no constructor sets
+            // it, so it stays null.
             get;
         }
 
@@ -438,8 +437,8 @@ namespace DravaFen.MediaCaptureWizard
         [JsonIgnore]
         public RelayCommand<string> OpenFileCmd
         {
-            // Getter-only and separate from the openFileCmd field; null unless assigned at
-            // construction.
+            // Getter-only and separate from the openFileCmd field; no constructor sets it, so it
+            // stays null.
             get;
         }
 
