@@ -6,7 +6,6 @@ using Microsoft.Extensions.Logging;
 using DravaFen.ViewModels;
 using SymeBex.Settings;
 using SymeBex.DVR.ViewModels;
-using DravaFen.Features.MediaCaptureWizard;
 
 namespace DravaFen.Features.MediaCaptureWizard
 {

@@ -1,7 +1,7 @@
 namespace DravaFen.Features.MediaCaptureWizard
 {
     /// <summary>
-    /// Has no state or members yet.
+    /// Has no state or members.
     /// </summary>
     public class MediaReviewService
     {

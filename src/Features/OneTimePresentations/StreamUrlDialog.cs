@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using SoldeNia.Core.Interfaces;
 using SoldeNia.Standard.Enum;
 using SoldeNia.Standard.Models;
-using DravaFen.Features.OneTimePresentations;
 using DravaFen.ViewModels;
 
 namespace DravaFen.Features.OneTimePresentations;
