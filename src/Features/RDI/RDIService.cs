@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -32,7 +31,7 @@ namespace DravaFen.Features.RDI
         /// </summary>
         public event EventHandler<bool>? IsRDIingChanged;
         /// <summary>
-        /// Occurs when a picture has successfully taken and saved.
+        /// Occurs when a picture has been taken and saved.
         /// </summary>
         public event EventHandler? RDIPictureSaved;
 
@@ -77,7 +76,7 @@ namespace DravaFen.Features.RDI
 		/// is loosely calculated based on an estimated drift per
 		/// second.
 		/// </summary>
-		private static readonly TimeSpan DefaultDriftCompensation = Debugger.IsAttached ? TimeSpan.FromMilliseconds(150) : TimeSpan.FromMilliseconds(150);
+		private static readonly TimeSpan DefaultDriftCompensation = TimeSpan.FromMilliseconds(150);
         private readonly IAsyncPictureTaker? compositeTaker;
         private readonly PathService? picturePathService;
         private readonly PictureSavingService? pictureSaver;
