@@ -60,7 +60,7 @@ namespace DravaFen.Features.Data
         /// <summary>
         /// A null argument clears the latest file shown.
         /// </summary>
-        private void OnDataLogged(object? a, FileInfo? e)
+        private void OnDataLogged(object? sender, FileInfo? e)
         {
             LatestLogFile = e;
         }

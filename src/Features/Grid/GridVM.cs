@@ -16,7 +16,7 @@ public partial class GridVM : ObservableObject
     /// <summary>
     /// Any change to the snap layout turns automatic alignment off.
     /// </summary>
-    private void SnapPreviewVMs_CollectionChanged(object? a = null, EventArgs __ = null)
+    private void SnapPreviewVMs_CollectionChanged(object? sender = null, EventArgs __ = null)
     {
         IsAutoAlign = false;
     }

@@ -34,7 +34,7 @@ namespace DravaFen.Features.Inspector
         /// The clip and grid recorders are two separate SyncRecordingService instances and must not
         /// be confused.
         /// </summary>
-        private readonly SyncRecordingService clipRecordingVM;
+        private readonly SyncRecordingService clipRecordingService;
         private readonly DefinedDataRepo dataRepo;
         private readonly IDispatcher dispatcher;
 
@@ -43,7 +43,7 @@ namespace DravaFen.Features.Inspector
         private readonly GlobalSettingsVM globalSettings;
 
         private readonly GridPathSourceService gridPathSourceService;
-        private readonly SyncRecordingService gridRecordingVM;
+        private readonly SyncRecordingService gridRecordingService;
 
         private readonly InspectorStreamingService inspectorStreamingService;
 
@@ -66,10 +66,10 @@ namespace DravaFen.Features.Inspector
         /// <summary>
         /// Holds the inspection's audio and the grid's synchronised recording.
         /// </summary>
-        public InspectorService(InspectorAudioService audioService, SyncRecordingService gridRecordingVM)
+        public InspectorService(InspectorAudioService audioService, SyncRecordingService gridRecordingService)
         {
             this.audioService = audioService;
-            this.gridRecordingVM = gridRecordingVM;
+            this.gridRecordingService = gridRecordingService;
         }
 
         /// <summary>

@@ -17,5 +17,5 @@ public class RecorderSettingsController : WebApiController
     /// <summary>
     /// The array reference is readonly, but its elements can still be replaced.
     /// </summary>
-    private readonly SoldeNiaRecorder[] recordingVMs;
+    private readonly SoldeNiaRecorder[] recorders;
 }
