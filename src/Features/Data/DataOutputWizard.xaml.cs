@@ -1,4 +1,3 @@
-using DravaFen.Features.Data;
 using DravaFen.Features.DataSync;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
 using SoldeNia.Core.Desktop.Communicators;
-using DravaFen.Features.Data;
 using System.IO.Ports;
 using System.Reflection;
 

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.SignalR.Client;
 using SoldeNia.Core.Desktop.Communicators;
 using DravaFen.Features.Cloud;
-using DravaFen.Features.Data;
 using DravaFen.Services;
 using SymeBex.Communicators.DataTypes;
 using DravaFen.ViewModels;

@@ -3,7 +3,6 @@ using EmbedIO;
 using EmbedIO.WebApi;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DravaFen.Features.Inspector;
 
 namespace DravaFen.Features.Inspector;
 

@@ -1,7 +1,6 @@
 using System;
 using GalaSoft.MvvmLight;
 using SoldeNia.Standard.Interfaces;
-using SymeBex;
 using SymeBex.Communicators;
 using SymeBex.Communicators.Interfaces;
 using SymeBex.Communicators.DataTypes;
