@@ -34,7 +34,7 @@ namespace DravaFen.Features.Data
         }
 
         /// <summary>
-        /// Both setters are private, so only this service changes them.
+        /// The file that the data is logged to, and whether it is logged.
         /// </summary>
         public string Path { get; private set; }
         public bool IsLogging { get; private set; }

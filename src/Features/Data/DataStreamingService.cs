@@ -24,7 +24,7 @@ namespace DravaFen.Features.Data
         private readonly SoldeNiaMultiStreamingVM videoStream;
 
         /// <summary>
-        /// Static, so one value is shared by all instances.
+        /// The data sent last, shared by all instances.
         /// </summary>
         static string lastSent = string.Empty;
     }

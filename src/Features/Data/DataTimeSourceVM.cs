@@ -25,7 +25,7 @@ namespace DravaFen.Features.Data;
 public class DataTimeSourceVM : ObservableObject, ISetting, IId
 {
     /// <summary>
-    /// Read-only reference to the source whose received times feed LatestData.
+    /// The source whose received times feed LatestData.
     /// </summary>
     private readonly DataTimeSource timeSource;
     private ISenderReceiver<CommunicationData> selected;
@@ -69,8 +69,7 @@ public class DataTimeSourceVM : ObservableObject, ISetting, IId
     public ISenderReceiver<CommunicationData> Selected => selected;
 
     /// <summary>
-    /// Handler for received times; Set raises a change notification only when the new value differs
-    /// from the stored one.
+    /// Shows each time that the time source receives.
     /// </summary>
     private void OnTimeReceived(object sender, DateTime e)
     {

@@ -22,7 +22,7 @@ public class PresentationDataInput : ISenderReceiver<CommunicationData>
     private readonly DataIOCollectionVM dataIOCollection;
     private readonly PresentationInputVM input;
     /// <summary>
-    /// Not readonly, so the stream key can be replaced after construction.
+    /// The key of the stream that SendAsync sends to.
     /// </summary>
     private string streamKey;
 

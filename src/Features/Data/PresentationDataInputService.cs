@@ -9,7 +9,7 @@ namespace DravaFen.Features.Data;
 public class PresentationDataInputService
 {
     /// <summary>
-    /// Incoming data collection; the reference cannot change during the service's life.
+    /// The program's data inputs and outputs.
     /// </summary>
     private readonly DataIOCollectionVM dataIOCollection;
     private readonly SignalRDataReceivingService receivingService;

@@ -10,8 +10,7 @@ using SoldeNia.Standard.Attributes;
 namespace DravaFen.Features.DataRouting;
 
 /// <summary>
-/// Holds one SignalR hub with the streaming output and presentation input; all three references are
-/// readonly after construction.
+/// Holds one SignalR hub with the streaming output and presentation input.
 /// </summary>
 public class HubConnectionService
 {

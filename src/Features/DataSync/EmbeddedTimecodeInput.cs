@@ -27,7 +27,7 @@ public class EmbeddedTimecodeInput : MPlaylistClass, IPreviewInput, ISenderRecei
 {
     private readonly IStreamInput input;
     /// <summary>
-    /// Readonly timer that drives the periodic parsing of frames.
+    /// Drives the periodic parsing of frames.
     /// </summary>
     private readonly Timer parseTimer;
     private readonly ITimeSourceService timeSourceService;

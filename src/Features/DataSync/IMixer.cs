@@ -9,7 +9,7 @@ namespace DravaFen.Features.DataSync
     public interface IMixer
     {
         /// <summary>
-        /// Takes a plain Int32; this interface sets no range for the value.
+        /// Sets how many times a second the overlay is drawn.
         /// </summary>
         void SetFrequency(Int32 value);
 
@@ -27,7 +27,7 @@ namespace DravaFen.Features.DataSync
         void Close();
 
 		/// <summary>
-		/// Adds and Overlay to the mixer
+		/// Adds an overlay to the mixer
 		/// </summary>
 		void AddOverlay();
 	}

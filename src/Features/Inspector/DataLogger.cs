@@ -6,7 +6,7 @@ using DravaFen.Services;
 namespace DravaFen.Features.Inspector;
 
 /// <summary>
-/// Holds logging and grid path services; both references are readonly.
+/// Holds logging and grid path services.
 /// </summary>
 public class DataLogger
 {

@@ -8,7 +8,7 @@ using SymeBex.SubCUI.Controls;
 namespace DravaFen.Features.Inspector;
 
 /// <summary>
-/// Keeps logger, time source and path parser as readonly references set at construction.
+/// Event logging, with its logger, time source and path parser.
 /// </summary>
 public class EventLogger
 {

@@ -7,7 +7,7 @@ using SymeBex.Interfaces;
 namespace DravaFen.Features.Inspector;
 
 /// <summary>
-/// Photo logging dependencies, all readonly and fixed once the logger is constructed.
+/// Photo logging, with its logger, time source and grid path service.
 /// </summary>
 public class PhotoLogger
 {

@@ -15,7 +15,7 @@ namespace DravaFen.Features.Inspector;
 public class RecorderSettingsController : WebApiController
 {
     /// <summary>
-    /// The array reference is readonly, but its elements can still be replaced.
+    /// The recorders whose settings the controller serves.
     /// </summary>
     private readonly SoldeNiaRecorder[] recorders;
 }

@@ -7,7 +7,7 @@ using Newtonsoft.Json.Linq;
 namespace DravaFen.Features.Inspector;
 
 /// <summary>
-/// EmbedIO web API controller that works against a single readonly InspectorService instance.
+/// EmbedIO web API controller over the inspector service.
 /// </summary>
 [Obfuscation(Exclude = true)]
 public class RestInspectorController : WebApiController

@@ -5,7 +5,7 @@ using MPLATFORMLib;
 namespace DravaFen.Features.VideoSync
 {
     /// <summary>
-    /// Wraps a single mixer instance that is fixed for the object's lifetime.
+    /// Wraps a single mixer instance.
     /// </summary>
     public class VideoMixer
     {

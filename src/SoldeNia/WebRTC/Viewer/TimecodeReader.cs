@@ -11,7 +11,7 @@ namespace SoldeNia.WebRTC.Viewer
     public class TimecodeReader : ObservableObject, ITimeSourceService
     {
         /// <summary>
-        /// The live source object is readonly, so it can only be set in a constructor.
+        /// The live source whose timecodes are read.
         /// </summary>
         readonly MLiveClass mLiveClass;
 

@@ -17,7 +17,7 @@ namespace SymeBex.DVR.Models
         const string a = "a";
         /// <summary>
         /// Several verbs have synonyms, such as start_recording next to record and clipstart, and
-        /// take_still next to still, so renaming one constant leaves its alternatives working.
+        /// take_still next to still.
         /// </summary>
         const string anom = "anom";
         const string clipstart = "clipstart";

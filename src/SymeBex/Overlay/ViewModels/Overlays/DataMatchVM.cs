@@ -19,7 +19,7 @@ namespace SymeBex.Overlay.ViewModels.Overlays
     public class DataMatchVM : ObservableObject, ISetting, IId
     {
         /// <summary>
-        /// The matcher is readonly, so it is fixed once the view model has been built.
+        /// Finds the matches in the selected input's data.
         /// </summary>
         readonly Matcher matcher;
         string expressionToMatch;
