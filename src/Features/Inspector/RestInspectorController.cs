@@ -3,12 +3,11 @@ using EmbedIO;
 using EmbedIO.WebApi;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DravaFen.Features.Inspector;
 
 namespace DravaFen.Features.Inspector;
 
 /// <summary>
-/// EmbedIO web API controller that works against a single readonly InspectorService instance.
+/// EmbedIO web API controller over the inspector service.
 /// </summary>
 [Obfuscation(Exclude = true)]
 public class RestInspectorController : WebApiController
