@@ -11,7 +11,6 @@ using SoldeNia.Standard.Models;
 using DravaFen.Features.Channels;
 using SymeBex;
 using DravaFen.Features.Cloud;
-using SymeBex;
 using SymeBex.Attributes;
 using SymeBex.Factories;
 using SymeBex.Interfaces;
@@ -31,15 +30,10 @@ using System.Windows.Threading;
 using System.Net.Cache;
 using System.Net.Security;
 using DravaFen.Features.Rayfin;
-using MPLATFORMLib;
-using System.Timers;
 using SoldeNia.Core.Features.Identity;
-using SoldeNia.Core.Features.MAPI;
-using DravaFen.Features.Channels;
 using System.Net.NetworkInformation;
 using System.IO.Compression;
 using SymeBex.Settings;
-using SymeBex.SoldeNiaLive.ViewModels;
 
 namespace DravaFen.Features.Clients;
 
