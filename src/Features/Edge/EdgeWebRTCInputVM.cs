@@ -74,7 +74,7 @@ namespace DravaFen.Features.Edge
             this.source = source;
             if (source is System.ComponentModel.INotifyPropertyChanged notifying)
             {
-                notifying.PropertyChanged += PropertChanged;
+                notifying.PropertyChanged += Source_PropertyChanged;
             }
         }
 
@@ -107,7 +107,7 @@ namespace DravaFen.Features.Edge
         /// Forwards property changes raised by another object through this view model's own
         /// notification.
         /// </summary>
-        private void PropertChanged(object a, System.ComponentModel.PropertyChangedEventArgs e)
+        private void Source_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             RaisePropertyChanged(e.PropertyName);
         }

@@ -51,7 +51,7 @@ namespace DravaFen.Features.EthernetInput
         private string parameters;
         private eMFCC pixelFormat;
         private string resolution;
-        private string rtspRTSPAddress;
+        private string rtspAddress;
         private string selectedDecoder;
         private string selectedFramerate;
         private KeyValuePair<string, Size> selectedResolution;
@@ -113,19 +113,19 @@ namespace DravaFen.Features.EthernetInput
         public string SelectedDecoder => selectedDecoder;
         public string FullStats => fullStats;
         public string IPAddress => ipAddress;
-        public string RTSPAddress => rtspRTSPAddress;
+        public string RTSPAddress => rtspAddress;
         public ObservableCollection<string> RecentAddresses { get; }
         public string SelectedFramerate => selectedFramerate;
 
         /// <summary>
         /// These canvas events drive HasVideo, so it follows whether video is actually being shown.
         /// </summary>
-        private void HasVideoCanvas_Hide(object? a, EventArgs __)
+        private void HasVideoCanvas_Hide(object? sender, EventArgs e)
         {
             HasVideo = false;
         }
 
-        private void HasVideoCanvas_Show(object? a, EventArgs __)
+        private void HasVideoCanvas_Show(object? sender, EventArgs e)
         {
             HasVideo = true;
         }

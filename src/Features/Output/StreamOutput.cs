@@ -41,7 +41,7 @@ namespace DravaFen.Features.Output
         /// <summary>
         /// Mirrors the state of an output, so whichever output reports last sets IsStarted.
         /// </summary>
-        private void Item_IsStartedChanged(object sender, bool e)
+        private void Output_IsStartedChanged(object sender, bool e)
         {
             IsStarted = e;
         }
@@ -77,7 +77,7 @@ namespace DravaFen.Features.Output
             Inputs = inputs;
             foreach (var output in outputs)
             {
-                output.IsStartedChanged += Item_IsStartedChanged;
+                output.IsStartedChanged += Output_IsStartedChanged;
             }
         }
 

@@ -10,13 +10,13 @@ namespace DravaFen.Features.Reconnection
     public class DropoutCounter : ObservableObject
     {
         private readonly SoldeNiaLiveWebRTCInput input;
-        private RelayCommand dropoutCmd;
+        private RelayCommand resetDropoutCmd;
         private int dropouts;
         /// <summary>
         /// Assigning through the property raises the change notification, so the view shows zero
         /// straight away.
         /// </summary>
-        public RelayCommand ResetDropoutCmd => dropoutCmd ??= new RelayCommand(() => Dropouts = 0);
+        public RelayCommand ResetDropoutCmd => resetDropoutCmd ??= new RelayCommand(() => Dropouts = 0);
         /// <summary>
         /// Counts each dropout of the input.
         /// </summary>
