@@ -25,7 +25,7 @@ namespace DravaFen.Features
         /// updated on the UI thread.
         /// </summary>
         private readonly IDispatcher dispatcher;
-        private readonly System.Collections.Generic.IEnumerable<InputReconnectionService> inputReconnectionServices;
+        private readonly IEnumerable<InputReconnectionService> inputReconnectionServices;
 
         /// <summary>
         /// Timer that controls when the additional help is shown during a long reconnection; it
@@ -38,7 +38,6 @@ namespace DravaFen.Features
         /// middle of a stop.
         /// </summary>
         private bool isStopExecuting;
-
 
         private bool showAdditionalHelp;
         private bool isAdditionalHelpMinimized;
@@ -74,15 +73,11 @@ namespace DravaFen.Features
         /// <returns><c>true</c> if no stop is executing; otherwise, <c>false</c>.</returns>
         private bool CanShowAdditional() => !this.IsStopExecuting;
 
-        
-
-
-
         /// <summary>
-        /// Gets a value indicating whether this instance is stop exucuting.
+        /// Gets a value indicating whether this instance is stop executing.
         /// </summary>
         /// <value>
-        /// <c>true</c> if this instance is stop exucuting; otherwise, <c>false</c>.
+        /// <c>true</c> if this instance is stop executing; otherwise, <c>false</c>.
         /// </value>
         public bool IsStopExecuting => this.isStopExecuting;
 
@@ -103,7 +98,7 @@ namespace DravaFen.Features
         /// Follows the reconnection of every input, and offers additional help while one takes
         /// long.
         /// </summary>
-        public MultiInputReconnectionService(IDispatcher dispatcher, System.Collections.Generic.IEnumerable<InputReconnectionService> inputReconnectionServices)
+        public MultiInputReconnectionService(IDispatcher dispatcher, IEnumerable<InputReconnectionService> inputReconnectionServices)
         {
             this.dispatcher = dispatcher;
             this.inputReconnectionServices = inputReconnectionServices;
@@ -185,12 +180,12 @@ namespace DravaFen.Features
         /// <summary>
         /// Toggles the additional help.
         /// </summary>
-        /// <param name="showAdditionalHelp">if set to <c>true</c> [show additional help].</param>
-        private void ToggleAdditionalHelp(bool showAdditionalHelp)
+        /// <param name="isMinimized">if set to <c>true</c> [the additional help is minimized].</param>
+        private void ToggleAdditionalHelp(bool isMinimized)
         {
             // The argument is stored as the minimized state, so passing true minimizes the help;
             // it does not touch ShowAdditionalHelp.
-            this.IsAdditionalHelpMinimized = showAdditionalHelp;
+            this.IsAdditionalHelpMinimized = isMinimized;
         }
     }
 }

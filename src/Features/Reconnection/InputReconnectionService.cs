@@ -15,7 +15,7 @@ using DravaFen.Features.Stills;
 using DravaFen.ViewModels;
 using SymeBex.DVR;
 using SymeBex.SoldeNiaLive.ViewModels;
-using timer = System.Timers.Timer;
+using Timer = System.Timers.Timer;
 using DravaFen.Features.RDI;
 using DravaFen.Features.Clients;
 
@@ -34,7 +34,7 @@ namespace DravaFen.Features.Reconnection
         /// <summary>
         /// Created lazily, so it stays null until reconnection first starts.
         /// </summary>
-        private timer? inputTimer = default;
+        private Timer? inputTimer;
         private bool isReconnecting = false;
         public event EventHandler<bool>? IsReconnectingChanged;
         private RelayCommand? stopCmd;
@@ -78,7 +78,7 @@ namespace DravaFen.Features.Reconnection
             }
             if (inputTimer == null)
             {
-                inputTimer = new timer(RetryInterval);
+                inputTimer = new Timer(RetryInterval);
                 inputTimer.Elapsed += async (s, e) => await Input.Initialize();
             }
             inputTimer.Start();
