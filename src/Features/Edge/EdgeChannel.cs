@@ -12,7 +12,7 @@ public record EdgeChannel
     public bool IsStreaming { get; init; }
     public string Type { get; init; }
     public string IP { get; init; }
-    public System.Drawing.Size InputReslution { get; init; }
+    public Size InputReslution { get; init; }
     public string Address { get; init; }
     public int Port { get; init; }
     public string Name { get; init; }

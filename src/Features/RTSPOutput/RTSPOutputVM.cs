@@ -83,7 +83,7 @@ namespace DravaFen.Features.RTSPOutput
             RaisePropertyChanged(nameof(IsStarted));
 
             // The check is queued only after IsStarted becomes true.
-            queueCheck();
+            QueueCheck();
         }));
 
         [JsonIgnore]
@@ -150,7 +150,7 @@ namespace DravaFen.Features.RTSPOutput
         /// Checks, a while after a start, that the writer is still streaming; when it stopped
         /// while the user still wants the stream, the stream is started again.
         /// </summary>
-        private async void queueCheck()
+        private async void QueueCheck()
         {
             await Task.Delay(QueueCheckDelay);
             if (userStarted && !writer.IsWriting)
