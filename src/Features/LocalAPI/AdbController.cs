@@ -6,7 +6,7 @@ using EmbedIO.WebApi;
 namespace DravaFen.Features.LocalAPI
 {
     /// <summary>
-    /// An EmbedIO API controller that has no routes so far.
+    /// An EmbedIO API controller that has no routes.
     /// </summary>
     internal class AdbController : WebApiController
     {

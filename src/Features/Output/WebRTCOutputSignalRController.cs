@@ -7,7 +7,7 @@ using System.Text.Json;
 namespace DravaFen.Features.Output
 {
     /// <summary>
-    /// Has no members yet.
+    /// Has no members.
     /// </summary>
     public class WebRTCOutputSignalRController
     {
