@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
-using com.wibu.cps.rt;
 namespace com.wibu.cps.rt
 {
 	/// <summary>

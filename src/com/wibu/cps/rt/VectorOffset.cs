@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
-using com.wibu.cps.rt;
 namespace com.wibu.cps.rt
 {
 	/// <summary>
