@@ -52,8 +52,8 @@ namespace com.wibu.cps.rt
 			var start = Convert.ToInt32(buffer.eva4Chbddfuece2iC2());
 			if (sizePrefixed)
 			{
-				start = Convert.ToInt32(buffer.eva4Chbddfuece2iC2() + 4);
-				if (!CheckElement(Convert.ToUInt32(buffer.eva4Chbddfuece2iC2()), 4))
+				start = Convert.ToInt32(buffer.eva4Chbddfuece2iC2() + SizeOfUOffset);
+				if (!CheckElement(Convert.ToUInt32(buffer.eva4Chbddfuece2iC2()), SizeOfUOffset))
 					return false;
 				// The size prefix must equal the remaining length exactly: a 100-byte buffer
 				// starting at 0 must hold 96 here, and the root offset is then read from position
@@ -96,11 +96,11 @@ namespace com.wibu.cps.rt
 		/// </summary>
 		private bool BufferHasIdentifier(yuzHwYNkyQD9xVaR source, uint start, string identifier)
 		{
-			if (identifier.Length != 4)
-				throw new ArgumentException("FlatBuffers: file identifier must be length" + Convert.ToString(4));
-			for (var index = 0; index < 4; index++)
+			if (identifier.Length != FileIdentifierLength)
+				throw new ArgumentException("FlatBuffers: file identifier must be length" + Convert.ToString(FileIdentifierLength));
+			for (var index = 0; index < FileIdentifierLength; index++)
 			{
-				if ((sbyte)identifier[index] != buffer.izf(Convert.ToInt32(4 + index + start)))
+				if ((sbyte)identifier[index] != buffer.izf(Convert.ToInt32(SizeOfUOffset + index + start)))
 					return false;
 			}
 
@@ -119,14 +119,14 @@ namespace com.wibu.cps.rt
 		/// </summary>
 		private bool CheckVectorOfObjects(uint vectorPos, d3TFKSQ9p_4TbGz_npg3EWA verifyAction)
 		{
-			if (!CheckVectorValid(vectorPos, 4))
+			if (!CheckVectorValid(vectorPos, SizeOfUOffset))
 				return false;
 			var count = ReadUOffset(buffer, vectorPos);
-			var elementsStart = vectorPos + 4U;
+			var elementsStart = vectorPos + SizeOfUOffset;
 			var elementPos = 0U;
 			for (var index = 0U; index < count; index++)
 			{
-				elementPos = elementsStart + index * 4U;
+				elementPos = elementsStart + index * SizeOfUOffset;
 				if (!CheckOffset(elementPos))
 					return false;
 				var objectPos = GetIndirectPosition(elementPos);
@@ -227,7 +227,7 @@ namespace com.wibu.cps.rt
 
 		private bool VerifyUOffset(uint pos)
 		{
-			return CheckElement(pos, 4);
+			return CheckElement(pos, SizeOfUOffset);
 		}
 
 		/// <summary>
@@ -262,12 +262,12 @@ namespace com.wibu.cps.rt
 		/// </summary>
 		private bool CheckOffset(uint pos)
 		{
-			if (!CheckElement(pos, 4))
+			if (!CheckElement(pos, SizeOfUOffset))
 				return false;
 			var offset = ReadUOffset(buffer, pos);
-			if (offset == default || offset >= 2147483647U)
+			if (offset == default || offset >= MaxBufferSize)
 				return false;
-			return CheckBufferBounds(pos + offset, 1);
+			return CheckBufferBounds(pos + offset, SizeOfByte);
 		}
 
 		public bool VerifyUnion(uint tablePos, short typeVOffset, short valueVOffset, apn verifyAction, bool required)
@@ -275,7 +275,7 @@ namespace com.wibu.cps.rt
 			var fieldPos = GetFieldPosition(tablePos, typeVOffset);
 			if (fieldPos == default)
 				return !required;
-			if (!CheckAlignment(fieldPos, 1) || !CheckBufferBounds(fieldPos, 1))
+			if (!CheckAlignment(fieldPos, SizeOfByte) || !CheckBufferBounds(fieldPos, SizeOfByte))
 				return false;
 			var unionType = buffer.ZfDLiTw9Z(Convert.ToInt32(fieldPos));
 			fieldPos = GetFieldPosition(tablePos, valueVOffset);
@@ -298,10 +298,10 @@ namespace com.wibu.cps.rt
 		/// </summary>
 		private bool CheckString(uint pos)
 		{
-			var vectorCheck = CheckVector(pos, 1);
+			var vectorCheck = CheckVector(pos, SizeOfByte);
 			if (GetOptions().jbd())
 			{
-				vectorCheck.PYgijf4r3p36feVGtF = vectorCheck.PYgijf4r3p36feVGtF && CheckElement(vectorCheck.HCxsrUtH1HzeBhNcb6q, 1);
+				vectorCheck.PYgijf4r3p36feVGtF = vectorCheck.PYgijf4r3p36feVGtF && CheckElement(vectorCheck.HCxsrUtH1HzeBhNcb6q, SizeOfByte);
 				vectorCheck.PYgijf4r3p36feVGtF = vectorCheck.PYgijf4r3p36feVGtF && buffer.izf(Convert.ToInt32(vectorCheck.HCxsrUtH1HzeBhNcb6q)) == 0;
 			}
 
@@ -320,19 +320,19 @@ namespace com.wibu.cps.rt
 			if (!CheckOffset(fieldPos))
 				return false;
 			var valuesPos = GetIndirectPosition(fieldPos);
-			if (!CheckVectorValid(typesPos, 1) || !CheckVectorValid(valuesPos, 4))
+			if (!CheckVectorValid(typesPos, SizeOfByte) || !CheckVectorValid(valuesPos, SizeOfUOffset))
 				return false;
 			var typeCount = ReadUOffset(buffer, typesPos);
 			var valueCount = ReadUOffset(buffer, valuesPos);
 			// Type and value vectors must be the same length; a mismatch fails the whole field.
 			if (typeCount != valueCount)
 				return false;
-			var typesStart = typesPos + 4U;
-			var valuesStart = valuesPos + 4U;
+			var typesStart = typesPos + SizeOfUOffset;
+			var valuesStart = valuesPos + SizeOfUOffset;
 			for (var index = 0U; index < typeCount; index++)
 			{
 				var unionType = buffer.ZfDLiTw9Z(Convert.ToInt32(typesStart + index));
-				var elementPos = valuesStart + index * 4U;
+				var elementPos = valuesStart + index * SizeOfUOffset;
 				if (!CheckOffset(elementPos))
 					return false;
 				var valuePos = GetIndirectPosition(elementPos);
@@ -419,13 +419,13 @@ namespace com.wibu.cps.rt
 		{
 			var result = new cHZ6EZPEU_m3EdC5C4X56k4B() { PYgijf4r3p36feVGtF = false, HCxsrUtH1HzeBhNcb6q = default };
 			var pos = vectorPos;
-			if (!CheckElement(pos, 4))
+			if (!CheckElement(pos, SizeOfUOffset))
 				return result;
 			var count = ReadUOffset(buffer, pos);
-			var maxCount = 2147483647UL / elementSize;
+			var maxCount = MaxBufferSize / elementSize;
 			if (count >= maxCount)
 				return result;
-			var byteSize = 4U + Convert.ToUInt32(elementSize) * count;
+			var byteSize = SizeOfUOffset + Convert.ToUInt32(elementSize) * count;
 			var endPos = pos + byteSize;
 			result.PYgijf4r3p36feVGtF = CheckBufferBounds(pos, byteSize);
 			result.HCxsrUtH1HzeBhNcb6q = endPos;
@@ -445,12 +445,12 @@ namespace com.wibu.cps.rt
 			if (!CheckOffset(fieldPos))
 				return false;
 			var vectorPos = GetIndirectPosition(fieldPos);
-			if (!CheckVectorValid(vectorPos, 1))
+			if (!CheckVectorValid(vectorPos, SizeOfByte))
 				return false;
 			if (verifyAction != default)
 			{
 				var size = ReadUOffset(buffer, vectorPos);
-				var dataStart = vectorPos + 4U;
+				var dataStart = vectorPos + SizeOfUOffset;
 				var nestedVerifier = new BufferVerifier(new yuzHwYNkyQD9xVaR(buffer.izi(Convert.ToInt32(dataStart), Convert.ToInt32(size))), GetOptions());
 				if (!nestedVerifier.VerifyBufferAt("", 0, verifyAction))
 					return false;
@@ -500,10 +500,10 @@ namespace com.wibu.cps.rt
 		{
 			depth += 1;
 			numTables += 1;
-			if (!CheckElement(tablePos, 4))
+			if (!CheckElement(tablePos, SizeOfSOffset))
 				return false;
 			var vtablePos = (uint)(tablePos - ReadSOffset(buffer, Convert.ToInt32(tablePos)));
-			return CheckComplexity() && CheckElement(vtablePos, 2) && CheckAlignment(Convert.ToUInt32(ReadVOffset(buffer, Convert.ToInt32(vtablePos))), 2) && CheckBufferBounds(vtablePos, Convert.ToUInt64(ReadVOffset(buffer, Convert.ToInt32(vtablePos))));
+			return CheckComplexity() && CheckElement(vtablePos, SizeOfVOffset) && CheckAlignment(Convert.ToUInt32(ReadVOffset(buffer, Convert.ToInt32(vtablePos))), SizeOfVOffset) && CheckBufferBounds(vtablePos, Convert.ToUInt64(ReadVOffset(buffer, Convert.ToInt32(vtablePos))));
 		}
 
 		private bool CheckElement(uint pos, ulong size)
