@@ -199,8 +199,8 @@ namespace com.wibu.cps.rt
 
         internal void Write<T>(T a, IntPtr b)
         {
-            LayoutInfo xy = this.GetLayout(typeof(T));
-            this.WriteValue(a, b, xy);
+            LayoutInfo layout = this.GetLayout(typeof(T));
+            this.WriteValue(a, b, layout);
         }
 
         private void WriteInt16(short a, IntPtr b)
@@ -230,20 +230,20 @@ namespace com.wibu.cps.rt
         /// </summary>
         private LayoutInfo CreateStructLayout(Type a)
         {
-            LayoutInfo xy = LayoutInfo.CreateEmpty();
+            LayoutInfo layout = LayoutInfo.CreateEmpty();
             byte pack = (byte)a.StructLayoutAttribute.Pack;
             foreach (System.Reflection.FieldInfo current in System.Linq.Enumerable.Where<System.Reflection.FieldInfo>(
                 System.Reflection.RuntimeReflectionExtensions.GetRuntimeFields(a), 
                 field => !field.IsStatic))
             {
-                LayoutInfo xy2 = this.GetLayout(current.FieldType);
-                xy2.LimitAlignment(pack);
-                xy.AddMember(xy2);
+                LayoutInfo fieldLayout = this.GetLayout(current.FieldType);
+                fieldLayout.LimitAlignment(pack);
+                layout.AddMember(fieldLayout);
             }
             // StructLayoutAttribute.Size can only pad the struct beyond its computed size. It
             // never shrinks it.
-            xy.EnsureMinimumSize((uint)a.StructLayoutAttribute.Size);
-            return xy;
+            layout.EnsureMinimumSize((uint)a.StructLayoutAttribute.Size);
+            return layout;
         }
 
         /// <summary>
@@ -399,8 +399,8 @@ namespace com.wibu.cps.rt
             // T is a struct, so default(T) boxes to a non-null T. That lets ReadValue pick the
             // reader from its type.
             object obj = default(T);
-            LayoutInfo xy = this.GetLayout(typeof(T));
-            this.ReadValue(ref obj, a, xy);
+            LayoutInfo layout = this.GetLayout(typeof(T));
+            this.ReadValue(ref obj, a, layout);
             return (T)obj;
         }
 
