@@ -283,62 +283,52 @@ namespace com.wibu.cps.rt
         {
             if (a is byte)
             {
-                byte b2 = (byte)a;
-                this.WriteByte(b2, b);
+                this.WriteByte((byte)a, b);
                 return;
             }
             if (a is sbyte)
             {
-                sbyte b3 = (sbyte)a;
-                this.WriteSByte(b3, b);
+                this.WriteSByte((sbyte)a, b);
                 return;
             }
             if (a is bool)
             {
-                bool b4 = (bool)a;
-                this.WriteBoolean(b4, b);
+                this.WriteBoolean((bool)a, b);
                 return;
             }
             if (a is short)
             {
-                short b5 = (short)a;
-                this.WriteInt16(b5, b);
+                this.WriteInt16((short)a, b);
                 return;
             }
             if (a is ushort)
             {
-                ushort a2 = (ushort)a;
-                this.WriteUInt16(a2, b);
+                this.WriteUInt16((ushort)a, b);
                 return;
             }
             if (a is char)
             {
-                char c2 = (char)a;
-                this.WriteChar(c2, b);
+                this.WriteChar((char)a, b);
                 return;
             }
             if (a is int)
             {
-                int b6 = (int)a;
-                this.WriteInt32(b6, b);
+                this.WriteInt32((int)a, b);
                 return;
             }
             if (a is uint)
             {
-                uint a3 = (uint)a;
-                this.WriteUInt32(a3, b);
+                this.WriteUInt32((uint)a, b);
                 return;
             }
             if (a is long)
             {
-                long b7 = (long)a;
-                this.WriteInt64(b7, b);
+                this.WriteInt64((long)a, b);
                 return;
             }
             if (a is ulong)
             {
-                ulong a4 = (ulong)a;
-                this.WriteUInt64(a4, b);
+                this.WriteUInt64((ulong)a, b);
                 return;
             }
             this.idb(a, b, c);
