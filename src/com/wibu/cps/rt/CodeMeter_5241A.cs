@@ -199,8 +199,8 @@ namespace com.wibu.cps.rt
 
         internal void Write<T>(T a, IntPtr b)
         {
-            LayoutInfo xy = this.GetLayout(typeof(T));
-            this.WriteValue(a, b, xy);
+            LayoutInfo layout = this.GetLayout(typeof(T));
+            this.WriteValue(a, b, layout);
         }
 
         private void WriteInt16(short a, IntPtr b)
@@ -230,20 +230,20 @@ namespace com.wibu.cps.rt
         /// </summary>
         private LayoutInfo CreateStructLayout(Type a)
         {
-            LayoutInfo xy = LayoutInfo.CreateEmpty();
+            LayoutInfo layout = LayoutInfo.CreateEmpty();
             byte pack = (byte)a.StructLayoutAttribute.Pack;
             foreach (System.Reflection.FieldInfo current in System.Linq.Enumerable.Where<System.Reflection.FieldInfo>(
                 System.Reflection.RuntimeReflectionExtensions.GetRuntimeFields(a), 
                 field => !field.IsStatic))
             {
-                LayoutInfo xy2 = this.GetLayout(current.FieldType);
-                xy2.LimitAlignment(pack);
-                xy.AddMember(xy2);
+                LayoutInfo fieldLayout = this.GetLayout(current.FieldType);
+                fieldLayout.LimitAlignment(pack);
+                layout.AddMember(fieldLayout);
             }
             // StructLayoutAttribute.Size can only pad the struct beyond its computed size. It
             // never shrinks it.
-            xy.EnsureMinimumSize((uint)a.StructLayoutAttribute.Size);
-            return xy;
+            layout.EnsureMinimumSize((uint)a.StructLayoutAttribute.Size);
+            return layout;
         }
 
         /// <summary>
@@ -283,62 +283,52 @@ namespace com.wibu.cps.rt
         {
             if (a is byte)
             {
-                byte b2 = (byte)a;
-                this.WriteByte(b2, b);
+                this.WriteByte((byte)a, b);
                 return;
             }
             if (a is sbyte)
             {
-                sbyte b3 = (sbyte)a;
-                this.WriteSByte(b3, b);
+                this.WriteSByte((sbyte)a, b);
                 return;
             }
             if (a is bool)
             {
-                bool b4 = (bool)a;
-                this.WriteBoolean(b4, b);
+                this.WriteBoolean((bool)a, b);
                 return;
             }
             if (a is short)
             {
-                short b5 = (short)a;
-                this.WriteInt16(b5, b);
+                this.WriteInt16((short)a, b);
                 return;
             }
             if (a is ushort)
             {
-                ushort a2 = (ushort)a;
-                this.WriteUInt16(a2, b);
+                this.WriteUInt16((ushort)a, b);
                 return;
             }
             if (a is char)
             {
-                char c2 = (char)a;
-                this.WriteChar(c2, b);
+                this.WriteChar((char)a, b);
                 return;
             }
             if (a is int)
             {
-                int b6 = (int)a;
-                this.WriteInt32(b6, b);
+                this.WriteInt32((int)a, b);
                 return;
             }
             if (a is uint)
             {
-                uint a3 = (uint)a;
-                this.WriteUInt32(a3, b);
+                this.WriteUInt32((uint)a, b);
                 return;
             }
             if (a is long)
             {
-                long b7 = (long)a;
-                this.WriteInt64(b7, b);
+                this.WriteInt64((long)a, b);
                 return;
             }
             if (a is ulong)
             {
-                ulong a4 = (ulong)a;
-                this.WriteUInt64(a4, b);
+                this.WriteUInt64((ulong)a, b);
                 return;
             }
             this.idb(a, b, c);
@@ -399,8 +389,8 @@ namespace com.wibu.cps.rt
             // T is a struct, so default(T) boxes to a non-null T. That lets ReadValue pick the
             // reader from its type.
             object obj = default(T);
-            LayoutInfo xy = this.GetLayout(typeof(T));
-            this.ReadValue(ref obj, a, xy);
+            LayoutInfo layout = this.GetLayout(typeof(T));
+            this.ReadValue(ref obj, a, layout);
             return (T)obj;
         }
 
