@@ -394,6 +394,7 @@ namespace DravaFen
             skuVM = new SKUVM(licenseService);
             globalSettings = new GlobalSettingsVM();
             settingsWindowService = new SettingsWindowService();
+            progressService = new ProgressService();
             priorityVideoService = new PriorityVideoService();
             inputRelay = new DataRelayService();
             dataOutput = new DataRelayService();
@@ -450,7 +451,7 @@ namespace DravaFen
             if (channels > 0)
             {
                 CreateGrid();
-                channelService = new DravaFen.Features.Clients.ChannelService(channels, cloudSources.ToArray(), priorityVideos.Select(v => v.ChannelNameVM).ToArray(), cloudSources.Select(c => c.LiveSourceVM).ToArray(), priorityVideos.Select(v => v.SoldeNiaStreamingVM).ToArray(), priorityVideos.Select(v => v.NetworkStatsService).ToArray(), new SoldeNiaRTSPGrabber(), new ProgressService(), dispatcher);
+                channelService = new DravaFen.Features.Clients.ChannelService(channels, cloudSources.ToArray(), priorityVideos.Select(v => v.ChannelNameVM).ToArray(), cloudSources.Select(c => c.LiveSourceVM).ToArray(), priorityVideos.Select(v => v.SoldeNiaStreamingVM).ToArray(), priorityVideos.Select(v => v.NetworkStatsService).ToArray(), new SoldeNiaRTSPGrabber(), progressService, dispatcher);
             }
 
             isInitializing = false;
